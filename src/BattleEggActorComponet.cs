@@ -1,5 +1,4 @@
 using UnityEngine;
-using LibTransform;
 public class BattleEggActorComponet : BattleActorComponent, IActorIdentify
 {
     public void AddIdentifyRange()

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LibTransform;
 /// <summary>
 /// Moves a unit by NavMeshAgent while its visible model trails behind, and checks for parked
 /// vehicles of type 3 blocking the way ahead.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LibTransform;
 using System;
 using AnimationSysytem;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LibTransform;
 /// <summary>
 /// Keeps a health bar on its target and turned like the camera, only while updates are enabled and
 /// both transforms are set.

@@ -94,7 +94,7 @@ public class CallLuaScript : MonoBehaviour
             Debug.LogError("GameObjectNeedCallback " + funcLua.name);
         }
 		// An empty path is only logged; the load request is still issued.
-		ResourceManager.Instance.LoadPrefabAsset(strArtFile, OnArtCallbackLua, funcLua);
+		ResourceManager.Instance.LoadPrefabAsset(strArtFile, OnArtCallbackLua, new object[] { funcLua });
     }
 
     // 异步加载资源接口

@@ -500,7 +500,7 @@ public static class DelegateFactory
             func.EndPCall(top);
             // The result is cast with (Int32). If the value that comes back is boxed as some other
             // numeric type, the unboxing cast throws instead of converting.
-            return (Int32)objs[0];
+            return Convert.ToInt32(objs[0]);
         };
         return fn;
     }
@@ -594,7 +594,7 @@ public static class DelegateFactory
             func.PCall(top, 2);
             object[] objs = func.PopValues(top);
             func.EndPCall(top);
-            return (Int32)objs[0];
+            return Convert.ToInt32(objs[0]);
         };
         return fn;
     }
@@ -649,7 +649,7 @@ public static class DelegateFactory
             func.EndPCall(top);
             // An unboxing cast to char only works on a boxed char. A number or a one-character
             // string returned by the script throws here.
-            return (char)objs[0];
+            return (char)Convert.ToInt32(objs[0]);
         };
         return fn;
     }
@@ -745,7 +745,7 @@ public static class DelegateFactory
             func.EndPCall(top);
             // Unboxing to float throws if the value comes back boxed as a double. The script's
             // number has to reach this line already boxed as a float.
-            return (float)objs[0];
+            return Convert.ToSingle(objs[0]);
         };
         return fn;
     }
@@ -887,7 +887,7 @@ public static class DelegateFactory
             object[] objs = func.Call();
             // Unboxed directly to Int32. The same cast rule applies as in the Comparison
             // factories.
-            return (Int32)objs[0];
+            return Convert.ToInt32(objs[0]);
         };
         return fn;
     }
@@ -1064,7 +1064,7 @@ public static class DelegateFactory
             func.PCall(top, 2);
             object[] objs = func.PopValues(top);
             func.EndPCall(top);
-            return (Int32)objs[0];
+            return Convert.ToInt32(objs[0]);
         };
         return fn;
     }

@@ -223,7 +223,7 @@ public static class Extensions
     /// True only for a strict ancestor; a transform is not its own parent, and null for either
     /// argument gives false.
     /// </summary>
-    public static bool IsParent(Transform child, Transform parent)
+    public static bool IsParent(this Transform child, Transform parent)
     {
         bool b = false;
         if (null != child && null != parent)
@@ -438,7 +438,7 @@ public static class Extensions
         IdentityTransform(parent, target, Vector3.zero, checkParentChanged);
     }
 
-    public static void AdjustPanelDepth(UIPanel panel, int depth)
+    public static void AdjustPanelDepth(this UIPanel panel, int depth)
     {
         if (null != panel)
         {
@@ -455,7 +455,7 @@ public static class Extensions
     /// <summary>
     /// An existing but disabled Behaviour is re-enabled rather than duplicated.
     /// </summary>
-    public static T UniqueAddComponent<T>(GameObject gobj) where T : Component
+    public static T UniqueAddComponent<T>(this GameObject gobj) where T : Component
     {
         T comp = gobj.GetComponent<T>();
         if (null == comp)

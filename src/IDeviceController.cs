@@ -1,4 +1,3 @@
-using BullsEye;
 
 public struct DeviceInfo
 {

@@ -903,7 +903,7 @@ public class List_EventDelegateWrap
 					func.PCall(top, 2);
 					object[] objs3 = func.PopValues(top);
 					func.EndPCall(top);
-					return (int)objs3[0];
+					return System.Convert.ToInt32(objs3[0]);
 				};
 			}
 

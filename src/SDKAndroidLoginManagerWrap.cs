@@ -17,7 +17,7 @@ public class SDKAndroidLoginManagerWrap {
 			new LuaMethod("GetUserInfo", GetUserInfo),
 			new LuaMethod("ShowAnnouncementView", ShowAnnouncementView),
 			new LuaMethod("ShowUser", ShowUser),
-			new LuaMethod("SetVectaoLog", SetVectaoLog),
+			new LuaMethod("SetSolvelixLog", SetSolvelixLog),
 			new LuaMethod("SetSDKLog", SetSDKLog),
 			new LuaMethod("SetPayThird", SetPayThird),
 			new LuaMethod("GetPurchaseProducts", GetPurchaseProducts),
@@ -184,11 +184,11 @@ public class SDKAndroidLoginManagerWrap {
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int SetVectaoLog(IntPtr L) {
+	static int SetSolvelixLog(IntPtr L) {
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		SDKAndroidLoginManager obj = (SDKAndroidLoginManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "SDKAndroidLoginManager");
 		System.Boolean arg0 = LuaScriptMgr.GetBoolean(L, 2);
-		obj.SetVectaoLog(arg0);
+		obj.SetSolvelixLog(arg0);
 		return 0;
 	}
 

@@ -10,15 +10,31 @@ namespace LitJson
             List<string> props;
             // Each type gets a new list, so no registered list is shared.
             props = new List<string>(){"x","y","z"};
-            JsonMapper.RegisterExtendExporters(typeof(Vector3),props);
+            RegisterExtendExporters<Vector3>(props);
             
             props = new List<string>(){"x","y"};
-            JsonMapper.RegisterExtendExporters(typeof(Vector2),props);
+            RegisterExtendExporters<Vector2>(props);
             
             // eulerAngles is derived from x, y, z and w, so each rotation is written in both
             // forms.
             props = new List<string>(){"x","y","z","w","eulerAngles"};
-            JsonMapper.RegisterExtendExporters(typeof(Quaternion),props);
+            RegisterExtendExporters<Quaternion>(props);
+        }
+
+        // Writes each listed field or property of T as a JSON object member.
+        static void RegisterExtendExporters<T>(List<string> props)
+        {
+            JsonMapper.RegisterExporter<T>((obj, writer) =>
+            {
+                writer.WriteObjectStart();
+                foreach (string prop in props)
+                {
+                    writer.WritePropertyName(prop);
+                    System.Reflection.PropertyInfo info = typeof(T).GetProperty(prop);
+                    JsonMapper.ToJson(info != null ? info.GetValue(obj, null) : typeof(T).GetField(prop).GetValue(obj), writer);
+                }
+                writer.WriteObjectEnd();
+            });
         }
     }
 

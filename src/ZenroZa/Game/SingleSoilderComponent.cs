@@ -1,6 +1,5 @@
 using UnityEngine;
 using Framework;
-using Framework.UIWindow;
 using LuaInterface;
 
 namespace ZenroZa.Game

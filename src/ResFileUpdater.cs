@@ -1,0 +1,163 @@
+using UnityEngine;
+using System;
+using System.Collections;
+using System.IO;
+using ZenroZa.Game;
+
+/// <summary>
+/// Resource update step. When resource update is on and the server's resources part is newer,
+/// reads the file list at the platform's resources URL and downloads every listed file into
+/// persistentDataPath, where ResourceManager and LuaLoader look first.
+/// </summary>
+public class ResFileUpdater : MonoBehaviour, IAppStartProcess
+{
+    /// <summary>
+    /// The list at the resources URL: one file a line, its path relative to the resources URL
+    /// and to persistentDataPath.
+    /// </summary>
+    public const string FILE_LIST_NAME = "files.txt";
+
+    private Action mAction = null;
+
+    private static ResFileUpdater _instance = null;
+
+    /// <summary>
+    /// Added on demand to the GameObject named Main. Returns null if there is none.
+    /// </summary>
+    public static ResFileUpdater Instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                GameObject _mainObj = GameObject.Find("Main");
+                if (_mainObj == null)
+                {
+                    Debug.LogError("can not find Main Gameobject!!!");
+                }
+                else
+                {
+                    _instance = _mainObj.AddComponent<ResFileUpdater>();
+                }
+            }
+            return _instance;
+        }
+    }
+
+    public void StartProcess(Action action)
+    {
+        mAction = action;
+
+        string resourcesUrl = GetResourcesUrlToUpdate();
+        if (string.IsNullOrEmpty(resourcesUrl))
+        {
+            Complete();
+            return;
+        }
+        StartCoroutine(UpdateResources(resourcesUrl.TrimEnd('/')));
+    }
+
+    /// <summary>
+    /// The server's resources URL for this platform when an update is due, otherwise null.
+    /// </summary>
+    private string GetResourcesUrlToUpdate()
+    {
+        AppVersionManager versionManager = AppVersionManager.Instance;
+        if (versionManager == null || versionManager.LocalVersion == null || versionManager.ServerVersion == null)
+        {
+            return null;
+        }
+        LocalVersionData localVersion = versionManager.LocalVersion;
+        VersionData serverVersion = versionManager.ServerVersion;
+        if (!localVersion.IsOpenResourcesUpdate)
+        {
+            return null;
+        }
+
+        string serverVersionName;
+        string resourcesUrl;
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            serverVersionName = serverVersion.AndroidVersion;
+            resourcesUrl = serverVersion.AndroidResourcesUrl;
+        }
+        else if (Application.platform == RuntimePlatform.IPhonePlayer)
+        {
+            serverVersionName = serverVersion.IosVersion;
+            resourcesUrl = serverVersion.IOSResourcesUrl;
+        }
+        else
+        {
+            serverVersionName = serverVersion.WinVersion;
+            resourcesUrl = serverVersion.WINResourcesUrl;
+        }
+
+        if (AppVersionManager.GetNewerPart(serverVersionName, localVersion.VersionName) != (int)VersionNameIndex.RESOURCES_UPDATE)
+        {
+            return null;
+        }
+        if (string.IsNullOrEmpty(resourcesUrl))
+        {
+            Debug.LogWarning("resources update is due but the server gives no resources url");
+            return null;
+        }
+        return resourcesUrl;
+    }
+
+    /// <summary>
+    /// A failed list or file is logged and skipped, and the step still completes: the game then
+    /// runs on the files it has, and the next start checks again.
+    /// </summary>
+    private IEnumerator UpdateResources(string resourcesUrl)
+    {
+        SimpleLoading.GetInstance().SetData(0f, CommonString.GetResourcesUpdateNotice());
+
+        WWW www = new WWW(resourcesUrl + "/" + FILE_LIST_NAME);
+        yield return www;
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            Debug.LogError(www.error + " " + resourcesUrl + "/" + FILE_LIST_NAME);
+            Complete();
+            yield break;
+        }
+        string[] files = www.text.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+        www.Dispose();
+
+        for (int i = 0; i < files.Length; i++)
+        {
+            string file = files[i].Trim();
+            www = new WWW(resourcesUrl + "/" + file);
+            yield return www;
+            if (string.IsNullOrEmpty(www.error))
+            {
+                string outFile = Path.Combine(Application.persistentDataPath, file);
+                Directory.CreateDirectory(Path.GetDirectoryName(outFile));
+                File.WriteAllBytes(outFile, www.bytes);
+            }
+            else
+            {
+                Debug.LogError(www.error + " " + file);
+            }
+            www.Dispose();
+
+            SimpleLoading.GetInstance().SetProgress((float)(i + 1) / files.Length);
+        }
+
+        Complete();
+    }
+
+    /// <summary>
+    /// 资源更新完成
+    /// </summary>
+    public void Complete()
+    {
+        Debug.Log("End ResFileUpdater!!!");
+
+        if (mAction != null)
+        {
+            mAction();
+        }
+        // Like ExtractTool, the component removes itself after invoking the callback.
+        Destroy(this);
+    }
+}

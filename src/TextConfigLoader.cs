@@ -1,0 +1,54 @@
+using LuaInterface;
+using Framework;
+
+/// <summary>
+/// Loads text config files for Lua through ResourceManager (the persistent folder first, then
+/// StreamingAssets) and hands each file's text to a Lua callback as (text, fileName). A file that
+/// fails to load is reported by ResourceManager and its callback is not called.
+/// </summary>
+public class TextConfigLoader
+{
+    private static TextConfigLoader mInstance = null;
+
+    public static TextConfigLoader Instance
+    {
+        get
+        {
+            if (mInstance == null)
+            {
+                mInstance = new TextConfigLoader();
+            }
+            return mInstance;
+        }
+    }
+
+    /// <summary>
+    /// Loads Template/fileName + extension, e.g. ("Skill", ".txt").
+    /// </summary>
+    public void LoadConfigFile(string fileName, string extension, LuaFunction callback)
+    {
+        ResourceManager.Instance.LoadTextFile(fileName, OnFileLoaded, extension, new object[] { callback });
+    }
+
+    /// <summary>
+    /// Loads the template file Template/fileName.json.
+    /// </summary>
+    public void AddLoadFileRequest(string fileName, LuaFunction callback)
+    {
+        ResourceManager.Instance.LoadTemplateFile(fileName, (asset, name, paramObjs) =>
+        {
+            OnFileLoaded(asset, name, new object[] { callback });
+        });
+    }
+
+    void OnFileLoaded(object asset, string fileName, object[] paramObjs)
+    {
+        LuaFunction callback = paramObjs != null && paramObjs.Length > 0 ? paramObjs[0] as LuaFunction : null;
+        if (callback == null)
+        {
+            LogUtil.LogWarning("TextConfigLoader: no callback for " + fileName);
+            return;
+        }
+        callback.Call(asset as string, fileName);
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for the device-info plug-in com.melvotix.deviceinfo.DeviceInfo: fixed plausible values of one device (an msm8953 at 2.0 GHz).
+namespace com.melvotix.deviceinfo
+{
+    public class DeviceInfo
+    {
+        // The maximum CPU frequency in kHz, as text.
+        public static string GetMaxCpuFreq()
+        {
+            return "2016000";
+        }
+
+        public static string GetSystemProperty(string key)
+        {
+            return key == "ro.board.platform" ? "msm8953" : "";
+        }
+    }
+}

@@ -1,0 +1,77 @@
+// Stand-in for NGUI's EventDelegate: a callback kept in a List<EventDelegate>, run in order by Execute.
+using System.Collections.Generic;
+
+public class EventDelegate
+{
+    public delegate void Callback();
+
+    Callback mCallback;
+    internal bool oneShot;
+
+    internal EventDelegate(Callback call)
+    {
+        mCallback = call;
+    }
+
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback)
+    {
+        return Add(list, callback, false);
+    }
+
+    // An entry with the same callback is not added twice; the existing entry is returned.
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
+    {
+        if (list == null || callback == null)
+        {
+            return null;
+        }
+        for (int i = 0; i < list.Count; ++i)
+        {
+            EventDelegate existing = list[i];
+            if (existing != null && Equals(existing.mCallback, callback))
+            {
+                return existing;
+            }
+        }
+        EventDelegate del = new EventDelegate(callback);
+        del.oneShot = oneShot;
+        list.Add(del);
+        return del;
+    }
+
+    // Replaces the list's contents with the one callback (UITweener.SetOnFinished).
+    internal static void Set(List<EventDelegate> list, Callback callback)
+    {
+        list.Clear();
+        if (callback != null)
+        {
+            list.Add(new EventDelegate(callback));
+        }
+    }
+
+    // Runs every entry in order; one-shot entries are removed before they run. Entries added
+    // while it runs are run in the same pass.
+    internal static void Execute(List<EventDelegate> list)
+    {
+        if (list == null)
+        {
+            return;
+        }
+        for (int i = 0; i < list.Count; )
+        {
+            EventDelegate del = list[i];
+            if (del != null && del.oneShot)
+            {
+                list.RemoveAt(i);
+            }
+            else
+            {
+                ++i;
+            }
+            if (del != null && del.mCallback != null)
+            {
+                del.mCallback();
+            }
+        }
+    }
+}

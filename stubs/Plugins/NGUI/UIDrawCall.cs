@@ -1,0 +1,14 @@
+// Stand-in for NGUI's UIDrawCall: keeps a render queue number; renders nothing.
+using UnityEngine;
+
+public class UIDrawCall : MonoBehaviour
+{
+    public delegate void OnRenderCallback(Material mat);
+
+    public enum Clipping
+    {
+        None,
+    }
+
+    public int renderQueue = 3000;
+}

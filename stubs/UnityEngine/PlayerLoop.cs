@@ -1,0 +1,683 @@
+// Stand-in for the Unity player's loop: the host (stubs/Player and tests) drives frames with it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public static class PlayerLoop
+    {
+        static readonly List<GameObject> scene = new List<GameObject>();
+        static readonly List<Object> pendingDestroy = new List<Object>();
+        static readonly List<MonoBehaviour> pendingStart = new List<MonoBehaviour>();
+        static readonly List<Coroutine> coroutines = new List<Coroutine>();
+        static readonly Dictionary<Type, Dictionary<string, MethodInfo>> messageCache = new Dictionary<Type, Dictionary<string, MethodInfo>>();
+        static readonly Dictionary<string, Type> componentTypes = new Dictionary<string, Type>();
+        static bool sceneDirty;
+        static string pendingLevel;
+
+        // Name given to the last Application.LoadLevel that has been carried out.
+        public static string LoadedLevel { get; private set; }
+
+        // URL given to the last Application.OpenURL.
+        public static string LastOpenedURL { get; internal set; }
+
+        public static void Configure(RuntimePlatform platform, string streamingAssetsPath, string resourcesPath, string persistentDataPath)
+        {
+            Application.s_Platform = platform;
+            Application.s_StreamingAssetsPath = streamingAssetsPath;
+            Application.s_PersistentDataPath = persistentDataPath;
+            Resources.s_Root = resourcesPath;
+        }
+
+        // Destroys every scene object now, DontDestroyOnLoad ones included, WITHOUT sending OnDisable/OnDestroy
+        // (the game's state, e.g. its Lua state, may already be gone), and clears the scene, pending
+        // Start/Destroy/LoadLevel, coroutines, Time, Input, PlayerPrefs, Screen and the log callback.
+        // Configure's paths and platform are kept. A test that wants OnDestroy should Destroy and RunFrame first.
+        public static void Reset()
+        {
+            foreach (GameObject go in scene)
+            {
+                go.destroyed = true;
+                foreach (Component c in go.components)
+                {
+                    c.destroyed = true;
+                }
+            }
+            scene.Clear();
+            pendingDestroy.Clear();
+            pendingStart.Clear();
+            coroutines.Clear();
+            pendingLevel = null;
+            LoadedLevel = null;
+            LastOpenedURL = null;
+            Application.s_LogCallback = null;
+            Time.Reset();
+            Input.Reset();
+            PlayerPrefs.Reset();
+            Screen.Reset();
+            QualitySettings.Reset();
+            Shader.Reset();
+            Random.Reset();
+        }
+
+        // One frame: Start (pending), FixedUpdate, Update, engine components, coroutines, LateUpdate,
+        // WaitForEndOfFrame coroutines, then the Destroy calls of the frame and a pending LoadLevel.
+        public static void RunFrame()
+        {
+            Application.s_MainThread = Environment.CurrentManagedThreadId;
+            Time.BeginFrame();
+            RunPendingStarts();
+            Broadcast("FixedUpdate");
+            RunPendingStarts();
+            Broadcast("Update");
+            foreach (GameObject go in SceneSnapshot())
+            {
+                if (go.destroyed || !go.activeInHierarchy)
+                {
+                    continue;
+                }
+                foreach (Component c in go.components.ToArray())
+                {
+                    if (!c.destroyed && c.awoken)
+                    {
+                        try
+                        {
+                            c.EngineUpdate();
+                        }
+                        catch (Exception e)
+                        {
+                            Debug.LogException(e);
+                        }
+                    }
+                }
+            }
+            RunCoroutines(false);
+            RunPendingStarts();
+            Broadcast("LateUpdate");
+            RunCoroutines(true);
+            ProcessDestroys();
+            if (pendingLevel != null)
+            {
+                string level = pendingLevel;
+                pendingLevel = null;
+                DoLoadLevel(level);
+                ProcessDestroys();
+            }
+        }
+
+        public static List<GameObject> GetRootObjects()
+        {
+            List<GameObject> roots = new List<GameObject>();
+            foreach (GameObject go in scene)
+            {
+                if (!go.destroyed && go.transform.parentRaw == null)
+                {
+                    roots.Add(go);
+                }
+            }
+            return roots;
+        }
+
+        // Input a test or the host may set (Input itself only has the read side that the game uses).
+        public static void SetMousePosition(Vector3 position)
+        {
+            Input.s_MousePosition = position;
+        }
+
+        public static void SetTouches(params TouchPhase[] phases)
+        {
+            Input.s_Touches = phases ?? new TouchPhase[0];
+        }
+
+        public static void SetGyroGravity(Vector3 gravity)
+        {
+            Input.s_Gyro.m_Gravity = gravity;
+        }
+
+        // ---- scene bookkeeping ----
+
+        internal static void Register(GameObject go)
+        {
+            scene.Add(go);
+        }
+
+        internal static GameObject[] SceneSnapshot()
+        {
+            return scene.ToArray();
+        }
+
+        static void Purge()
+        {
+            if (sceneDirty)
+            {
+                scene.RemoveAll(g => g.destroyed);
+                sceneDirty = false;
+            }
+        }
+
+        // ---- messages ----
+
+        internal static MethodInfo FindMethod(Type t, string name, int paramCount)
+        {
+            for (Type k = t; k != null && k != typeof(MonoBehaviour); k = k.BaseType)
+            {
+                foreach (MethodInfo m in k.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (m.Name == name && m.GetParameters().Length == paramCount && !m.ContainsGenericParameters)
+                    {
+                        return m;
+                    }
+                }
+            }
+            return null;
+        }
+
+        static MethodInfo Message(Type t, string name)
+        {
+            lock (messageCache)
+            {
+                Dictionary<string, MethodInfo> set;
+                if (!messageCache.TryGetValue(t, out set))
+                {
+                    set = new Dictionary<string, MethodInfo>();
+                    messageCache[t] = set;
+                }
+                MethodInfo m;
+                if (!set.TryGetValue(name, out m))
+                {
+                    m = FindMethod(t, name, 0);
+                    set[name] = m;
+                }
+                return m;
+            }
+        }
+
+        static object Call(MonoBehaviour mb, MethodInfo m, object[] args)
+        {
+            try
+            {
+                return m.Invoke(mb, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogException(e.InnerException ?? e);
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
+            return null;
+        }
+
+        static object Send(Component c, string message)
+        {
+            MonoBehaviour mb = c as MonoBehaviour;
+            if (mb == null)
+            {
+                return null;
+            }
+            MethodInfo m = Message(c.GetType(), message);
+            return m == null ? null : Call(mb, m, null);
+        }
+
+        // SendMessage: prefers a one-parameter method that accepts the value, else a parameterless one.
+        internal static bool InvokeMessage(MonoBehaviour mb, string methodName, object value)
+        {
+            MethodInfo one = null, none = null;
+            for (Type k = mb.GetType(); k != null && k != typeof(MonoBehaviour); k = k.BaseType)
+            {
+                foreach (MethodInfo m in k.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (m.Name != methodName || m.ContainsGenericParameters)
+                    {
+                        continue;
+                    }
+                    ParameterInfo[] ps = m.GetParameters();
+                    if (ps.Length == 0 && none == null)
+                    {
+                        none = m;
+                    }
+                    else if (ps.Length == 1 && one == null &&
+                             (value == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(value)))
+                    {
+                        one = m;
+                    }
+                }
+            }
+            if (one != null && (value != null || none == null))
+            {
+                Call(mb, one, new object[] { value });
+                return true;
+            }
+            if (none != null)
+            {
+                Call(mb, none, null);
+                return true;
+            }
+            return false;
+        }
+
+        static void Broadcast(string message)
+        {
+            foreach (GameObject go in SceneSnapshot())
+            {
+                if (go.destroyed || !go.activeInHierarchy)
+                {
+                    continue;
+                }
+                foreach (Component c in go.components.ToArray())
+                {
+                    MonoBehaviour mb = c as MonoBehaviour;
+                    if (mb != null && !mb.destroyed && mb.started && mb.enableCalled && mb.m_Enabled)
+                    {
+                        Send(mb, message);
+                    }
+                }
+            }
+        }
+
+        // ---- life cycle ----
+
+        internal static void AwakeComponent(Component c)
+        {
+            if (c.awoken || c.destroyed)
+            {
+                return;
+            }
+            c.awoken = true;
+            Send(c, "Awake");
+            if (c is Behaviour b && b.m_Enabled && !b.destroyed && b.go.activeInHierarchy)
+            {
+                EnableBehaviour(b);
+            }
+        }
+
+        internal static void EnableBehaviour(Behaviour b)
+        {
+            if (b.enableCalled || b.destroyed)
+            {
+                return;
+            }
+            b.enableCalled = true;
+            Send(b, "OnEnable");
+            if (b is MonoBehaviour mb && !mb.started && !pendingStart.Contains(mb))
+            {
+                pendingStart.Add(mb);
+            }
+        }
+
+        internal static void DisableBehaviour(Behaviour b, bool deactivating)
+        {
+            if (deactivating && b is MonoBehaviour mb)
+            {
+                StopRoutines(mb);
+            }
+            if (!b.enableCalled)
+            {
+                return;
+            }
+            b.enableCalled = false;
+            Send(b, "OnDisable");
+        }
+
+        // The object became active in the hierarchy: Awake/OnEnable on it and its active descendants, parents first.
+        internal static void ActivateTree(GameObject go)
+        {
+            if (!go.live || !go.activeSelf)
+            {
+                return;
+            }
+            foreach (Component c in go.components.ToArray())
+            {
+                if (c.destroyed || !go.activeInHierarchy)
+                {
+                    continue;
+                }
+                if (!c.awoken)
+                {
+                    AwakeComponent(c);
+                }
+                else if (c is Behaviour b && b.m_Enabled)
+                {
+                    EnableBehaviour(b);
+                }
+            }
+            foreach (Transform t in go.transform.children.ToArray())
+            {
+                ActivateTree(t.go);
+            }
+        }
+
+        // The object stopped being active in the hierarchy: OnDisable on it and on its descendants that were active.
+        internal static void DeactivateTree(GameObject go)
+        {
+            DeactivateTree(go, true);
+        }
+
+        static void DeactivateTree(GameObject go, bool root)
+        {
+            if (!go.live || (!root && !go.activeSelf))
+            {
+                return;
+            }
+            foreach (Component c in go.components.ToArray())
+            {
+                if (c is Behaviour b && !c.destroyed)
+                {
+                    DisableBehaviour(b, true);
+                }
+            }
+            foreach (Transform t in go.transform.children.ToArray())
+            {
+                DeactivateTree(t.go, false);
+            }
+        }
+
+        static void RunPendingStarts()
+        {
+            for (int guard = 0; guard < 100 && pendingStart.Count > 0; guard++)
+            {
+                MonoBehaviour[] batch = pendingStart.ToArray();
+                pendingStart.Clear();
+                foreach (MonoBehaviour mb in batch)
+                {
+                    if (mb.destroyed || mb.started || !mb.enableCalled)
+                    {
+                        continue;
+                    }
+                    mb.started = true;
+                    IEnumerator routine = Send(mb, "Start") as IEnumerator;
+                    if (routine != null && !mb.destroyed && mb.go.activeInHierarchy)
+                    {
+                        StartRoutine(mb, routine);
+                    }
+                }
+            }
+        }
+
+        // ---- destruction ----
+
+        internal static void ScheduleDestroy(Object obj)
+        {
+            if (!pendingDestroy.Contains(obj))
+            {
+                pendingDestroy.Add(obj);
+            }
+        }
+
+        static void ProcessDestroys()
+        {
+            for (int guard = 0; guard < 100 && pendingDestroy.Count > 0; guard++)
+            {
+                Object[] batch = pendingDestroy.ToArray();
+                pendingDestroy.Clear();
+                foreach (Object o in batch)
+                {
+                    if (!o.destroyed)
+                    {
+                        DestroyNow(o);
+                    }
+                }
+            }
+            Purge();
+        }
+
+        internal static void DestroyNow(Object obj)
+        {
+            if (obj.destroyed)
+            {
+                return;
+            }
+            if (obj is Transform)
+            {
+                Debug.LogError("Destroying the transform component is not allowed.");
+                return;
+            }
+            if (obj is GameObject go)
+            {
+                DestroyGameObject(go);
+            }
+            else if (obj is Component c)
+            {
+                DestroyComponent(c);
+            }
+            else
+            {
+                obj.OnAssetDestroyed();
+                obj.destroyed = true;
+            }
+        }
+
+        static void DestroyGameObject(GameObject go)
+        {
+            if (go.live && go.activeInHierarchy)
+            {
+                DeactivateTree(go);
+            }
+            DestroySubtree(go);
+            if (go.transform.parentRaw != null)
+            {
+                go.transform.parentRaw.children.Remove(go.transform);
+                go.transform.parentRaw = null;
+            }
+            Purge();
+        }
+
+        static void DestroySubtree(GameObject go)
+        {
+            if (go.destroyed)
+            {
+                return;
+            }
+            go.destroyed = true;
+            sceneDirty = true;
+            foreach (Component c in go.components.ToArray())
+            {
+                if (c.destroyed)
+                {
+                    continue;
+                }
+                if (c.awoken && !go.isTemplate)
+                {
+                    Send(c, "OnDestroy");
+                }
+                if (c is MonoBehaviour mb)
+                {
+                    StopRoutines(mb);
+                }
+                c.destroyed = true;
+            }
+            foreach (Transform t in go.transform.children.ToArray())
+            {
+                DestroySubtree(t.go);
+            }
+        }
+
+        static void DestroyComponent(Component c)
+        {
+            if (c is Behaviour b)
+            {
+                DisableBehaviour(b, true);
+            }
+            if (c.awoken && !c.go.isTemplate)
+            {
+                Send(c, "OnDestroy");
+            }
+            if (c is MonoBehaviour mb)
+            {
+                StopRoutines(mb);
+            }
+            c.destroyed = true;
+            c.go.components.Remove(c);
+        }
+
+        // ---- levels ----
+
+        internal static void RequestLoadLevel(string name)
+        {
+            pendingLevel = name;
+        }
+
+        static void DoLoadLevel(string name)
+        {
+            foreach (GameObject go in SceneSnapshot())
+            {
+                if (!go.destroyed && go.transform.parentRaw == null && !go.dontDestroyOnLoad)
+                {
+                    DestroyNow(go);
+                }
+            }
+            LoadedLevel = name;
+        }
+
+        // ---- coroutines ----
+
+        internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine)
+        {
+            Coroutine co = new Coroutine { owner = owner, routine = routine };
+            coroutines.Add(co);
+            Step(co);
+            return co;
+        }
+
+        internal static void StopRoutines(MonoBehaviour owner)
+        {
+            foreach (Coroutine co in coroutines)
+            {
+                if (co.owner == (object)owner)
+                {
+                    co.done = true;
+                }
+            }
+        }
+
+        static void Step(Coroutine co)
+        {
+            co.waitFor = null;
+            try
+            {
+                if (!co.routine.MoveNext())
+                {
+                    co.done = true;
+                    return;
+                }
+            }
+            catch (Exception e)
+            {
+                co.done = true;
+                Debug.LogException(e);
+                return;
+            }
+            object y = co.routine.Current;
+            co.yieldFrame = Time.frameCount;
+            if (y is WaitForSeconds w)
+            {
+                co.resumeTime = Time.time + w.seconds;
+            }
+            else if (y is IEnumerator nested)
+            {
+                y = StartRoutine(co.owner, nested);
+            }
+            co.waitFor = y;
+        }
+
+        static bool Ready(Coroutine co, bool endOfFrame)
+        {
+            if (co.waitFor is WaitForEndOfFrame || endOfFrame)
+            {
+                return co.waitFor is WaitForEndOfFrame && endOfFrame;
+            }
+            if (Time.frameCount <= co.yieldFrame)
+            {
+                return false;
+            }
+            object y = co.waitFor;
+            if (y is WaitForSeconds)
+            {
+                return Time.time >= co.resumeTime;
+            }
+            if (y is WWW www)
+            {
+                return www.isDone;
+            }
+            if (y is Coroutine child)
+            {
+                return child.done;
+            }
+            return true;
+        }
+
+        static void RunCoroutines(bool endOfFrame)
+        {
+            foreach (Coroutine co in coroutines.ToArray())
+            {
+                if (co.done)
+                {
+                    continue;
+                }
+                if (co.owner.destroyed || !co.owner.go.activeInHierarchy)
+                {
+                    co.done = true;
+                    continue;
+                }
+                if (Ready(co, endOfFrame))
+                {
+                    Step(co);
+                }
+            }
+            coroutines.RemoveAll(c => c.done);
+        }
+
+        // ---- component types by name (contract 2) ----
+
+        internal static Type FindComponentType(string name)
+        {
+            lock (componentTypes)
+            {
+                Type found;
+                if (componentTypes.TryGetValue(name, out found))
+                {
+                    return found;
+                }
+                List<Assembly> assemblies = new List<Assembly> { typeof(Component).Assembly };
+                foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    if (a != typeof(Component).Assembly)
+                    {
+                        assemblies.Add(a);
+                    }
+                }
+                foreach (Assembly a in assemblies)
+                {
+                    foreach (Type t in TypesOf(a))
+                    {
+                        if (t != null && (t.FullName == name || t.Name == name) && typeof(Component).IsAssignableFrom(t))
+                        {
+                            componentTypes[name] = t;
+                            return t;
+                        }
+                    }
+                }
+                return null;
+            }
+        }
+
+        internal static Type[] TypesOf(Assembly a)
+        {
+            try
+            {
+                return a.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types;
+            }
+            catch (Exception)
+            {
+                return new Type[0];
+            }
+        }
+    }
+}
