@@ -80,6 +80,26 @@ namespace Game.Tests
             return target;
         }
 
+        /// <summary>
+        /// A copy of the shipped StreamingAssets whose preload list also runs this Lua script.
+        /// </summary>
+        public static string WithScript(string lua)
+        {
+            string assets = CopyStreamingAssets();
+            File.WriteAllText(Path.Combine(assets, "Script", "Test.lua"), lua);
+            File.AppendAllText(Path.Combine(assets, "Script", "PreloadLua", "PreloadLua.txt"), "Test.lua\r\n");
+            return assets;
+        }
+
+        /// <summary>
+        /// Runs a Lua chunk in the game's state and returns its first result.
+        /// </summary>
+        public object Lua(string chunk)
+        {
+            object[] results = ZenroZa.Game.CGameApp.GetApp().scriptLua.DoString(chunk, "test");
+            return results != null && results.Length > 0 ? results[0] : null;
+        }
+
         public void Dispose()
         {
             Console.SetOut(consoleOut);
