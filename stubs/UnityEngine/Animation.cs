@@ -28,10 +28,6 @@ namespace UnityEngine
 
     public class AnimationEvent
     {
-        public AnimationEvent()
-        {
-        }
-
         public string functionName { get; set; } = "";
     }
 

@@ -13,11 +13,7 @@ namespace UnityEngine
         public delegate void PCMReaderCallback(float[] data);
         public delegate void PCMSetPositionCallback(int position);
 
-        internal AudioClip()
-        {
-        }
-
-        public float length { get; internal set; }
+        public float length { get; }
     }
 
     public class AudioSource : Behaviour

@@ -7,7 +7,6 @@ namespace UnityEngine
 {
     public enum SendMessageOptions
     {
-        RequireReceiver = 0,
         DontRequireReceiver = 1,
     }
 
@@ -307,22 +306,17 @@ namespace UnityEngine
         }
 
         // Calls the named method (0 or 1 parameter, any visibility) on every MonoBehaviour of an active object.
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
-            bool received = false;
             if (!destroyed && activeInHierarchy)
             {
                 foreach (Component c in components.ToArray())
                 {
                     if (c is MonoBehaviour mb && !c.destroyed)
                     {
-                        received |= PlayerLoop.InvokeMessage(mb, methodName, value);
+                        PlayerLoop.InvokeMessage(mb, methodName, value);
                     }
                 }
-            }
-            if (!received && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
             }
         }
     }

@@ -72,7 +72,8 @@ namespace UnityEngine
             return qy * qx * qz;
         }
 
-        internal Vector3 eulerAngles
+        // Public: JsonExprotExtend writes it by reflection.
+        public Vector3 eulerAngles
         {
             get
             {
@@ -188,25 +189,6 @@ namespace UnityEngine
             return q.Normalized();
         }
 
-        internal static Quaternion FromToRotation(Vector3 from, Vector3 to)
-        {
-            Vector3 a = from.normalized, b = to.normalized;
-            if (a.sqrMagnitude < 1e-12f || b.sqrMagnitude < 1e-12f)
-            {
-                return identity;
-            }
-            Vector3 axis = Vector3.Cross(a, b);
-            if (axis.sqrMagnitude < 1e-12f)
-            {
-                if (Vector3.Dot(a, b) > 0f)
-                {
-                    return identity;
-                }
-                axis = Vector3.Cross(a, Math.Abs(a.x) < 0.9f ? Vector3.right : Vector3.up);
-            }
-            return AngleAxis(Vector3.Angle(a, b), axis);
-        }
-
         public static Quaternion operator *(Quaternion lhs, Quaternion rhs)
         {
             return new Quaternion(
@@ -221,11 +203,6 @@ namespace UnityEngine
             Vector3 q = new Vector3(rotation.x, rotation.y, rotation.z);
             Vector3 t = Vector3.Cross(q, point) * 2f;
             return point + t * rotation.w + Vector3.Cross(q, t);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
         }
     }
 
@@ -363,11 +340,6 @@ namespace UnityEngine
                 m20 * v.x + m21 * v.y + m22 * v.z + m23);
         }
 
-        internal Vector3 MultiplyVector(Vector3 v)
-        {
-            return new Vector3(m00 * v.x + m01 * v.y + m02 * v.z, m10 * v.x + m11 * v.y + m12 * v.z, m20 * v.x + m21 * v.y + m22 * v.z);
-        }
-
         public static Matrix4x4 operator *(Matrix4x4 lhs, Matrix4x4 rhs)
         {
             Matrix4x4 r = new Matrix4x4();
@@ -455,24 +427,17 @@ namespace UnityEngine
             m_H = height;
         }
 
-        public float xMin { get { return m_X; } set { float old = xMax; m_X = value; m_W = old - m_X; } }
-        public float yMin { get { return m_Y; } set { float old = yMax; m_Y = value; m_H = old - m_Y; } }
-        public float xMax { get { return m_X + m_W; } set { m_W = value - m_X; } }
-        public float yMax { get { return m_Y + m_H; } set { m_H = value - m_Y; } }
+        public float xMin { get { return m_X; } }
+        public float yMin { get { return m_Y; } }
+        public float xMax { get { return m_X + m_W; } }
+        public float yMax { get { return m_Y + m_H; } }
     }
 
     public struct Bounds
     {
         Vector3 m_Center, m_Extents;
 
-        internal Bounds(Vector3 center, Vector3 size)
-        {
-            m_Center = center;
-            m_Extents = size * 0.5f;
-        }
-
-        internal Vector3 center { get { return m_Center; } }
-        public Vector3 size { get { return m_Extents * 2f; } set { m_Extents = value * 0.5f; } }
+        public Vector3 size { get { return m_Extents * 2f; } }
         public Vector3 min { get { return m_Center - m_Extents; } set { SetMinMax(value, max); } }
         public Vector3 max { get { return m_Center + m_Extents; } set { SetMinMax(min, value); } }
 
@@ -497,11 +462,6 @@ namespace UnityEngine
             Bounds b = new Bounds();
             b.SetMinMax(mn, mx);
             return b;
-        }
-
-        public override string ToString()
-        {
-            return "Center: " + m_Center + ", Extents: " + m_Extents;
         }
     }
 
@@ -533,7 +493,7 @@ namespace UnityEngine
     {
         int m_Mask;
 
-        public int value { get { return m_Mask; } set { m_Mask = value; } }
+        public int value { get { return m_Mask; } }
 
         public static implicit operator LayerMask(int intVal)
         {

@@ -69,70 +69,36 @@ namespace UnityEngine
         }
     }
 
-    // Read side only; the state is set through PlayerLoop.SetMousePosition/SetTouches/SetGyroGravity.
+    // No input device here: the Player's --click goes through UICamera.Notify, so the pointer stays
+    // at the origin, no finger touches the screen and the gyro feels no gravity.
     public class Input
     {
-        internal static Vector3 s_MousePosition;
-        internal static TouchPhase[] s_Touches = new TouchPhase[0];
-        internal static readonly Gyroscope s_Gyro = new Gyroscope();
-
-        public static Vector3 mousePosition { get { return s_MousePosition; } }
-        public static Gyroscope gyro { get { return s_Gyro; } }
+        public static Vector3 mousePosition { get { return Vector3.zero; } }
+        public static Gyroscope gyro { get; } = new Gyroscope();
 
         public static Touch GetTouch(int index)
         {
-            if (index < 0 || index >= s_Touches.Length)
-            {
-                throw new ArgumentOutOfRangeException("index", "Index out of bounds.");
-            }
-            return new Touch(s_Touches[index]);
-        }
-
-        internal static void Reset()
-        {
-            s_MousePosition = Vector3.zero;
-            s_Touches = new TouchPhase[0];
-            s_Gyro.enabled = false;
-            s_Gyro.m_Gravity = Vector3.zero;
+            throw new ArgumentOutOfRangeException("index", "Index out of bounds.");
         }
     }
 
     public enum TouchPhase
     {
-        Began = 0,
-        Moved = 1,
-        Stationary = 2,
-        Ended = 3,
-        Canceled = 4,
     }
 
     public struct Touch
     {
-        readonly TouchPhase m_Phase;
-
-        internal Touch(TouchPhase phase)
-        {
-            m_Phase = phase;
-        }
-
-        public TouchPhase phase { get { return m_Phase; } }
+        public TouchPhase phase { get; }
     }
 
     public class Gyroscope
     {
-        internal Vector3 m_Gravity;
-
-        internal Gyroscope()
-        {
-        }
-
         public bool enabled { get; set; }
-        public Vector3 gravity { get { return m_Gravity; } }
+        public Vector3 gravity { get; }
     }
 
     public enum KeyCode
     {
-        None = 0,
     }
 
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]

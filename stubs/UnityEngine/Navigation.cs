@@ -43,7 +43,6 @@ namespace UnityEngine
         public Vector3 destination
         {
             get { return m_HasPath ? m_Destination : transform.position; }
-            set { SetDestination(value); }
         }
 
         public float remainingDistance

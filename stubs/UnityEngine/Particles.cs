@@ -12,7 +12,7 @@ namespace UnityEngine
         public float gravityModifier { get; set; }
         public bool loop { get; set; } = true;
         public float playbackSpeed { get; set; } = 1f;
-        public float startDelay { get; set; }
+        public float startDelay { get; }
         public float startSize { get; set; } = 1f;
         public float startSpeed { get; set; } = 5f;
         public bool isPlaying { get { return m_Playing; } }

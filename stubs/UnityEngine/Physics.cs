@@ -66,14 +66,7 @@ namespace UnityEngine
 
     public class Collision
     {
-        GameObject m_Go;
-
-        internal Collision(GameObject go)
-        {
-            m_Go = go;
-        }
-
-        public GameObject gameObject { get { return m_Go; } }
+        public GameObject gameObject { get; }
     }
 
     public class Physics

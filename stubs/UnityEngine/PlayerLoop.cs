@@ -33,7 +33,7 @@ namespace UnityEngine
 
         // Destroys every scene object now, DontDestroyOnLoad ones included, WITHOUT sending OnDisable/OnDestroy
         // (the game's state, e.g. its Lua state, may already be gone), and clears the scene, pending
-        // Start/Destroy/LoadLevel, coroutines, Time, Input, PlayerPrefs, Screen and the log callback.
+        // Start/Destroy/LoadLevel, coroutines, Time, PlayerPrefs, Screen and the log callback.
         // Configure's paths and platform are kept. A test that wants OnDestroy should Destroy and RunFrame first.
         public static void Reset()
         {
@@ -54,7 +54,6 @@ namespace UnityEngine
             LastOpenedURL = null;
             Application.s_LogCallback = null;
             Time.Reset();
-            Input.Reset();
             PlayerPrefs.Reset();
             Screen.Reset();
             QualitySettings.Reset();
@@ -118,22 +117,6 @@ namespace UnityEngine
                 }
             }
             return roots;
-        }
-
-        // Input a test or the host may set (Input itself only has the read side that the game uses).
-        public static void SetMousePosition(Vector3 position)
-        {
-            Input.s_MousePosition = position;
-        }
-
-        public static void SetTouches(params TouchPhase[] phases)
-        {
-            Input.s_Touches = phases ?? new TouchPhase[0];
-        }
-
-        public static void SetGyroGravity(Vector3 gravity)
-        {
-            Input.s_Gyro.m_Gravity = gravity;
         }
 
         // ---- scene bookkeeping ----

@@ -112,20 +112,11 @@ namespace UnityEngine
                 }
                 return m_Materials[0];
             }
-            set
-            {
-                if (m_Materials.Length == 0)
-                {
-                    m_Materials = new Material[1];
-                }
-                m_Materials[0] = value;
-            }
         }
 
         public Material[] materials
         {
             get { return (Material[])m_Materials.Clone(); }
-            set { m_Materials = value == null ? new Material[0] : (Material[])value.Clone(); }
         }
 
         public Material[] sharedMaterials
@@ -196,17 +187,12 @@ namespace UnityEngine
     public class Shader : Object
     {
         static readonly Dictionary<string, Shader> shaders = new Dictionary<string, Shader>();
-        static int s_MaxLod = int.MaxValue;
 
         internal Shader()
         {
         }
 
-        public static int globalMaximumLOD
-        {
-            get { return s_MaxLod; }
-            set { s_MaxLod = value; }
-        }
+        public static int globalMaximumLOD = int.MaxValue;
 
         public static Shader Find(string name)
         {
@@ -228,7 +214,6 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            s_MaxLod = int.MaxValue;
             lock (shaders)
             {
                 shaders.Clear();
@@ -281,6 +266,6 @@ namespace UnityEngine
 
     public class MeshFilter : Component
     {
-        public Mesh mesh { get; set; }
+        public Mesh mesh { get; }
     }
 }
