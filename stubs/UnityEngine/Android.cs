@@ -1,8 +1,6 @@
 // Stand-in for UnityEngine's Android bridge: a Java class name "a.b.C" maps to the C# type a.b.C in a loaded assembly, called by reflection.
 using System;
-using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
@@ -10,19 +8,24 @@ namespace UnityEngine
 
     public class AndroidJavaObject : IDisposable
     {
-        static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic;
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy;
 
-        internal readonly Type type;
-        internal object instance;
+        readonly Type type;
+        readonly object instance;
 
         public AndroidJavaObject(string className, params object[] args)
         {
-            type = Resolve(className);
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                type = type ?? a.GetType(className);
+            }
+            if (type == null)
+            {
+                throw new Exception("java.lang.ClassNotFoundException: " + className);
+            }
             if (!(this is AndroidJavaClass))
             {
-                object[] a = Unwrap(args);
-                instance = Activator.CreateInstance(type, Any | BindingFlags.Instance, null, a, null);
+                instance = Activator.CreateInstance(type, Any | BindingFlags.Instance, null, Unwrap(args), null);
             }
         }
 
@@ -32,97 +35,33 @@ namespace UnityEngine
             type = instance.GetType();
         }
 
-        static Type Resolve(string className)
-        {
-            string name = (className ?? "").Replace('/', '.').Replace('$', '+');
-            lock (types)
-            {
-                Type t;
-                if (types.TryGetValue(name, out t))
-                {
-                    return t;
-                }
-                foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-                {
-                    t = a.GetType(name, false);
-                    if (t != null)
-                    {
-                        types[name] = t;
-                        return t;
-                    }
-                }
-            }
-            throw new Exception("java.lang.ClassNotFoundException: " + className);
-        }
-
         static object[] Unwrap(object[] args)
         {
-            if (args == null)
-            {
-                return new object[0];
-            }
-            object[] r = new object[args.Length];
-            for (int i = 0; i < args.Length; i++)
-            {
-                r[i] = args[i] is AndroidJavaObject j ? j.instance : args[i];
-            }
-            return r;
+            return Array.ConvertAll(args, a => a is AndroidJavaObject j ? j.instance : a);
         }
 
-        static bool Fits(ParameterInfo[] ps, object[] args)
-        {
-            if (ps.Length != args.Length)
-            {
-                return false;
-            }
-            for (int i = 0; i < ps.Length; i++)
-            {
-                Type p = ps[i].ParameterType;
-                if (args[i] == null ? p.IsValueType : !p.IsInstanceOfType(args[i]) && !(args[i] is IConvertible && p.IsPrimitive))
-                {
-                    return false;
-                }
-            }
-            return true;
-        }
-
-        object Invoke(string methodName, object[] args, bool isStatic)
+        object Invoke(string methodName, object[] args)
         {
             object[] a = Unwrap(args);
-            BindingFlags flags = Any | (isStatic || instance == null ? BindingFlags.Static : BindingFlags.Instance) | BindingFlags.FlattenHierarchy;
-            foreach (MethodInfo m in type.GetMethods(flags))
+            foreach (MethodInfo m in type.GetMethods(Any | BindingFlags.Static | BindingFlags.Instance))
             {
                 ParameterInfo[] ps = m.GetParameters();
-                if (m.Name != methodName || !Fits(ps, a))
+                if (m.Name == methodName && ps.Length == a.Length &&
+                    Array.TrueForAll(ps, p => a[p.Position] == null ? !p.ParameterType.IsValueType : p.ParameterType.IsInstanceOfType(a[p.Position])))
                 {
-                    continue;
-                }
-                for (int i = 0; i < ps.Length; i++)
-                {
-                    if (a[i] != null && !ps[i].ParameterType.IsInstanceOfType(a[i]))
-                    {
-                        a[i] = System.Convert.ChangeType(a[i], ps[i].ParameterType);
-                    }
-                }
-                try
-                {
-                    return m.Invoke(m.IsStatic ? null : instance, a);
-                }
-                catch (TargetInvocationException e)
-                {
-                    ExceptionDispatchInfo.Capture(e.InnerException ?? e).Throw();
+                    return m.Invoke(m.IsStatic ? null : instance, BindingFlags.DoNotWrapExceptions, null, a, null);
                 }
             }
             throw new Exception("java.lang.NoSuchMethodError: " + type.FullName + "." + methodName);
         }
 
-        object Read(string fieldName, bool isStatic)
+        object Read(string fieldName)
         {
-            BindingFlags flags = Any | (isStatic || instance == null ? BindingFlags.Static : BindingFlags.Instance) | BindingFlags.FlattenHierarchy;
+            BindingFlags flags = Any | BindingFlags.Static | BindingFlags.Instance;
             FieldInfo f = type.GetField(fieldName, flags);
             if (f != null)
             {
-                return f.GetValue(f.IsStatic ? null : instance);
+                return f.GetValue(instance);
             }
             PropertyInfo p = type.GetProperty(fieldName, flags);
             if (p != null)
@@ -134,49 +73,41 @@ namespace UnityEngine
 
         static T Convert<T>(object value)
         {
-            if (value == null)
-            {
-                return default(T);
-            }
-            if (value is T t)
-            {
-                return t;
-            }
-            if (typeof(AndroidJavaObject).IsAssignableFrom(typeof(T)))
+            if (value != null && !(value is T) && typeof(T) == typeof(AndroidJavaObject))
             {
                 return (T)(object)new AndroidJavaObject(value);
             }
-            return (T)System.Convert.ChangeType(value, typeof(T));
+            return (T)value;
         }
 
         public void Call(string methodName, params object[] args)
         {
-            Invoke(methodName, args, false);
+            Invoke(methodName, args);
         }
 
         public T Call<T>(string methodName, params object[] args)
         {
-            return Convert<T>(Invoke(methodName, args, false));
+            return Convert<T>(Invoke(methodName, args));
         }
 
         public void CallStatic(string methodName, params object[] args)
         {
-            Invoke(methodName, args, true);
+            Invoke(methodName, args);
         }
 
         public T CallStatic<T>(string methodName, params object[] args)
         {
-            return Convert<T>(Invoke(methodName, args, true));
+            return Convert<T>(Invoke(methodName, args));
         }
 
         public T Get<T>(string fieldName)
         {
-            return Convert<T>(Read(fieldName, false));
+            return Convert<T>(Read(fieldName));
         }
 
         public T GetStatic<T>(string fieldName)
         {
-            return Convert<T>(Read(fieldName, true));
+            return Convert<T>(Read(fieldName));
         }
 
         public void Dispose()

@@ -16,13 +16,11 @@ namespace UnityEngine
         AlwaysAnimate = 0,
     }
 
+    // Clips are not sampled, so their events never fire.
     public class AnimationClip : Object
     {
-        internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
-
         public void AddEvent(AnimationEvent evt)
         {
-            events.Add(evt);
         }
     }
 

@@ -59,52 +59,36 @@ namespace UnityEngine
     // then the Application log callback, if one is registered.
     public class Debug
     {
-        [ThreadStatic]
-        static bool inCallback;
-
-        static void Write(LogType type, string kind, object message, string stackTrace)
+        static void Write(LogType type, object message, string stackTrace)
         {
             string text = message == null ? "Null" : message.ToString();
-            Console.Out.WriteLine("[" + kind + "] " + text);
+            Console.Out.WriteLine("[" + type + "] " + text);
             Application.LogCallback cb = Application.s_LogCallback;
             int main = Application.s_MainThread;
-            if (cb == null || inCallback || (main != 0 && main != Environment.CurrentManagedThreadId))
-            {
-                return;
-            }
-            inCallback = true;
-            try
+            if (cb != null && (main == 0 || main == Environment.CurrentManagedThreadId))
             {
                 cb(type == LogType.Exception && message is Exception e ? e.GetType().Name + ": " + e.Message : text, stackTrace ?? "", type);
-            }
-            catch (Exception e)
-            {
-                Console.Out.WriteLine("[Exception] " + e);
-            }
-            finally
-            {
-                inCallback = false;
             }
         }
 
         public static void Log(object message)
         {
-            Write(LogType.Log, "Log", message, null);
+            Write(LogType.Log, message, null);
         }
 
         public static void LogWarning(object message)
         {
-            Write(LogType.Warning, "Warning", message, null);
+            Write(LogType.Warning, message, null);
         }
 
         public static void LogError(object message)
         {
-            Write(LogType.Error, "Error", message, null);
+            Write(LogType.Error, message, null);
         }
 
         public static void LogException(Exception exception)
         {
-            Write(LogType.Exception, "Exception", exception, exception != null ? exception.StackTrace : null);
+            Write(LogType.Exception, exception, exception.StackTrace);
         }
 
         public static void DrawLine(Vector3 start, Vector3 end)
@@ -185,7 +169,7 @@ namespace UnityEngine
         static int s_Level = DefaultLevel;
         static readonly string[] s_Names = { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
 
-        public static string[] names { get { return (string[])s_Names.Clone(); } }
+        public static string[] names { get { return s_Names; } }
 
         public static int GetQualityLevel()
         {
@@ -194,7 +178,7 @@ namespace UnityEngine
 
         public static void SetQualityLevel(int index, bool applyExpensiveChanges)
         {
-            s_Level = Math.Max(0, Math.Min(s_Names.Length - 1, index));
+            s_Level = index;
         }
 
         internal static void Reset()

@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine's AudioSource and AudioClip: no sound; settings and play state are kept.
-using System;
 
 namespace UnityEngine
 {
@@ -18,7 +17,6 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        internal bool playing;
 
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
@@ -28,12 +26,10 @@ namespace UnityEngine
 
         public void Play()
         {
-            playing = true;
         }
 
         public void Stop()
         {
-            playing = false;
         }
     }
 }

@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine's Component and Behaviour: a component belongs to a GameObject; Behaviour adds enabled (OnEnable/OnDisable).
-using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -10,25 +8,14 @@ namespace UnityEngine
         internal bool awoken;
 
         public GameObject gameObject { get { return go; } }
-        public Transform transform { get { return go != null ? go.transform : null; } }
+        public Transform transform { get { return go.transform; } }
         public Camera camera { get { return GetComponent<Camera>(); } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
-        internal override string GetName()
+        public override string name
         {
-            return go != null ? go.name : base.GetName();
-        }
-
-        internal override void SetName(string value)
-        {
-            if (go != null)
-            {
-                go.name = value;
-            }
-            else
-            {
-                base.SetName(value);
-            }
+            get { return go.name; }
+            set { go.name = value; }
         }
 
         public T GetComponent<T>()
@@ -101,7 +88,7 @@ namespace UnityEngine
                     return;
                 }
                 m_Enabled = value;
-                if (go == null || !go.live || !awoken || !go.activeInHierarchy)
+                if (!go.live || !awoken || !go.activeInHierarchy)
                 {
                     return;
                 }

@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine's GameObject: components, activation, Find by name/path and SendMessage, done for real.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -105,19 +104,15 @@ namespace UnityEngine
 
         internal Component AddComponent(Type t)
         {
-            if (destroyed)
-            {
-                throw new InvalidOperationException("AddComponent on a destroyed GameObject");
-            }
             foreach (RequireComponent rc in t.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                if (rc.requiredComponent != null && GetComponent(rc.requiredComponent) == null)
+                if (!components.Exists(rc.requiredComponent.IsInstanceOfType))
                 {
                     AddComponent(rc.requiredComponent);
                 }
             }
             Component c = CreateComponent(t);
-            if (c != null && live && activeInHierarchy)
+            if (live && activeInHierarchy)
             {
                 PlayerLoop.AwakeComponent(c);
             }
@@ -126,25 +121,7 @@ namespace UnityEngine
 
         internal Component CreateComponent(Type t)
         {
-            if (t == typeof(Transform))
-            {
-                return m_Transform;
-            }
-            if (t.IsAbstract || !typeof(Component).IsAssignableFrom(t))
-            {
-                Debug.LogError("Cannot add component of type " + t.FullName);
-                return null;
-            }
-            Component c;
-            try
-            {
-                c = (Component)Activator.CreateInstance(t, true);
-            }
-            catch (TargetInvocationException e)
-            {
-                Debug.LogException(e.InnerException ?? e);
-                return null;
-            }
+            Component c = (Component)Activator.CreateInstance(t, true);
             c.go = this;
             components.Add(c);
             return c;
@@ -162,67 +139,31 @@ namespace UnityEngine
             return default(T);
         }
 
-        internal Component GetComponent(Type type)
-        {
-            foreach (Component c in components)
-            {
-                if (type.IsInstanceOfType(c))
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
-
         public Component GetComponent(string type)
         {
-            foreach (Component c in components)
-            {
-                if (c.GetType().Name == type || c.GetType().FullName == type)
-                {
-                    return c;
-                }
-            }
-            return null;
+            return components.Find(c => c.GetType().Name == type || c.GetType().FullName == type);
         }
 
         public T[] GetComponents<T>()
         {
-            List<T> list = new List<T>();
-            foreach (Component c in components)
-            {
-                if (c is T t)
-                {
-                    list.Add(t);
-                }
-            }
-            return list.ToArray();
+            return Array.ConvertAll(GetComponents(typeof(T)), c => (T)(object)c);
         }
 
         public Component[] GetComponents(Type type)
         {
-            List<Component> list = new List<Component>();
-            foreach (Component c in components)
-            {
-                if (type.IsInstanceOfType(c))
-                {
-                    list.Add(c);
-                }
-            }
-            return list.ToArray();
+            return components.FindAll(type.IsInstanceOfType).ToArray();
         }
 
         public T GetComponentInChildren<T>()
         {
-            List<Component> list = new List<Component>();
-            Collect(this, false, c => c is T, list, true);
-            return list.Count > 0 ? (T)(object)list[0] : default(T);
+            T[] all = GetComponentsInChildren<T>(false);
+            return all.Length > 0 ? all[0] : default(T);
         }
 
         public Component GetComponentInChildren(Type type)
         {
             List<Component> list = new List<Component>();
-            Collect(this, false, c => type.IsInstanceOfType(c), list, true);
+            Collect(this, false, type, list);
             return list.Count > 0 ? list[0] : null;
         }
 
@@ -234,50 +175,26 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             List<Component> list = new List<Component>();
-            Collect(this, includeInactive, c => c is T, list, false);
-            T[] result = new T[list.Count];
-            for (int i = 0; i < list.Count; i++)
-            {
-                result[i] = (T)(object)list[i];
-            }
-            return result;
+            Collect(this, includeInactive, typeof(T), list);
+            return list.ConvertAll(c => (T)(object)c).ToArray();
         }
 
         // Depth-first, the object itself first; inactive objects (and their subtrees) skipped unless asked.
-        static bool Collect(GameObject go, bool includeInactive, Predicate<Component> match, List<Component> list, bool firstOnly)
+        static void Collect(GameObject go, bool includeInactive, Type type, List<Component> list)
         {
-            if (!includeInactive && !go.activeInHierarchy)
+            if (includeInactive || go.activeInHierarchy)
             {
-                return false;
-            }
-            foreach (Component c in go.components)
-            {
-                if (match(c))
+                list.AddRange(go.components.FindAll(type.IsInstanceOfType));
+                foreach (Transform child in go.m_Transform.children)
                 {
-                    list.Add(c);
-                    if (firstOnly)
-                    {
-                        return true;
-                    }
+                    Collect(child.go, includeInactive, type, list);
                 }
             }
-            foreach (Transform child in go.m_Transform.children)
-            {
-                if (Collect(child.go, includeInactive, match, list, firstOnly) && firstOnly)
-                {
-                    return true;
-                }
-            }
-            return false;
         }
 
         // Only active scene objects; "A/B/C" matches a B child of an A with a C child, a leading "/" anchors A at the root.
         public static GameObject Find(string name)
         {
-            if (name == null)
-            {
-                return null;
-            }
             bool anchored = name.StartsWith("/");
             string[] parts = name.Trim('/').Split('/');
             foreach (GameObject go in PlayerLoop.SceneSnapshot())

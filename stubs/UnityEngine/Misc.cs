@@ -11,35 +11,23 @@ namespace UnityEngine
 
         public static int GetInt(string key)
         {
-            lock (ints)
-            {
-                int v;
-                return ints.TryGetValue(key, out v) ? v : 0;
-            }
+            int v;
+            return ints.TryGetValue(key, out v) ? v : 0;
         }
 
         public static bool HasKey(string key)
         {
-            lock (ints)
-            {
-                return ints.ContainsKey(key);
-            }
+            return ints.ContainsKey(key);
         }
 
         public static void SetInt(string key, int value)
         {
-            lock (ints)
-            {
-                ints[key] = value;
-            }
+            ints[key] = value;
         }
 
         internal static void Reset()
         {
-            lock (ints)
-            {
-                ints.Clear();
-            }
+            ints.Clear();
         }
     }
 

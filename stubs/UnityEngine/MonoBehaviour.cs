@@ -1,7 +1,5 @@
 // Stand-in for UnityEngine's MonoBehaviour and coroutines: routines are stepped by PlayerLoop each frame.
-using System;
 using System.Collections;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -11,12 +9,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            if (routine == null)
-            {
-                Debug.LogError("StartCoroutine: routine is null");
-                return null;
-            }
-            if (go == null || destroyed || !go.activeInHierarchy)
+            if (destroyed || !go.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
                 return null;
@@ -26,31 +19,12 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName)
         {
-            MethodInfo m = PlayerLoop.FindMethod(GetType(), methodName, 0);
-            if (m == null)
-            {
-                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-                return null;
-            }
-            IEnumerator routine;
-            try
-            {
-                routine = m.Invoke(this, null) as IEnumerator;
-            }
-            catch (TargetInvocationException e)
-            {
-                Debug.LogException(e.InnerException ?? e);
-                return null;
-            }
-            return routine == null ? null : StartCoroutine(routine);
+            return StartCoroutine((IEnumerator)PlayerLoop.FindMethod(GetType(), methodName, 0).Invoke(this, null));
         }
 
         public void StopCoroutine(Coroutine routine)
         {
-            if (routine != null && routine.owner == this)
-            {
-                routine.done = true;
-            }
+            routine.done = true;
         }
 
         public void StopAllCoroutines()
@@ -67,10 +41,6 @@ namespace UnityEngine
         internal object waitFor;
         internal int yieldFrame;
         internal float resumeTime;
-
-        internal Coroutine()
-        {
-        }
     }
 
     public sealed class WaitForSeconds
@@ -86,15 +56,9 @@ namespace UnityEngine
     // Resumes the coroutine after LateUpdate of the frame (PlayerLoop's end-of-frame pass).
     public sealed class WaitForEndOfFrame
     {
-        public WaitForEndOfFrame()
-        {
-        }
     }
 
     public class AsyncOperation
     {
-        internal AsyncOperation()
-        {
-        }
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine's navigation: no nav mesh (every point is on it); a NavMeshAgent walks straight to its destination.
-using System;
 
 namespace UnityEngine
 {
@@ -11,9 +10,7 @@ namespace UnityEngine
 
     public struct NavMeshHit
     {
-        Vector3 m_Position;
-
-        public Vector3 position { get { return m_Position; } set { m_Position = value; } }
+        public Vector3 position { get; set; }
     }
 
     public class NavMesh

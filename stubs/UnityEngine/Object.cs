@@ -14,24 +14,9 @@ namespace UnityEngine
 
     public class Object
     {
-        string m_Name = "";
         internal bool destroyed;
 
-        public string name
-        {
-            get { return GetName(); }
-            set { SetName(value); }
-        }
-
-        internal virtual string GetName()
-        {
-            return m_Name;
-        }
-
-        internal virtual void SetName(string value)
-        {
-            m_Name = value ?? "";
-        }
+        public virtual string name { get; set; } = "";
 
         public HideFlags hideFlags { get; set; }
 
@@ -88,34 +73,20 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = target as GameObject;
-            if (ReferenceEquals(go, null) && target is Component c)
-            {
-                go = c.gameObject;
-            }
-            if (!IsNull(go))
-            {
-                go.transform.root.gameObject.dontDestroyOnLoad = true;
-            }
+            GameObject go = target as GameObject ?? ((Component)target).gameObject;
+            go.transform.root.gameObject.dontDestroyOnLoad = true;
         }
 
         public static T FindObjectOfType<T>() where T : Object
         {
             foreach (GameObject go in PlayerLoop.SceneSnapshot())
             {
-                if (go.destroyed || !go.activeInHierarchy)
+                if (!go.destroyed && go.activeInHierarchy)
                 {
-                    continue;
-                }
-                if (go is T tg)
-                {
-                    return tg;
-                }
-                foreach (Component c in go.components)
-                {
-                    if (c is T t && !c.destroyed)
+                    T found = go.GetComponent<T>();
+                    if (found != null)
                     {
-                        return t;
+                        return found;
                     }
                 }
             }
@@ -124,19 +95,9 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original)
         {
-            if (IsNull(original))
-            {
-                throw new ArgumentException("The Object you want to instantiate is null.");
-            }
             if (original is GameObject go)
             {
-                return Cloner.CloneTree(go, null);
-            }
-            if (original is Component comp)
-            {
-                Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
-                Cloner.CloneTree(comp.gameObject, map);
-                return (Object)map[comp];
+                return Cloner.CloneTree(go);
             }
             Object copy = original.CloneAsset();
             copy.name = original.name + "(Clone)";
@@ -146,11 +107,10 @@ namespace UnityEngine
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             Object copy = Instantiate(original);
-            Transform t = copy is GameObject g ? g.transform : (copy as Component)?.transform;
-            if (!IsNull(t))
+            if (copy is GameObject go)
             {
-                t.position = position;
-                t.rotation = rotation;
+                go.transform.position = position;
+                go.transform.rotation = rotation;
             }
             return copy;
         }
@@ -160,184 +120,127 @@ namespace UnityEngine
             return (T)Instantiate((Object)original);
         }
 
-        internal virtual void OnAssetDestroyed()
-        {
-        }
-
         internal virtual Object CloneAsset()
         {
-            Object copy = (Object)MemberwiseClone();
-            copy.destroyed = false;
-            return copy;
+            return (Object)MemberwiseClone();
         }
     }
 
     // Copies an object tree with its components, field by field (private fields too). As Unity does:
     // references to objects inside the tree are remapped to the copies; arrays and List<T> are copied
     // element by element; [Serializable] classes of the game (not of the .NET library) are copied deeply;
-    // delegates, [NonSerialized] fields, other collections (dictionaries, sets...) and other class instances
-    // keep what the new component's constructor gave them. Inside arrays/lists such instances are shared.
+    // delegates, [NonSerialized] fields and other class instances keep what the new component's
+    // constructor gave them. Inside arrays/lists such instances are shared.
     static class Cloner
     {
-        static readonly Dictionary<Type, FieldInfo[]> fieldCache = new Dictionary<Type, FieldInfo[]>();
-        const int MaxDepth = 7;
+        static readonly object Keep = new object();
 
-        internal static GameObject CloneTree(GameObject original, Dictionary<object, object> map)
+        internal static GameObject CloneTree(GameObject original)
         {
-            if (map == null)
-            {
-                map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
-            }
-            List<KeyValuePair<Component, Component>> pairs = new List<KeyValuePair<Component, Component>>();
-            GameObject root = CopyObjects(original, null, map, pairs);
+            Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+            GameObject root = CopyObjects(original, null, map);
             root.name = original.name + "(Clone)";
-            foreach (KeyValuePair<Component, Component> p in pairs)
+            foreach (KeyValuePair<object, object> p in new List<KeyValuePair<object, object>>(map))
             {
-                CopyFields(p.Key, p.Value, map, 0);
+                if (p.Key is Component && !(p.Key is Transform))
+                {
+                    CopyFields(p.Key, p.Value, map);
+                }
             }
-            if (root.activeInHierarchy)
-            {
-                PlayerLoop.ActivateTree(root);
-            }
+            PlayerLoop.ActivateTree(root);
             return root;
         }
 
-        static GameObject CopyObjects(GameObject src, Transform parent, Dictionary<object, object> map, List<KeyValuePair<Component, Component>> pairs)
+        static GameObject CopyObjects(GameObject src, Transform parent, Dictionary<object, object> map)
         {
             GameObject dst = new GameObject(src.name, false, src.activeSelf);
             dst.layer = src.layer;
             dst.tag = src.tag;
             map[src] = dst;
             map[src.transform] = dst.transform;
-            Transform st = src.transform, dt = dst.transform;
-            if (parent != null)
+            dst.transform.AttachTo(parent);
+            dst.transform.SetLocal(src.transform.localPosition, src.transform.localRotation, src.transform.localScale);
+            foreach (Component c in src.components)
             {
-                dt.AttachTo(parent);
+                if (!(c is Transform) && !c.destroyed)
+                {
+                    Component nc = dst.CreateComponent(c.GetType());
+                    if (c is Behaviour b)
+                    {
+                        ((Behaviour)nc).m_Enabled = b.m_Enabled;
+                    }
+                    map[c] = nc;
+                }
             }
-            dt.SetLocal(st.localPosition, st.localRotation, st.localScale);
-            foreach (Component c in src.components.ToArray())
+            foreach (Transform child in src.transform.children)
             {
-                if (c is Transform || c.destroyed)
-                {
-                    continue;
-                }
-                Component nc = dst.CreateComponent(c.GetType());
-                if (nc == null)
-                {
-                    continue;
-                }
-                if (c is Behaviour b)
-                {
-                    ((Behaviour)nc).m_Enabled = b.m_Enabled;
-                }
-                map[c] = nc;
-                pairs.Add(new KeyValuePair<Component, Component>(c, nc));
-            }
-            foreach (Transform child in st.children.ToArray())
-            {
-                CopyObjects(child.gameObject, dt, map, pairs);
+                CopyObjects(child.gameObject, dst.transform, map);
             }
             return dst;
         }
 
-        static FieldInfo[] FieldsOf(Type t)
+        static void CopyFields(object src, object dst, Dictionary<object, object> map)
         {
-            lock (fieldCache)
+            for (Type k = src.GetType(); k != typeof(MonoBehaviour) && k != typeof(Behaviour) && k != typeof(Component) && k != typeof(object); k = k.BaseType)
             {
-                FieldInfo[] fields;
-                if (fieldCache.TryGetValue(t, out fields))
+                foreach (FieldInfo f in k.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    return fields;
-                }
-                List<FieldInfo> list = new List<FieldInfo>();
-                for (Type k = t; k != null && k != typeof(MonoBehaviour) && k != typeof(Behaviour) && k != typeof(Component) && k != typeof(Object) && k != typeof(object); k = k.BaseType)
-                {
-                    foreach (FieldInfo f in k.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!f.IsDefined(typeof(NonSerializedAttribute), false) && !typeof(Delegate).IsAssignableFrom(f.FieldType))
                     {
-                        if (!f.IsDefined(typeof(NonSerializedAttribute), false) && !typeof(Delegate).IsAssignableFrom(f.FieldType))
+                        object v = Copy(f.GetValue(src), map);
+                        if (v != Keep)
                         {
-                            list.Add(f);
+                            f.SetValue(dst, v);
                         }
                     }
                 }
-                fields = list.ToArray();
-                fieldCache[t] = fields;
-                return fields;
             }
         }
 
-        static void CopyFields(object src, object dst, Dictionary<object, object> map, int depth)
+        // The value for the copy, or Keep when the copy keeps what its constructor gave.
+        static object Copy(object v, Dictionary<object, object> map)
         {
-            foreach (FieldInfo f in FieldsOf(src.GetType()))
-            {
-                bool keep;
-                object nv = CopyValue(f.GetValue(src), map, depth, out keep);
-                if (!keep)
-                {
-                    f.SetValue(dst, nv);
-                }
-            }
-        }
-
-        static object CopyValue(object v, Dictionary<object, object> map, int depth, out bool keepConstructed)
-        {
-            keepConstructed = false;
+            object mapped;
             if (v == null || v is string || v.GetType().IsValueType)
             {
                 return v;
             }
-            object mapped;
+            if (map.TryGetValue(v, out mapped))
+            {
+                return mapped;
+            }
             if (v is Object)
             {
-                return map.TryGetValue(v, out mapped) ? mapped : v;
+                return v;
             }
             Type t = v.GetType();
-            bool list = t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
-            if (v is Array || list)
+            if (v is Array || (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)))
             {
                 IList src = (IList)v;
-                IList dst = v is Array ? Array.CreateInstance(t.GetElementType(), src.Count) : (IList)Activator.CreateInstance(t, src.Count);
+                IList dst = v is Array ? Array.CreateInstance(t.GetElementType(), src.Count) : (IList)Activator.CreateInstance(t);
                 for (int i = 0; i < src.Count; i++)
                 {
-                    bool k;
-                    object e = CopyValue(src[i], map, depth + 1, out k);
-                    if (k)
+                    object e = Copy(src[i], map);
+                    e = e == Keep ? src[i] : e;
+                    if (v is Array)
                     {
-                        e = src[i];
-                    }
-                    if (list)
-                    {
-                        dst.Add(e);
+                        dst[i] = e;
                     }
                     else
                     {
-                        dst[i] = e;
+                        dst.Add(e);
                     }
                 }
                 return dst;
             }
-            if (depth < MaxDepth && t.IsDefined(typeof(SerializableAttribute), false) && !(v is ICollection)
-                && t.Assembly != typeof(object).Assembly && !(t.Namespace ?? "").StartsWith("System"))
+            if (t.IsDefined(typeof(SerializableAttribute), false) && !(t.Namespace ?? "").StartsWith("System"))
             {
-                if (map.TryGetValue(v, out mapped))
-                {
-                    return mapped;
-                }
-                object copy;
-                try
-                {
-                    copy = Activator.CreateInstance(t, true);
-                }
-                catch (Exception)
-                {
-                    copy = RuntimeHelpers.GetUninitializedObject(t);
-                }
+                object copy = RuntimeHelpers.GetUninitializedObject(t);
                 map[v] = copy;
-                CopyFields(v, copy, map, depth + 1);
+                CopyFields(v, copy, map);
                 return copy;
             }
-            keepConstructed = true;
-            return null;
+            return Keep;
         }
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine's ParticleSystem and the legacy ParticleEmitter/ParticleAnimator: no particles; play state and settings are kept.
-using System;
 
 namespace UnityEngine
 {

@@ -21,19 +21,14 @@ namespace UnityEngine
     public class BoxCollider : Collider
     {
         public Vector3 size { get; set; } = Vector3.one;
-        internal Vector3 center = Vector3.zero;
 
-        internal override Vector3 LocalCenter { get { return center; } }
         internal override Vector3 LocalSize { get { return size; } }
     }
 
+    // Radius 0.5.
     public class SphereCollider : Collider
     {
-        internal float radius = 0.5f;
-        internal Vector3 center = Vector3.zero;
-
-        internal override Vector3 LocalCenter { get { return center; } }
-        internal override Vector3 LocalSize { get { return Vector3.one * (radius * 2f); } }
+        internal override Vector3 LocalSize { get { return Vector3.one; } }
     }
 
     public class CapsuleCollider : Collider
@@ -46,12 +41,10 @@ namespace UnityEngine
         internal override Vector3 LocalSize { get { return new Vector3(radius * 2f, Math.Max(height, radius * 2f), radius * 2f); } }
     }
 
+    // Radius 0.5, height 2.
     public class CharacterController : Collider
     {
-        internal float radius = 0.5f, height = 2f;
-
-        internal override Vector3 LocalCenter { get { return Vector3.zero; } }
-        internal override Vector3 LocalSize { get { return new Vector3(radius * 2f, Math.Max(height, radius * 2f), radius * 2f); } }
+        internal override Vector3 LocalSize { get { return new Vector3(1f, 2f, 1f); } }
     }
 
     public class Rigidbody : Component
@@ -144,7 +137,6 @@ namespace UnityEngine
                 {
                     best = t;
                     hitInfo.collider = c;
-                    hitInfo.distance = t;
                     hitInfo.point = origin + dir * t;
                 }
             }

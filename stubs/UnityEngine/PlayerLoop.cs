@@ -8,13 +8,13 @@ namespace UnityEngine
 {
     public static class PlayerLoop
     {
+        const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         static readonly List<GameObject> scene = new List<GameObject>();
         static readonly List<Object> pendingDestroy = new List<Object>();
         static readonly List<MonoBehaviour> pendingStart = new List<MonoBehaviour>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static readonly Dictionary<Type, Dictionary<string, MethodInfo>> messageCache = new Dictionary<Type, Dictionary<string, MethodInfo>>();
+        static readonly Dictionary<(Type, string), MethodInfo> messageCache = new Dictionary<(Type, string), MethodInfo>();
         static readonly Dictionary<string, Type> componentTypes = new Dictionary<string, Type>();
-        static bool sceneDirty;
         static string pendingLevel;
 
         // Name given to the last Application.LoadLevel that has been carried out.
@@ -57,7 +57,6 @@ namespace UnityEngine
             PlayerPrefs.Reset();
             Screen.Reset();
             QualitySettings.Reset();
-            Shader.Reset();
             Random.Reset();
         }
 
@@ -73,21 +72,13 @@ namespace UnityEngine
             Broadcast("Update");
             foreach (GameObject go in SceneSnapshot())
             {
-                if (go.destroyed || !go.activeInHierarchy)
+                if (!go.destroyed && go.activeInHierarchy)
                 {
-                    continue;
-                }
-                foreach (Component c in go.components.ToArray())
-                {
-                    if (!c.destroyed && c.awoken)
+                    foreach (Component c in go.components.ToArray())
                     {
-                        try
+                        if (!c.destroyed && c.awoken)
                         {
                             c.EngineUpdate();
-                        }
-                        catch (Exception e)
-                        {
-                            Debug.LogException(e);
                         }
                     }
                 }
@@ -99,24 +90,22 @@ namespace UnityEngine
             ProcessDestroys();
             if (pendingLevel != null)
             {
-                string level = pendingLevel;
+                LoadedLevel = pendingLevel;
                 pendingLevel = null;
-                DoLoadLevel(level);
+                foreach (GameObject go in SceneSnapshot())
+                {
+                    if (!go.destroyed && go.transform.parentRaw == null && !go.dontDestroyOnLoad)
+                    {
+                        DestroyNow(go);
+                    }
+                }
                 ProcessDestroys();
             }
         }
 
         public static List<GameObject> GetRootObjects()
         {
-            List<GameObject> roots = new List<GameObject>();
-            foreach (GameObject go in scene)
-            {
-                if (!go.destroyed && go.transform.parentRaw == null)
-                {
-                    roots.Add(go);
-                }
-            }
-            return roots;
+            return scene.FindAll(go => !go.destroyed && go.transform.parentRaw == null);
         }
 
         // ---- scene bookkeeping ----
@@ -131,22 +120,13 @@ namespace UnityEngine
             return scene.ToArray();
         }
 
-        static void Purge()
-        {
-            if (sceneDirty)
-            {
-                scene.RemoveAll(g => g.destroyed);
-                sceneDirty = false;
-            }
-        }
-
         // ---- messages ----
 
         internal static MethodInfo FindMethod(Type t, string name, int paramCount)
         {
-            for (Type k = t; k != null && k != typeof(MonoBehaviour); k = k.BaseType)
+            for (Type k = t; k != typeof(MonoBehaviour); k = k.BaseType)
             {
-                foreach (MethodInfo m in k.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                foreach (MethodInfo m in k.GetMethods(AnyInstance))
                 {
                     if (m.Name == name && m.GetParameters().Length == paramCount && !m.ContainsGenericParameters)
                     {
@@ -157,41 +137,17 @@ namespace UnityEngine
             return null;
         }
 
-        static MethodInfo Message(Type t, string name)
-        {
-            lock (messageCache)
-            {
-                Dictionary<string, MethodInfo> set;
-                if (!messageCache.TryGetValue(t, out set))
-                {
-                    set = new Dictionary<string, MethodInfo>();
-                    messageCache[t] = set;
-                }
-                MethodInfo m;
-                if (!set.TryGetValue(name, out m))
-                {
-                    m = FindMethod(t, name, 0);
-                    set[name] = m;
-                }
-                return m;
-            }
-        }
-
         static object Call(MonoBehaviour mb, MethodInfo m, object[] args)
         {
             try
             {
-                return m.Invoke(mb, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                Debug.LogException(e.InnerException ?? e);
+                return m.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, args, null);
             }
             catch (Exception e)
             {
                 Debug.LogException(e);
+                return null;
             }
-            return null;
         }
 
         static object Send(Component c, string message)
@@ -201,17 +157,22 @@ namespace UnityEngine
             {
                 return null;
             }
-            MethodInfo m = Message(c.GetType(), message);
+            MethodInfo m;
+            if (!messageCache.TryGetValue((c.GetType(), message), out m))
+            {
+                m = FindMethod(c.GetType(), message, 0);
+                messageCache[(c.GetType(), message)] = m;
+            }
             return m == null ? null : Call(mb, m, null);
         }
 
         // SendMessage: prefers a one-parameter method that accepts the value, else a parameterless one.
-        internal static bool InvokeMessage(MonoBehaviour mb, string methodName, object value)
+        internal static void InvokeMessage(MonoBehaviour mb, string methodName, object value)
         {
             MethodInfo one = null, none = null;
-            for (Type k = mb.GetType(); k != null && k != typeof(MonoBehaviour); k = k.BaseType)
+            for (Type k = mb.GetType(); k != typeof(MonoBehaviour); k = k.BaseType)
             {
-                foreach (MethodInfo m in k.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                foreach (MethodInfo m in k.GetMethods(AnyInstance))
                 {
                     if (m.Name != methodName || m.ContainsGenericParameters)
                     {
@@ -232,14 +193,11 @@ namespace UnityEngine
             if (one != null && (value != null || none == null))
             {
                 Call(mb, one, new object[] { value });
-                return true;
             }
-            if (none != null)
+            else if (none != null)
             {
                 Call(mb, none, null);
-                return true;
             }
-            return false;
         }
 
         static void Broadcast(string message)
@@ -297,12 +255,11 @@ namespace UnityEngine
             {
                 StopRoutines(mb);
             }
-            if (!b.enableCalled)
+            if (b.enableCalled)
             {
-                return;
+                b.enableCalled = false;
+                Send(b, "OnDisable");
             }
-            b.enableCalled = false;
-            Send(b, "OnDisable");
         }
 
         // The object became active in the hierarchy: Awake/OnEnable on it and its active descendants, parents first.
@@ -360,7 +317,7 @@ namespace UnityEngine
 
         static void RunPendingStarts()
         {
-            for (int guard = 0; guard < 100 && pendingStart.Count > 0; guard++)
+            while (pendingStart.Count > 0)
             {
                 MonoBehaviour[] batch = pendingStart.ToArray();
                 pendingStart.Clear();
@@ -392,19 +349,15 @@ namespace UnityEngine
 
         static void ProcessDestroys()
         {
-            for (int guard = 0; guard < 100 && pendingDestroy.Count > 0; guard++)
+            while (pendingDestroy.Count > 0)
             {
                 Object[] batch = pendingDestroy.ToArray();
                 pendingDestroy.Clear();
                 foreach (Object o in batch)
                 {
-                    if (!o.destroyed)
-                    {
-                        DestroyNow(o);
-                    }
+                    DestroyNow(o);
                 }
             }
-            Purge();
         }
 
         internal static void DestroyNow(Object obj)
@@ -413,64 +366,40 @@ namespace UnityEngine
             {
                 return;
             }
-            if (obj is Transform)
-            {
-                Debug.LogError("Destroying the transform component is not allowed.");
-                return;
-            }
             if (obj is GameObject go)
             {
-                DestroyGameObject(go);
+                if (go.live && go.activeInHierarchy)
+                {
+                    DeactivateTree(go);
+                }
+                DestroySubtree(go);
+                go.transform.AttachTo(null);
+                scene.RemoveAll(g => g.destroyed);
             }
             else if (obj is Component c)
             {
-                DestroyComponent(c);
+                if (c is Behaviour b)
+                {
+                    DisableBehaviour(b, true);
+                }
+                Destroyed(c);
+                c.go.components.Remove(c);
             }
             else
             {
-                obj.OnAssetDestroyed();
                 obj.destroyed = true;
             }
         }
 
-        static void DestroyGameObject(GameObject go)
-        {
-            if (go.live && go.activeInHierarchy)
-            {
-                DeactivateTree(go);
-            }
-            DestroySubtree(go);
-            if (go.transform.parentRaw != null)
-            {
-                go.transform.parentRaw.children.Remove(go.transform);
-                go.transform.parentRaw = null;
-            }
-            Purge();
-        }
-
         static void DestroySubtree(GameObject go)
         {
-            if (go.destroyed)
-            {
-                return;
-            }
             go.destroyed = true;
-            sceneDirty = true;
             foreach (Component c in go.components.ToArray())
             {
-                if (c.destroyed)
+                if (!c.destroyed)
                 {
-                    continue;
+                    Destroyed(c);
                 }
-                if (c.awoken && !go.isTemplate)
-                {
-                    Send(c, "OnDestroy");
-                }
-                if (c is MonoBehaviour mb)
-                {
-                    StopRoutines(mb);
-                }
-                c.destroyed = true;
             }
             foreach (Transform t in go.transform.children.ToArray())
             {
@@ -478,12 +407,9 @@ namespace UnityEngine
             }
         }
 
-        static void DestroyComponent(Component c)
+        // OnDestroy (for a component that had its Awake), then its coroutines stop.
+        static void Destroyed(Component c)
         {
-            if (c is Behaviour b)
-            {
-                DisableBehaviour(b, true);
-            }
             if (c.awoken && !c.go.isTemplate)
             {
                 Send(c, "OnDestroy");
@@ -493,26 +419,11 @@ namespace UnityEngine
                 StopRoutines(mb);
             }
             c.destroyed = true;
-            c.go.components.Remove(c);
         }
-
-        // ---- levels ----
 
         internal static void RequestLoadLevel(string name)
         {
             pendingLevel = name;
-        }
-
-        static void DoLoadLevel(string name)
-        {
-            foreach (GameObject go in SceneSnapshot())
-            {
-                if (!go.destroyed && go.transform.parentRaw == null && !go.dontDestroyOnLoad)
-                {
-                    DestroyNow(go);
-                }
-            }
-            LoadedLevel = name;
         }
 
         // ---- coroutines ----
@@ -603,9 +514,8 @@ namespace UnityEngine
                 if (co.owner.destroyed || !co.owner.go.activeInHierarchy)
                 {
                     co.done = true;
-                    continue;
                 }
-                if (Ready(co, endOfFrame))
+                else if (Ready(co, endOfFrame))
                 {
                     Step(co);
                 }
@@ -617,50 +527,29 @@ namespace UnityEngine
 
         internal static Type FindComponentType(string name)
         {
-            lock (componentTypes)
+            Type found;
+            if (!componentTypes.TryGetValue(name, out found))
             {
-                Type found;
-                if (componentTypes.TryGetValue(name, out found))
-                {
-                    return found;
-                }
-                List<Assembly> assemblies = new List<Assembly> { typeof(Component).Assembly };
                 foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
                 {
-                    if (a != typeof(Component).Assembly)
+                    Type[] types;
+                    try
                     {
-                        assemblies.Add(a);
+                        types = a.GetTypes();
+                    }
+                    catch (ReflectionTypeLoadException e)
+                    {
+                        types = e.Types;
+                    }
+                    found = Array.Find(types, t => t != null && (t.FullName == name || t.Name == name) && typeof(Component).IsAssignableFrom(t));
+                    if (found != null)
+                    {
+                        break;
                     }
                 }
-                foreach (Assembly a in assemblies)
-                {
-                    foreach (Type t in TypesOf(a))
-                    {
-                        if (t != null && (t.FullName == name || t.Name == name) && typeof(Component).IsAssignableFrom(t))
-                        {
-                            componentTypes[name] = t;
-                            return t;
-                        }
-                    }
-                }
-                return null;
+                componentTypes[name] = found;
             }
-        }
-
-        internal static Type[] TypesOf(Assembly a)
-        {
-            try
-            {
-                return a.GetTypes();
-            }
-            catch (ReflectionTypeLoadException e)
-            {
-                return e.Types;
-            }
-            catch (Exception)
-            {
-                return new Type[0];
-            }
+            return found;
         }
     }
 }

@@ -42,9 +42,7 @@ namespace UnityEngine
                 {
                     return m_View;
                 }
-                Matrix4x4 flip = Matrix4x4.identity;
-                flip.m22 = -1f;
-                return flip * Matrix4x4.Inverse(Matrix4x4.TRS(transform.position, transform.rotation, Vector3.one));
+                return Matrix4x4.Inverse(Matrix4x4.TRS(transform.position, transform.rotation, new Vector3(1f, 1f, -1f)));
             }
             set
             {
@@ -122,7 +120,7 @@ namespace UnityEngine
         public Material[] sharedMaterials
         {
             get { return (Material[])m_Materials.Clone(); }
-            set { m_Materials = value == null ? new Material[0] : (Material[])value.Clone(); }
+            set { m_Materials = (Material[])value.Clone(); }
         }
     }
 
@@ -196,28 +194,13 @@ namespace UnityEngine
 
         public static Shader Find(string name)
         {
-            if (name == null)
+            Shader s;
+            if (!shaders.TryGetValue(name, out s))
             {
-                return null;
+                s = new Shader { name = name };
+                shaders[name] = s;
             }
-            lock (shaders)
-            {
-                Shader s;
-                if (!shaders.TryGetValue(name, out s) || IsNull(s))
-                {
-                    s = new Shader { name = name };
-                    shaders[name] = s;
-                }
-                return s;
-            }
-        }
-
-        internal static void Reset()
-        {
-            lock (shaders)
-            {
-                shaders.Clear();
-            }
+            return s;
         }
     }
 
@@ -235,8 +218,6 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        Color[] m_Pixels = new Color[0];
-
         internal Texture2D()
         {
         }
@@ -249,7 +230,6 @@ namespace UnityEngine
 
         public void SetPixels(Color[] colors)
         {
-            m_Pixels = colors == null ? new Color[0] : (Color[])colors.Clone();
         }
 
         public void Apply()

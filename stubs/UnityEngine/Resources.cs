@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -10,7 +9,7 @@ namespace UnityEngine
     {
         internal static string s_Root = Path.Combine("Assets", "Resources");
 
-        static readonly string[] TextExtensions = { ".txt", ".bytes", ".json", ".xml", ".csv", ".lua", ".html", ".htm", ".yaml", ".fnt" };
+        static readonly string[] TextExtensions = { ".txt", ".bytes", ".json", ".xml", ".csv", ".html", ".htm", ".yaml", ".fnt" };
 
         public static Object Load(string path)
         {
@@ -27,67 +26,27 @@ namespace UnityEngine
             return new AsyncOperation();
         }
 
-        // <root>/<path>.prefab first, then text files, then any other "<path>.*" file.
+        // The file <root>/<path>.<any extension>: a prefab, a text file or missing art.
         static Object Load(string path, Type type)
         {
-            string file = FindFile(path);
-            if (file == null)
+            string full = Path.Combine(s_Root, path);
+            string dir = Path.GetDirectoryName(full);
+            string[] files = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(full) + ".*") : new string[0];
+            if (files.Length == 0)
             {
                 return null;
             }
-            string ext = Path.GetExtension(file).ToLowerInvariant();
-            string name = Path.GetFileNameWithoutExtension(file);
-            Object result;
+            string ext = Path.GetExtension(files[0]).ToLowerInvariant();
+            string name = Path.GetFileNameWithoutExtension(files[0]);
             if (ext == ".prefab")
             {
-                result = PrefabText.Parse(File.ReadAllText(file), name);
+                return PrefabText.Parse(File.ReadAllText(files[0]));
             }
-            else if (Array.IndexOf(TextExtensions, ext) >= 0 && (type == null || type.IsAssignableFrom(typeof(TextAsset))))
+            if (Array.IndexOf(TextExtensions, ext) >= 0)
             {
-                result = new TextAsset(File.ReadAllBytes(file)) { name = name };
+                return new TextAsset(File.ReadAllText(files[0])) { name = name };
             }
-            else
-            {
-                result = Blank(type ?? TypeForExtension(ext), name);
-            }
-            return type == null || type.IsInstanceOfType(result) ? result : null;
-        }
-
-        static string FindFile(string path)
-        {
-            if (string.IsNullOrEmpty(path) || string.IsNullOrEmpty(s_Root))
-            {
-                return null;
-            }
-            string full = Path.Combine(s_Root, path.Replace('\\', '/'));
-            string dir = Path.GetDirectoryName(full);
-            string stem = Path.GetFileName(full);
-            if (!Directory.Exists(dir))
-            {
-                return null;
-            }
-            string prefab = Path.Combine(dir, stem + ".prefab");
-            if (File.Exists(prefab))
-            {
-                return prefab;
-            }
-            foreach (string ext in TextExtensions)
-            {
-                if (File.Exists(Path.Combine(dir, stem + ext)))
-                {
-                    return Path.Combine(dir, stem + ext);
-                }
-            }
-            string[] others = Directory.GetFiles(dir, stem + ".*");
-            Array.Sort(others, StringComparer.Ordinal);
-            foreach (string f in others)
-            {
-                if (Path.GetFileNameWithoutExtension(f) == stem && !f.EndsWith(".meta", StringComparison.OrdinalIgnoreCase))
-                {
-                    return f;
-                }
-            }
-            return null;
+            return Blank(type ?? TypeForExtension(ext), name);
         }
 
         static Type TypeForExtension(string ext)
@@ -97,7 +56,6 @@ namespace UnityEngine
                 case ".mat": return typeof(Material);
                 case ".png":
                 case ".jpg":
-                case ".jpeg":
                 case ".tga":
                 case ".psd": return typeof(Texture2D);
                 case ".anim": return typeof(AnimationClip);
@@ -112,13 +70,9 @@ namespace UnityEngine
         // "Missing art": an empty object of the type that was asked for.
         internal static Object Blank(Type type, string name)
         {
-            if (type == null || type == typeof(GameObject))
+            if (type == typeof(GameObject))
             {
                 return new GameObject(name, true, true);
-            }
-            if (type.IsAbstract || !typeof(Object).IsAssignableFrom(type) || typeof(Component).IsAssignableFrom(type))
-            {
-                return null;
             }
             Object o = (Object)Activator.CreateInstance(type, true);
             o.name = name;
@@ -129,118 +83,64 @@ namespace UnityEngine
     // Prefab text: one line per object, two spaces of indent per level, "name [inactive]: Type Type ...".
     static class PrefabText
     {
-        internal static GameObject Parse(string text, string fallbackName)
+        internal static GameObject Parse(string text)
         {
-            GameObject root = null;
             List<GameObject> stack = new List<GameObject>();
-            foreach (string raw in text.Replace("\r", "").Split('\n'))
+            foreach (string line in text.Replace("\r", "").Split('\n', StringSplitOptions.RemoveEmptyEntries))
             {
-                string line = raw.TrimEnd();
-                if (line.Trim().Length == 0 || line.TrimStart().StartsWith("#"))
-                {
-                    continue;
-                }
-                int indent = 0;
-                while (indent < line.Length && line[indent] == ' ')
-                {
-                    indent++;
-                }
-                int level = indent / 2;
-                string body = line.Substring(indent);
-                string head = body, types = "";
+                string body = line.TrimStart(' ');
+                int level = (line.Length - body.Length) / 2;
                 int colon = body.LastIndexOf(':');
-                if (colon >= 0)
+                string head = body.Substring(0, colon).Trim();
+                bool active = !head.EndsWith("[inactive]");
+                GameObject go = new GameObject(active ? head : head.Substring(0, head.Length - "[inactive]".Length).TrimEnd(), true, active);
+                if (level > 0)
                 {
-                    head = body.Substring(0, colon);
-                    types = body.Substring(colon + 1);
-                }
-                bool active = true;
-                head = head.Trim();
-                if (head.EndsWith("[inactive]"))
-                {
-                    active = false;
-                    head = head.Substring(0, head.Length - "[inactive]".Length).TrimEnd();
-                }
-                if (root != null && level == 0)
-                {
-                    Debug.LogWarning("Prefab '" + fallbackName + "': extra root line ignored: " + line);
-                    continue;
-                }
-                GameObject go = new GameObject(head, true, active);
-                if (root == null)
-                {
-                    root = go;
-                    stack.Clear();
-                    stack.Add(go);
-                }
-                else
-                {
-                    level = Math.Max(1, Math.Min(level, stack.Count));
                     go.transform.AttachTo(stack[level - 1].transform);
-                    stack.RemoveRange(level, stack.Count - level);
-                    stack.Add(go);
                 }
-                foreach (string typeName in types.Split(new[] { ' ', '\t', ',' }, StringSplitOptions.RemoveEmptyEntries))
+                stack.RemoveRange(level, stack.Count - level);
+                stack.Add(go);
+                foreach (string typeName in body.Substring(colon + 1).Split(' ', StringSplitOptions.RemoveEmptyEntries))
                 {
-                    Type t = PlayerLoop.FindComponentType(typeName);
-                    if (t == null)
-                    {
-                        Debug.LogWarning("Prefab '" + fallbackName + "': unknown component type " + typeName);
-                    }
-                    else if (t != typeof(Transform))
-                    {
-                        go.AddComponent(t);
-                    }
+                    go.AddComponent(PlayerLoop.FindComponentType(typeName));
                 }
             }
-            return root ?? new GameObject(fallbackName, true, true);
+            return stack[0];
         }
     }
 
     public class TextAsset : Object
     {
-        internal readonly byte[] bytes;
-
-        internal TextAsset(byte[] bytes)
+        internal TextAsset(string text)
         {
-            this.bytes = bytes ?? new byte[0];
+            this.text = text;
         }
 
-        public string text { get { return WWW.DecodeText(bytes); } }
+        public string text { get; }
     }
 
     // Built from bytes holding prefab text (mainAsset = that template); empty bytes hold a blank texture.
     public class AssetBundle : Object
     {
-        Object m_Main;
-
         internal AssetBundle(byte[] bytes, string name)
         {
             this.name = name;
             string text = WWW.DecodeText(bytes);
-            m_Main = text.Trim().Length > 0 ? (Object)PrefabText.Parse(text, name) : new Texture2D(0, 0) { name = name };
+            mainAsset = text.Trim().Length > 0 ? PrefabText.Parse(text) : new Texture2D(0, 0) { name = name };
         }
 
-        public Object mainAsset { get { return destroyed ? null : m_Main; } }
+        public Object mainAsset { get; }
 
         public Object Load(string name, Type type)
         {
-            if (destroyed)
-            {
-                return null;
-            }
-            if (!IsNull(m_Main) && type.IsInstanceOfType(m_Main))
-            {
-                return m_Main;
-            }
-            return Resources.Blank(type, name);
+            return type.IsInstanceOfType(mainAsset) ? mainAsset : Resources.Blank(type, name);
         }
 
         public void Unload(bool unloadAllLoadedObjects)
         {
-            if (unloadAllLoadedObjects && !IsNull(m_Main))
+            if (unloadAllLoadedObjects)
             {
-                PlayerLoop.DestroyNow(m_Main);
+                PlayerLoop.DestroyNow(mainAsset);
             }
             destroyed = true;
         }

@@ -12,10 +12,6 @@ namespace UnityEngine
         internal Transform parentRaw;
         internal readonly List<Transform> children = new List<Transform>();
 
-        internal Transform()
-        {
-        }
-
         internal Transform root
         {
             get
@@ -111,18 +107,10 @@ namespace UnityEngine
             get { return parentRaw; }
             set
             {
-                Transform p = IsNull(value) ? null : value;
+                Transform p = value;
                 if (p == parentRaw)
                 {
                     return;
-                }
-                for (Transform t = p; t != null; t = t.parentRaw)
-                {
-                    if (t == this)
-                    {
-                        Debug.LogError("Cannot make a Transform a child of itself or of its own child.");
-                        return;
-                    }
                 }
                 Vector3 wp = position;
                 Quaternion wr = rotation;
@@ -164,41 +152,20 @@ namespace UnityEngine
 
         public Transform GetChild(int index)
         {
-            if (index < 0 || index >= children.Count)
-            {
-                throw new ArgumentOutOfRangeException("index", "Transform child out of bounds");
-            }
             return children[index];
         }
 
         // Relative path "a/b/c" below this transform; inactive children included.
         public Transform Find(string name)
         {
-            if (name == null)
-            {
-                return null;
-            }
             Transform t = this;
             foreach (string part in name.Split('/'))
             {
-                if (part.Length == 0)
-                {
-                    continue;
-                }
-                Transform next = null;
-                foreach (Transform c in t.children)
-                {
-                    if (c.go.name == part)
-                    {
-                        next = c;
-                        break;
-                    }
-                }
-                if (next == null)
+                t = t.children.Find(c => c.go.name == part);
+                if (t == null)
                 {
                     return null;
                 }
-                t = next;
             }
             return t;
         }
@@ -220,10 +187,7 @@ namespace UnityEngine
 
         public void LookAt(Transform target)
         {
-            if (!IsNull(target))
-            {
-                LookAt(target.position);
-            }
+            LookAt(target.position);
         }
 
         public void LookAt(Vector3 worldPosition)

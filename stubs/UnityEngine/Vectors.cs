@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine's vector and colour structs: real component-wise maths.
 using System;
 using System.Globalization;
+using SN = System.Numerics;
 
 namespace UnityEngine
 {
@@ -45,6 +46,12 @@ namespace UnityEngine
             this.y = y;
             this.z = z;
         }
+
+        internal Vector3(SN.Vector3 v) : this(v.X, v.Y, v.Z)
+        {
+        }
+
+        internal SN.Vector3 Sys { get { return new SN.Vector3(x, y, z); } }
 
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
         public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
@@ -112,24 +119,17 @@ namespace UnityEngine
         public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
         {
             t = Mathf.Clamp01(t);
-            float ma = a.magnitude, mb = b.magnitude;
-            if (ma < 1e-6f || mb < 1e-6f)
-            {
-                return Lerp(a, b, t);
-            }
-            Vector3 da = a * (1f / ma), db = b * (1f / mb);
-            float angle = Angle(da, db);
-            if (angle < 1e-4f)
-            {
-                return Lerp(a, b, t);
-            }
-            Vector3 axis = Cross(da, db);
+            Vector3 axis = Cross(a, b);
             if (axis.sqrMagnitude < 1e-12f)
             {
-                axis = Cross(da, Math.Abs(da.x) < 0.9f ? right : up);
+                if (Dot(a, b) >= 0f)
+                {
+                    return Lerp(a, b, t);
+                }
+                axis = Cross(a, Math.Abs(a.normalized.x) < 0.9f ? right : up);
             }
-            Vector3 dir = Quaternion.AngleAxis(angle * t, axis) * da;
-            return dir * (ma + (mb - ma) * t);
+            float ma = a.magnitude;
+            return Quaternion.AngleAxis(Angle(a, b) * t, axis) * a.normalized * (ma + (b.magnitude - ma) * t);
         }
 
         public static Vector3 operator +(Vector3 a, Vector3 b)

@@ -13,12 +13,10 @@ namespace UnityEngine
     {
         static readonly HttpClient http = new HttpClient();
 
-        readonly string m_Url;
         volatile bool m_Done;
         byte[] m_Bytes;
         string m_Error;
         AssetBundle m_Bundle;
-        Texture2D m_Texture;
 
         // A file is read at once (isDone is true straight away); a network request completes on a Task.
         public WWW(string url) : this(url, null)
@@ -28,13 +26,13 @@ namespace UnityEngine
         // With a form, an http(s) URL is sent a POST of the form's fields.
         public WWW(string url, WWWForm form)
         {
-            m_Url = url;
-            if (url != null && (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase)))
+            this.url = url;
+            if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
             {
-                Task.Run(() => Fetch(url, form));
+                Task.Run(() => Fetch(form));
                 return;
             }
-            string path = LocalPath(url);
+            string path = url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? url.Substring("file://".Length) : url;
             try
             {
                 m_Bytes = File.ReadAllBytes(path);
@@ -46,62 +44,40 @@ namespace UnityEngine
             m_Done = true;
         }
 
-        static string LocalPath(string url)
-        {
-            if (url == null)
-            {
-                return "";
-            }
-            if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
-            {
-                return Uri.UnescapeDataString(url.Substring("file://".Length));
-            }
-            return url;
-        }
-
-        async Task Fetch(string url, WWWForm form)
+        async Task Fetch(WWWForm form)
         {
             try
             {
-                Task<HttpResponseMessage> send = form == null ? http.GetAsync(url)
-                    : http.PostAsync(url, new FormUrlEncodedContent(form.fields));
-                using (HttpResponseMessage resp = await send.ConfigureAwait(false))
+                using HttpResponseMessage resp = await (form == null ? http.GetAsync(url) : http.PostAsync(url, new FormUrlEncodedContent(form.fields)));
+                if (resp.IsSuccessStatusCode)
                 {
-                    byte[] body = await resp.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
-                    if (resp.IsSuccessStatusCode)
-                    {
-                        m_Bytes = body;
-                    }
-                    else
-                    {
-                        m_Error = (int)resp.StatusCode + " " + resp.ReasonPhrase;
-                    }
+                    m_Bytes = await resp.Content.ReadAsByteArrayAsync();
+                }
+                else
+                {
+                    m_Error = (int)resp.StatusCode + " " + resp.ReasonPhrase;
                 }
             }
             catch (Exception e)
             {
-                m_Error = e.InnerException != null ? e.InnerException.Message : e.Message;
+                m_Error = e.Message;
             }
             m_Done = true;
         }
 
-        public string url { get { return m_Url; } }
+        public string url { get; }
         public bool isDone { get { return m_Done; } }
-        public string error { get { return m_Done ? m_Error : null; } }
-        public byte[] bytes { get { return m_Done && m_Bytes != null ? m_Bytes : new byte[0]; } }
+        public string error { get { return m_Error; } }
+        public byte[] bytes { get { return m_Bytes ?? new byte[0]; } }
         public string text { get { return DecodeText(bytes); } }
 
         public AssetBundle assetBundle
         {
             get
             {
-                if (!m_Done || m_Error != null)
+                if (m_Bundle == null && m_Error == null)
                 {
-                    return null;
-                }
-                if (m_Bundle == null)
-                {
-                    m_Bundle = new AssetBundle(bytes, NameOf(m_Url));
+                    m_Bundle = new AssetBundle(bytes, Path.GetFileNameWithoutExtension(url));
                 }
                 return m_Bundle;
             }
@@ -110,46 +86,22 @@ namespace UnityEngine
         // Not decoded: a blank texture named after the URL.
         public Texture2D texture
         {
-            get
-            {
-                if (m_Texture == null)
-                {
-                    m_Texture = new Texture2D(0, 0) { name = NameOf(m_Url) };
-                }
-                return m_Texture;
-            }
+            get { return new Texture2D(0, 0) { name = Path.GetFileNameWithoutExtension(url) }; }
         }
 
         public void Dispose()
         {
-            m_Bytes = null;
         }
 
         public static string UnEscapeURL(string s)
         {
-            return s == null ? null : WebUtility.UrlDecode(s);
-        }
-
-        static string NameOf(string url)
-        {
-            string n = url ?? "";
-            int q = n.IndexOfAny(new[] { '?', '#' });
-            if (q >= 0)
-            {
-                n = n.Substring(0, q);
-            }
-            return Path.GetFileNameWithoutExtension(n);
+            return WebUtility.UrlDecode(s);
         }
 
         // UTF-8, without a leading byte-order mark.
         internal static string DecodeText(byte[] data)
         {
-            if (data == null || data.Length == 0)
-            {
-                return "";
-            }
-            int skip = data.Length >= 3 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF ? 3 : 0;
-            return Encoding.UTF8.GetString(data, skip, data.Length - skip);
+            return Encoding.UTF8.GetString(data).TrimStart('\uFEFF');
         }
     }
 
@@ -158,13 +110,9 @@ namespace UnityEngine
     {
         internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
 
-        public WWWForm()
-        {
-        }
-
         public void AddField(string fieldName, string value)
         {
-            fields.Add(new KeyValuePair<string, string>(fieldName, value ?? ""));
+            fields.Add(new KeyValuePair<string, string>(fieldName, value));
         }
     }
 }
