@@ -133,14 +133,12 @@ namespace UnityEngine
 
     public struct AnimatorStateInfo
     {
-        int m_NameHash;
-
         internal AnimatorStateInfo(int nameHash)
         {
-            m_NameHash = nameHash;
+            this.nameHash = nameHash;
         }
 
-        public int nameHash { get { return m_NameHash; } }
+        public int nameHash { get; }
     }
 
     public class Animator : Behaviour

@@ -111,7 +111,7 @@ namespace UnityEngine
         public static float timeScale
         {
             get { return s_Scale; }
-            set { s_Scale = value < 0f ? 0f : value; }
+            set { s_Scale = value; }
         }
 
         internal static void BeginFrame()

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's AudioSource and AudioClip: no sound; settings and play state are kept.
+// Stand-in for UnityEngine's AudioSource and AudioClip: no sound; settings are kept.
 
 namespace UnityEngine
 {
@@ -17,7 +17,6 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
         public float volume { get; set; } = 1f;

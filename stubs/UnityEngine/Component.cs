@@ -37,16 +37,10 @@ namespace UnityEngine
         {
             for (Transform t = transform; t != null; t = t.parentRaw)
             {
-                if (!t.go.activeInHierarchy)
+                T found = t.go.GetComponent<T>();
+                if (found != null && t.go.activeInHierarchy)
                 {
-                    continue;
-                }
-                foreach (Component c in t.go.components)
-                {
-                    if (c is T r)
-                    {
-                        return r;
-                    }
+                    return found;
                 }
             }
             return default(T);

@@ -14,7 +14,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal readonly bool isTemplate;
         internal bool dontDestroyOnLoad;
-        bool m_Active = true;
+        bool m_Active;
         readonly Transform m_Transform;
 
         public GameObject() : this("New Game Object")

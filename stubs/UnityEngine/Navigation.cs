@@ -71,7 +71,7 @@ namespace UnityEngine
             Vector3 to = m_Destination - pos;
             float dist = to.magnitude;
             float step = speed * Time.deltaTime;
-            if (dist <= step || dist < 1e-5f)
+            if (dist <= step)
             {
                 transform.position = m_Destination;
                 return;

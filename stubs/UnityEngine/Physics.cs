@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine's colliders, Rigidbody and Physics: no simulation; Raycast/OverlapSphere test the enabled colliders' bounds.
 using System;
 using System.Collections.Generic;
+using SN = System.Numerics;
 
 namespace UnityEngine
 {
@@ -112,7 +113,7 @@ namespace UnityEngine
                 }
                 foreach (Component comp in go.components)
                 {
-                    if (comp is Collider c && c.enabled && !c.destroyed)
+                    if (comp is Collider c && c.enabled)
                     {
                         yield return c;
                     }
@@ -125,10 +126,6 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit();
             Vector3 dir = direction.normalized;
-            if (dir.sqrMagnitude < 1e-12f)
-            {
-                return false;
-            }
             float best = float.PositiveInfinity;
             foreach (Collider c in Colliders(layerMask))
             {
@@ -143,31 +140,14 @@ namespace UnityEngine
             return hitInfo.collider != null;
         }
 
-        static bool Enter(Vector3 o, Vector3 d, Bounds b, out float tEnter)
+        // Slab test: per axis the ray is between the box's planes from near to far (infinite for an axis it runs along).
+        static bool Enter(Vector3 o, Vector3 d, Bounds b, out float t)
         {
-            Vector3 mn = b.min, mx = b.max;
-            float t0 = float.NegativeInfinity, t1 = float.PositiveInfinity;
-            for (int i = 0; i < 3; i++)
-            {
-                float oi = i == 0 ? o.x : (i == 1 ? o.y : o.z);
-                float di = i == 0 ? d.x : (i == 1 ? d.y : d.z);
-                float lo = i == 0 ? mn.x : (i == 1 ? mn.y : mn.z);
-                float hi = i == 0 ? mx.x : (i == 1 ? mx.y : mx.z);
-                if (Math.Abs(di) < 1e-12f)
-                {
-                    if (oi < lo || oi > hi)
-                    {
-                        tEnter = 0f;
-                        return false;
-                    }
-                    continue;
-                }
-                float a = (lo - oi) / di, c = (hi - oi) / di;
-                t0 = Math.Max(t0, Math.Min(a, c));
-                t1 = Math.Min(t1, Math.Max(a, c));
-            }
-            tEnter = t0;
-            return t0 <= t1 && t0 >= 0f;
+            SN.Vector3 inv = SN.Vector3.One / d.Sys;
+            SN.Vector3 ta = (b.min.Sys - o.Sys) * inv, tb = (b.max.Sys - o.Sys) * inv;
+            SN.Vector3 near = SN.Vector3.Min(ta, tb), far = SN.Vector3.Max(ta, tb);
+            t = Math.Max(near.X, Math.Max(near.Y, near.Z));
+            return t >= 0f && t <= Math.Min(far.X, Math.Min(far.Y, far.Z));
         }
     }
 }

@@ -56,15 +56,14 @@ namespace UnityEngine
             m_CustomView = false;
         }
 
-        static float Aspect { get { return Screen.height > 0 ? (float)Screen.width / Screen.height : 1f; } }
+        static float Aspect { get { return (float)Screen.width / Screen.height; } }
         static float TanHalf { get { return (float)Math.Tan(FieldOfView * Math.PI / 360.0); } }
 
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
             Vector3 c = worldToCameraMatrix.MultiplyPoint3x4(position);
             float depth = -c.z;
-            float d = Math.Abs(depth) < 1e-6f ? 1e-6f : depth;
-            float nx = c.x / (d * TanHalf * Aspect), ny = c.y / (d * TanHalf);
+            float nx = c.x / (depth * TanHalf * Aspect), ny = c.y / (depth * TanHalf);
             return new Vector3((nx + 1f) * 0.5f * Screen.width, (ny + 1f) * 0.5f * Screen.height, depth);
         }
 
@@ -153,10 +152,6 @@ namespace UnityEngine
     {
         Dictionary<string, float> m_Floats = new Dictionary<string, float>();
 
-        internal Material()
-        {
-        }
-
         public Color color { get; set; } = Color.white;
         public Texture mainTexture { get; set; }
         public int renderQueue { get; set; } = 2000;
@@ -186,11 +181,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, Shader> shaders = new Dictionary<string, Shader>();
 
-        internal Shader()
-        {
-        }
-
-        public static int globalMaximumLOD = int.MaxValue;
+        public static int globalMaximumLOD;
 
         public static Shader Find(string name)
         {
@@ -206,14 +197,8 @@ namespace UnityEngine
 
     public class Texture : Object
     {
-        int m_Width, m_Height;
-
-        internal Texture()
-        {
-        }
-
-        public virtual int width { get { return m_Width; } set { m_Width = value; } }
-        public virtual int height { get { return m_Height; } set { m_Height = value; } }
+        public int width { get; set; }
+        public int height { get; set; }
     }
 
     public class Texture2D : Texture

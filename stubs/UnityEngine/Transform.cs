@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public class Transform : Component
     {
-        Vector3 m_Pos = Vector3.zero;
+        Vector3 m_Pos;
         Quaternion m_Rot = Quaternion.identity;
         Vector3 m_Scale = Vector3.one;
         internal Transform parentRaw;
@@ -72,20 +72,9 @@ namespace UnityEngine
             get { return parentRaw == null ? m_Scale : Vector3.Scale(parentRaw.lossyScale, m_Scale); }
         }
 
-        public Vector3 forward
-        {
-            get { return rotation * Vector3.forward; }
-        }
-
-        public Vector3 right
-        {
-            get { return rotation * Vector3.right; }
-        }
-
-        public Vector3 up
-        {
-            get { return rotation * Vector3.up; }
-        }
+        public Vector3 forward { get { return rotation * Vector3.forward; } }
+        public Vector3 right { get { return rotation * Vector3.right; } }
+        public Vector3 up { get { return rotation * Vector3.up; } }
 
         public Matrix4x4 localToWorldMatrix
         {
@@ -107,8 +96,7 @@ namespace UnityEngine
             get { return parentRaw; }
             set
             {
-                Transform p = value;
-                if (p == parentRaw)
+                if (value == parentRaw)
                 {
                     return;
                 }
@@ -116,12 +104,12 @@ namespace UnityEngine
                 Quaternion wr = rotation;
                 Vector3 ws = lossyScale;
                 bool was = go.activeInHierarchy;
-                AttachTo(p);
+                AttachTo(value);
                 position = wp;
                 rotation = wr;
-                if (p != null)
+                if (value != null)
                 {
-                    Vector3 ps = p.lossyScale;
+                    Vector3 ps = value.lossyScale;
                     m_Scale = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
                 }
                 else
