@@ -128,7 +128,7 @@ namespace UnityEngine
             {
                 foreach (MethodInfo m in k.GetMethods(AnyInstance))
                 {
-                    if (m.Name == name && m.GetParameters().Length == paramCount && !m.ContainsGenericParameters)
+                    if (m.Name == name && m.GetParameters().Length == paramCount)
                     {
                         return m;
                     }
@@ -166,37 +166,13 @@ namespace UnityEngine
             return m == null ? null : Call(mb, m, null);
         }
 
-        // SendMessage: prefers a one-parameter method that accepts the value, else a parameterless one.
+        // SendMessage: a one-parameter method gets the value, else a parameterless one is called.
         internal static void InvokeMessage(MonoBehaviour mb, string methodName, object value)
         {
-            MethodInfo one = null, none = null;
-            for (Type k = mb.GetType(); k != typeof(MonoBehaviour); k = k.BaseType)
+            MethodInfo m = FindMethod(mb.GetType(), methodName, 1) ?? FindMethod(mb.GetType(), methodName, 0);
+            if (m != null)
             {
-                foreach (MethodInfo m in k.GetMethods(AnyInstance))
-                {
-                    if (m.Name != methodName || m.ContainsGenericParameters)
-                    {
-                        continue;
-                    }
-                    ParameterInfo[] ps = m.GetParameters();
-                    if (ps.Length == 0 && none == null)
-                    {
-                        none = m;
-                    }
-                    else if (ps.Length == 1 && one == null &&
-                             (value == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(value)))
-                    {
-                        one = m;
-                    }
-                }
-            }
-            if (one != null && (value != null || none == null))
-            {
-                Call(mb, one, new object[] { value });
-            }
-            else if (none != null)
-            {
-                Call(mb, none, null);
+                Call(mb, m, m.GetParameters().Length == 1 ? new[] { value } : null);
             }
         }
 
@@ -291,12 +267,7 @@ namespace UnityEngine
         }
 
         // The object stopped being active in the hierarchy: OnDisable on it and on its descendants that were active.
-        internal static void DeactivateTree(GameObject go)
-        {
-            DeactivateTree(go, true);
-        }
-
-        static void DeactivateTree(GameObject go, bool root)
+        internal static void DeactivateTree(GameObject go, bool root = true)
         {
             if (!go.live || (!root && !go.activeSelf))
             {
