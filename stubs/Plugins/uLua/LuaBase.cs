@@ -4,7 +4,7 @@ using System.Collections;
 
 namespace LuaInterface
 {
-    public class LuaBase : IDisposable
+    public class LuaBase
     {
         public string name;
         internal LuaScriptMgr owner;
@@ -16,53 +16,17 @@ namespace LuaInterface
             this.reference = reference;
         }
 
+        // Finalizers run on another thread: the main thread releases the reference later.
         ~LuaBase()
         {
-            // Finalizers run on another thread: the main thread releases the references later.
-            Release(false);
-        }
-
-        public void Dispose()
-        {
-            Release(true);
-            GC.SuppressFinalize(this);
-        }
-
-        internal virtual void Release(bool now)
-        {
-            if (owner != null && reference > 0)
-            {
-                owner.ReleaseRef(reference, now);
-            }
-            reference = -1;
+            owner.ReleaseRef(reference);
         }
     }
 
     public class LuaFunction : LuaBase
     {
-        // The coroutine thread the function was read on: wraps push callback arguments onto it, so it
-        // is kept alive as long as this handle (see PCall).
-        internal IntPtr thread;
-        internal int threadRef = -1;
-
         internal LuaFunction(LuaScriptMgr owner, int reference) : base(owner, reference)
         {
-        }
-
-        internal override void Release(bool now)
-        {
-            if (owner != null && threadRef > 0)
-            {
-                owner.ReleaseRef(threadRef, now);
-            }
-            threadRef = -1;
-            thread = IntPtr.Zero;
-            base.Release(now);
-        }
-
-        public object[] Call()
-        {
-            return owner.CallFunction(this, null);
         }
 
         public object[] Call(params object[] args)
@@ -73,7 +37,7 @@ namespace LuaInterface
         // A whole number goes to Lua as an integer (Lua 5.4 prints 3.0 for a float).
         public object[] Call(double arg1)
         {
-            return owner.CallFunction(this, new object[] { LuaScriptMgr.IntegralNumber(arg1) });
+            return Call((long)arg1 == arg1 ? (object)(long)arg1 : arg1);
         }
 
         public int BeginPCall()
@@ -83,7 +47,7 @@ namespace LuaInterface
 
         public bool PCall(int oldTop, int count)
         {
-            return owner.PCall(this, oldTop, count);
+            return owner.PCall(oldTop, count);
         }
 
         public object[] PopValues(int oldTop)
@@ -98,7 +62,7 @@ namespace LuaInterface
 
         public IntPtr GetLuaState()
         {
-            return owner.MainState;
+            return owner.mainL;
         }
     }
 
@@ -113,7 +77,6 @@ namespace LuaInterface
         public object this[string field]
         {
             get { return owner.TableGet(this, field); }
-            set { owner.TableSet(this, field, value); }
         }
 
         public ICollection Keys

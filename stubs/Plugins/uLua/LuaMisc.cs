@@ -47,6 +47,6 @@ public static class Debugger
 {
     public static void LogError(string str, params object[] args)
     {
-        UnityEngine.Debug.LogError(args == null || args.Length == 0 ? str : string.Format(str, args));
+        UnityEngine.Debug.LogError(string.Format(str, args));
     }
 }
