@@ -21,17 +21,10 @@ public class EventDelegate
     // An entry with the same callback is not added twice; the existing entry is returned.
     public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
     {
-        if (list == null || callback == null)
+        EventDelegate existing = list.Find(d => Equals(d.mCallback, callback));
+        if (existing != null)
         {
-            return null;
-        }
-        for (int i = 0; i < list.Count; ++i)
-        {
-            EventDelegate existing = list[i];
-            if (existing != null && Equals(existing.mCallback, callback))
-            {
-                return existing;
-            }
+            return existing;
         }
         EventDelegate del = new EventDelegate(callback);
         del.oneShot = oneShot;
@@ -43,24 +36,17 @@ public class EventDelegate
     internal static void Set(List<EventDelegate> list, Callback callback)
     {
         list.Clear();
-        if (callback != null)
-        {
-            list.Add(new EventDelegate(callback));
-        }
+        list.Add(new EventDelegate(callback));
     }
 
     // Runs every entry in order; one-shot entries are removed before they run. Entries added
     // while it runs are run in the same pass.
     internal static void Execute(List<EventDelegate> list)
     {
-        if (list == null)
-        {
-            return;
-        }
         for (int i = 0; i < list.Count; )
         {
             EventDelegate del = list[i];
-            if (del != null && del.oneShot)
+            if (del.oneShot)
             {
                 list.RemoveAt(i);
             }
@@ -68,10 +54,7 @@ public class EventDelegate
             {
                 ++i;
             }
-            if (del != null && del.mCallback != null)
-            {
-                del.mCallback();
-            }
+            del.mCallback();
         }
     }
 }

@@ -8,10 +8,6 @@ public static class NGUIMath
     public static Bounds CalculateRelativeWidgetBounds(Transform relativeTo, Transform content)
     {
         Bounds b = new Bounds();
-        if (relativeTo == null || content == null)
-        {
-            return b;
-        }
         bool found = false;
         Vector3 min = Vector3.zero;
         Vector3 max = Vector3.zero;

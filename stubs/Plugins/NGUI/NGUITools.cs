@@ -7,27 +7,21 @@ public static class NGUITools
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
         GameObject go = Object.Instantiate(prefab) as GameObject;
-        if (go != null && parent != null)
-        {
-            Transform t = go.transform;
-            t.parent = parent.transform;
-            t.localPosition = Vector3.zero;
-            t.localRotation = Quaternion.identity;
-            t.localScale = Vector3.one;
-            go.layer = parent.layer;
-        }
+        Transform t = go.transform;
+        t.parent = parent.transform;
+        t.localPosition = Vector3.zero;
+        t.localRotation = Quaternion.identity;
+        t.localScale = Vector3.one;
+        go.layer = parent.layer;
         return go;
     }
 
     // Premultiplies the colour by its alpha.
     public static Color ApplyPMA(Color c)
     {
-        if (c.a != 1f)
-        {
-            c.r *= c.a;
-            c.g *= c.a;
-            c.b *= c.a;
-        }
+        c.r *= c.a;
+        c.g *= c.a;
+        c.b *= c.a;
         return c;
     }
 
@@ -35,10 +29,6 @@ public static class NGUITools
     // the object itself goes at the end of the frame.
     public static void Destroy(Object obj)
     {
-        if (!obj)
-        {
-            return;
-        }
         GameObject go = obj as GameObject;
         if (go != null)
         {
@@ -49,19 +39,12 @@ public static class NGUITools
 
     public static void DestroyImmediate(Object obj)
     {
-        if (obj)
-        {
-            Object.DestroyImmediate(obj);
-        }
+        Object.DestroyImmediate(obj);
     }
 
     // The component on the object itself or on the nearest ancestor that has one.
     public static T FindInParents<T>(GameObject go) where T : Component
     {
-        if (go == null)
-        {
-            return null;
-        }
         for (Transform t = go.transform; t != null; t = t.parent)
         {
             T comp = t.GetComponent<T>();
@@ -75,9 +58,6 @@ public static class NGUITools
 
     public static void SetActive(GameObject go, bool state)
     {
-        if (go != null)
-        {
-            go.SetActive(state);
-        }
+        go.SetActive(state);
     }
 }

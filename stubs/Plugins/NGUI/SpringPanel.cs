@@ -37,15 +37,7 @@ public class SpringPanel : MonoBehaviour
         {
             after = mTarget;
         }
-        UIPanel panel = GetComponent<UIPanel>();
-        if (panel != null)
-        {
-            panel.MoveBy(after - before);
-        }
-        else
-        {
-            t.localPosition = after;
-        }
+        GetComponent<UIPanel>().MoveBy(after - before);
         if (done)
         {
             enabled = false;

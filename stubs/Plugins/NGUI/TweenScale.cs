@@ -6,15 +6,9 @@ public class TweenScale : UITweener
     public Vector3 from = Vector3.one;
     public Vector3 to = Vector3.one;
 
-    public Vector3 value
-    {
-        get { return transform.localScale; }
-        set { transform.localScale = value; }
-    }
-
     protected override void OnUpdate(float factor)
     {
-        value = from * (1f - factor) + to * factor;
+        transform.localScale = from * (1f - factor) + to * factor;
     }
 
     // Tweens go's scale from what it is now to scale over duration seconds.
@@ -22,7 +16,7 @@ public class TweenScale : UITweener
     {
         return Begin<TweenScale>(go, duration, delegate(TweenScale comp)
         {
-            comp.from = comp.value;
+            comp.from = comp.transform.localScale;
             comp.to = scale;
         });
     }

@@ -32,6 +32,7 @@ public class UICamera : MonoBehaviour
     // The touch being processed; set by Notify.
     public static MouseOrTouch currentTouch;
     public static VoidDelegate onClick;
+    // Set by the game; no drag events are sent, so they never run.
     public static VoidDelegate onDragStart;
     public static VoidDelegate onDragEnd;
 
@@ -42,19 +43,8 @@ public class UICamera : MonoBehaviour
     {
         get
         {
-            for (int i = 0; i < mList.Count; ++i)
-            {
-                UICamera cam = mList[i];
-                if (cam)
-                {
-                    Camera c = cam.GetComponent<Camera>();
-                    if (c != null)
-                    {
-                        return c;
-                    }
-                }
-            }
-            return null;
+            UICamera cam = mList.Find(c => c != null);
+            return cam != null ? cam.GetComponent<Camera>() : null;
         }
     }
 
@@ -69,14 +59,10 @@ public class UICamera : MonoBehaviour
     }
 
     // Delivers one event to go, as the camera does for a touch: the touch position is taken from
-    // the mouse, the global handler for OnClick/OnDragStart/OnDragEnd runs first, then the message
-    // goes to every component on go. An object that is not active in the hierarchy gets nothing.
+    // the mouse, the global onClick handler runs first for a click, then the message goes to every
+    // component on go. An object that is not active in the hierarchy gets nothing.
     public static void Notify(GameObject go, string funcName, object obj)
     {
-        if (go == null)
-        {
-            return;
-        }
         for (Transform t = go.transform; t != null; t = t.parent)
         {
             if (!t.gameObject.activeSelf)
@@ -84,23 +70,12 @@ public class UICamera : MonoBehaviour
                 return;
             }
         }
-        if (currentTouch == null)
-        {
-            currentTouch = new MouseOrTouch();
-        }
         Vector3 mouse = Input.mousePosition;
+        currentTouch = new MouseOrTouch();
         currentTouch.pos = new Vector2(mouse.x, mouse.y);
-        switch (funcName)
+        if (funcName == "OnClick" && onClick != null)
         {
-            case "OnClick":
-                if (onClick != null) onClick(go);
-                break;
-            case "OnDragStart":
-                if (onDragStart != null) onDragStart(go);
-                break;
-            case "OnDragEnd":
-                if (onDragEnd != null) onDragEnd(go);
-                break;
+            onClick(go);
         }
         go.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
     }

@@ -15,11 +15,7 @@ public class UICenterOnChild : MonoBehaviour
     public void CenterOn(Transform target)
     {
         UIScrollView scrollView = NGUITools.FindInParents<UIScrollView>(gameObject);
-        UIPanel panel = scrollView != null ? scrollView.panel : null;
-        if (target == null || panel == null)
-        {
-            return;
-        }
+        UIPanel panel = scrollView.panel;
         mCenteredObject = target.gameObject;
         Transform panelTrans = panel.cachedTransform;
         Vector4 region = panel.finalClipRegion;

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UILabel: keeps the text and the widget state; lays out glyph quads only when asked.
+// Stand-in for NGUI's UILabel: keeps the text and the widget state; lays out no glyphs.
 using UnityEngine;
 
 public class UILabel : UIWidget
@@ -6,14 +6,13 @@ public class UILabel : UIWidget
     public enum Effect
     {
         None,
-        Shadow,
         Outline,
     }
 
     protected UIFont mFont;
     protected Vector2 mEffectDistance = new Vector2(1f, 1f);
+    public Effect effectStyle = Effect.None;
     string mText = "";
-    Effect mEffectStyle = Effect.None;
 
     public string text
     {
@@ -27,13 +26,7 @@ public class UILabel : UIWidget
         get { return mText; }
     }
 
-    public Effect effectStyle
-    {
-        get { return mEffectStyle; }
-        set { mEffectStyle = value; }
-    }
-
-    // No font is needed to lay out the placeholder glyphs.
+    // No font is needed, as no glyphs are laid out.
     public bool isValid
     {
         get { return true; }
@@ -44,35 +37,14 @@ public class UILabel : UIWidget
     {
     }
 
-    // Moves the vertices from start on so the text block sits on the pivot; returns the shift.
+    // NGUIText.Print lays out no vertices, so there are none to move.
     public Vector2 ApplyOffset(BetterList<Vector3> verts, int start)
     {
-        Vector2 po = pivotOffset;
-        Vector2 offset = new Vector2(-po.x * width, (1f - po.y) * height);
-        for (int i = start; i < verts.size; ++i)
-        {
-            Vector3 v = verts[i];
-            verts[i] = new Vector3(v.x + offset.x, v.y + offset.y, v.z);
-        }
-        return offset;
+        return new Vector2(0f, 0f);
     }
 
-    // Appends a copy of the vertices [start, end) moved by (x, y), with the same UVs, in black.
+    // NGUIText.Print lays out no vertices, so there are none to copy.
     public void ApplyShadow(BetterList<Vector3> verts, BetterList<Vector2> uvs, BetterList<Color32> cols, int start, int end, float x, float y)
     {
-        Color32 shadow = new Color(0f, 0f, 0f, finalAlpha);
-        for (int i = start; i < end; ++i)
-        {
-            Vector3 v = verts[i];
-            verts.Add(new Vector3(v.x + x, v.y + y, v.z));
-            if (uvs != null && i < uvs.size)
-            {
-                uvs.Add(uvs[i]);
-            }
-            if (cols != null)
-            {
-                cols.Add(shadow);
-            }
-        }
     }
 }

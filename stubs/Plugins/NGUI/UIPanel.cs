@@ -16,7 +16,6 @@ public class UIPanel : MonoBehaviour
     public RenderQueue renderQueue = RenderQueue.Automatic;
     public OnClippingMoved onClipMove;
 
-    int mDepth;
     // Moves opposite to the panel's transform while scrolling, so the clip region stays put.
     Vector2 mClipOffset;
 
@@ -30,11 +29,7 @@ public class UIPanel : MonoBehaviour
         get { return transform; }
     }
 
-    public int depth
-    {
-        get { return mDepth; }
-        set { mDepth = value; }
-    }
+    public int depth { get; set; }
 
     // Centre x, y and size z, w of the clip region in the panel's space. Without clipping the
     // region is the screen in UI units: the UIRoot's active height and the matching width.

@@ -5,12 +5,10 @@ public class UIRoot : MonoBehaviour
 {
     const int BaseHeight = 640;
 
-    int mManualHeight = BaseHeight;
-
     // Height of the screen in UI units; fixed whatever the screen's pixel height.
     public int activeHeight
     {
-        get { return mManualHeight; }
+        get { return BaseHeight; }
     }
 
     // UI units per screen pixel.
@@ -23,9 +21,9 @@ public class UIRoot : MonoBehaviour
         }
     }
 
-    // The root's height compared with the design height.
+    // The root's height compared with the design height, which it always keeps.
     public float GetScaleReferToBase()
     {
-        return (float)activeHeight / BaseHeight;
+        return 1f;
     }
 }

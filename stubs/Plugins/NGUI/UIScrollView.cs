@@ -14,7 +14,6 @@ public class UIScrollView : MonoBehaviour
     public enum DragEffect
     {
         None,
-        Momentum,
         MomentumAndSpring,
     }
 
@@ -25,7 +24,6 @@ public class UIScrollView : MonoBehaviour
     public OnDragNotification onDragStarted;
     public OnDragNotification onMomentumMove;
 
-    bool mStartKnown;
     Vector3 mStartPos;
 
     public UIPanel panel
@@ -51,30 +49,12 @@ public class UIScrollView : MonoBehaviour
 
     void Awake()
     {
-        RememberStart();
-    }
-
-    void RememberStart()
-    {
-        if (!mStartKnown)
-        {
-            mStartKnown = true;
-            mStartPos = transform.localPosition;
-        }
+        mStartPos = transform.localPosition;
     }
 
     public void MoveRelative(Vector3 relative)
     {
-        RememberStart();
-        UIPanel p = panel;
-        if (p != null)
-        {
-            p.MoveBy(relative);
-        }
-        else
-        {
-            transform.localPosition = transform.localPosition + relative;
-        }
+        panel.MoveBy(relative);
     }
 
     // Stops a running spring, leaving the view where it is.
@@ -90,13 +70,8 @@ public class UIScrollView : MonoBehaviour
     // Brings the content back inside the clip region on the allowed axes, at once or by spring.
     public void RestrictWithinBounds(bool instant, bool horizontal, bool vertical)
     {
-        UIPanel p = panel;
-        if (p == null)
-        {
-            return;
-        }
         Bounds b = bounds;
-        Vector3 constraint = p.CalculateConstrainOffset(b.min, b.max);
+        Vector3 constraint = panel.CalculateConstrainOffset(b.min, b.max);
         if (!horizontal) constraint.x = 0f;
         if (!vertical) constraint.y = 0f;
         if (constraint.sqrMagnitude <= 0.01f)
@@ -109,7 +84,6 @@ public class UIScrollView : MonoBehaviour
         }
         else
         {
-            RememberStart();
             SpringPanel.Begin(gameObject, transform.localPosition + constraint, 13f);
         }
     }
@@ -117,7 +91,6 @@ public class UIScrollView : MonoBehaviour
     // Puts the view back at the position it started from.
     public void ResetPosition()
     {
-        RememberStart();
         DisableSpring();
         MoveRelative(mStartPos - transform.localPosition);
     }

@@ -7,7 +7,6 @@ public class UITextList : MonoBehaviour
     public enum Style
     {
         Text,
-        Chat,
     }
 
     public UILabel textLabel;
@@ -40,8 +39,8 @@ public class UITextList : MonoBehaviour
     // Adds a paragraph, dropping the oldest past paragraphHistory, and shows the list in the label.
     public void Add(string text)
     {
-        mParagraphs.Add(text ?? "");
-        while (mParagraphs.Count > paragraphHistory && mParagraphs.Count > 0)
+        mParagraphs.Add(text);
+        while (mParagraphs.Count > paragraphHistory)
         {
             mParagraphs.RemoveAt(0);
         }
@@ -65,8 +64,7 @@ public class UITextList : MonoBehaviour
     // Dragging up by the label's height moves through every paragraph.
     public void OnDrag(Vector2 delta)
     {
-        float h = textLabel != null && textLabel.height > 0 ? textLabel.height : 100f;
-        scrollValue = mScroll + delta.y / h;
+        scrollValue = mScroll + delta.y / textLabel.height;
     }
 
     void UpdateLabel()

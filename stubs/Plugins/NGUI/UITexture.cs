@@ -4,20 +4,10 @@ using UnityEngine;
 public class UITexture : UIWidget
 {
     protected Vector4 mDrawRegion = new Vector4(0f, 0f, 1f, 1f);
-    Texture mTexture;
-    Rect mRect = new Rect(0f, 0f, 1f, 1f);
 
-    public Texture mainTexture
-    {
-        get { return mTexture; }
-        set { mTexture = value; }
-    }
+    public Texture mainTexture { get; set; }
 
-    public Rect uvRect
-    {
-        get { return mRect; }
-        set { mRect = value; }
-    }
+    public Rect uvRect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
     // No shader is bound, so colours are never premultiplied.
     public bool premultipliedAlpha

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIToggle (with the project's boundLuaName): a click flips it and runs onChange.
+// Stand-in for NGUI's UIToggle (with the project's boundLuaName): a click runs onChange; no checked state is shown.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -9,16 +9,12 @@ public class UIToggle : MonoBehaviour
     public string boundLuaName;
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
-    bool mIsActive;
-
     // Message sent by UICamera.Notify on a click.
     void OnClick()
     {
-        if (!enabled)
+        if (enabled)
         {
-            return;
+            EventDelegate.Execute(onChange);
         }
-        mIsActive = !mIsActive;
-        EventDelegate.Execute(onChange);
     }
 }

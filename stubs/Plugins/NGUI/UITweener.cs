@@ -16,7 +16,8 @@ public abstract class UITweener : MonoBehaviour
     }
 
     public Method method = Method.Linear;
-    public AnimationCurve animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 0f, 1f), new Keyframe(1f, 1f, 1f, 0f));
+    // Kept for the code that sets it; only the method eases (see Sample).
+    public AnimationCurve animationCurve;
     public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     float mDuration = 1f;
@@ -65,8 +66,8 @@ public abstract class UITweener : MonoBehaviour
 
     void Sample(float factor)
     {
-        // The engine stand-in's AnimationCurve cannot be evaluated, so the curve is kept but only
-        // the method eases; the curves in use start at 0 and end at 1 alike.
+        // The engine stand-in's AnimationCurve cannot be evaluated, so only the method eases; the
+        // curves in use start at 0 and end at 1 alike.
         OnUpdate(Ease(method, Mathf.Clamp01(factor)));
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIWidget: keeps size, colour and pivot, measures itself; draws nothing.
+// Stand-in for NGUI's UIWidget: keeps size and colour, centred on its position, measures itself; draws nothing.
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -9,11 +9,10 @@ public class UIWidget : MonoBehaviour
 
     // Nothing is drawn, so no draw call is ever assigned.
     public UIDrawCall drawCall;
+    public Color color = Color.white;
 
     protected int mWidth = 100;
     protected int mHeight = 100;
-    Color mColor = Color.white;
-    Vector2 mPivotOffset = new Vector2(0.5f, 0.5f);
 
     public GameObject cachedGameObject
     {
@@ -25,51 +24,40 @@ public class UIWidget : MonoBehaviour
         get { return transform; }
     }
 
-    public Color color
-    {
-        get { return mColor; }
-        set { mColor = value; }
-    }
-
     public float alpha
     {
-        get { return mColor.a; }
-        set { mColor.a = value; }
+        get { return color.a; }
+        set { color.a = value; }
     }
 
     // Panels keep no alpha of their own, so this is the widget's alpha.
     public float finalAlpha
     {
-        get { return mColor.a; }
+        get { return color.a; }
     }
 
     public int width
     {
         get { return mWidth; }
-        set { mWidth = value < 0 ? 0 : value; }
+        set { mWidth = value; }
     }
 
     public int height
     {
         get { return mHeight; }
-        set { mHeight = value < 0 ? 0 : value; }
+        set { mHeight = value; }
     }
 
     // Pivot as a fraction of the size from the bottom-left corner; widgets are centred.
     public Vector2 pivotOffset
     {
-        get { return mPivotOffset; }
+        get { return new Vector2(0.5f, 0.5f); }
     }
 
     // Left, bottom, right and top of the widget's rectangle in its own space.
     public virtual Vector4 drawingDimensions
     {
-        get
-        {
-            float left = -mPivotOffset.x * mWidth;
-            float bottom = -mPivotOffset.y * mHeight;
-            return new Vector4(left, bottom, left + mWidth, bottom + mHeight);
-        }
+        get { return new Vector4(-0.5f * mWidth, -0.5f * mHeight, 0.5f * mWidth, 0.5f * mHeight); }
     }
 
     // Panels do not clip here, so a widget is visible unless it is transparent.
@@ -95,16 +83,8 @@ public class UIWidget : MonoBehaviour
     // Bottom-left, top-left, top-right and bottom-right corners in the widget's own space.
     internal Vector3[] GetLocalCorners()
     {
-        float left = -mPivotOffset.x * mWidth;
-        float bottom = -mPivotOffset.y * mHeight;
-        float right = left + mWidth;
-        float top = bottom + mHeight;
-        return new Vector3[]
-        {
-            new Vector3(left, bottom, 0f),
-            new Vector3(left, top, 0f),
-            new Vector3(right, top, 0f),
-            new Vector3(right, bottom, 0f),
-        };
+        float x = 0.5f * mWidth;
+        float y = 0.5f * mHeight;
+        return new Vector3[] { new Vector3(-x, -y, 0f), new Vector3(-x, y, 0f), new Vector3(x, y, 0f), new Vector3(x, -y, 0f) };
     }
 }

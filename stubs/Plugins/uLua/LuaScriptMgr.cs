@@ -108,7 +108,6 @@ return M
 
     static readonly Dictionary<IntPtr, LuaScriptMgr> states = new Dictionary<IntPtr, LuaScriptMgr>();
     static readonly List<LuaCSFunction> functions = new List<LuaCSFunction>();
-    static readonly Dictionary<LuaCSFunction, int> functionIds = new Dictionary<LuaCSFunction, int>();
     // Native entry points: kept in static fields so the GC never collects the delegates.
     static readonly KeraLua.LuaFunction dispatch = Dispatch;
     static readonly KeraLua.LuaFunction collect = Collect;
@@ -411,14 +410,8 @@ return M
 
     void PushFunction(LuaCSFunction f)
     {
-        int id;
-        if (!functionIds.TryGetValue(f, out id))
-        {
-            id = functions.Count;
-            functions.Add(f);
-            functionIds[f] = id;
-        }
-        lua.PushInteger(id);
+        lua.PushInteger(functions.Count);
+        functions.Add(f);
         lua.RawGetInteger(KRegistry.Index, sentinelRef);
         lua.PushCClosure(dispatch, 2);
     }
