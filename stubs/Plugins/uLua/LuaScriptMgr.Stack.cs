@@ -1,6 +1,5 @@
 // Stand-in for uLua's LuaScriptMgr stack API: the Get/Push/Check helpers the wraps call, converting Lua and C# values.
 using System;
-using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using LuaInterface;
 using UnityEngine;
