@@ -1,41 +1,22 @@
-// Stand-in for HOTween's enums; the numeric order matters because Lua passes them as numbers.
+// Stand-in for HOTween's enums; Lua passes them as numbers in HOTween's order, so only the members this stand-in names are written.
 namespace Holoville.HOTween
 {
     public enum EaseType
     {
-        Linear,
-        EaseInSine, EaseOutSine, EaseInOutSine,
-        EaseInQuad, EaseOutQuad, EaseInOutQuad,
-        EaseInCubic, EaseOutCubic, EaseInOutCubic,
-        EaseInQuart, EaseOutQuart, EaseInOutQuart,
-        EaseInQuint, EaseOutQuint, EaseInOutQuint,
-        EaseInExpo, EaseOutExpo, EaseInOutExpo,
-        EaseInCirc, EaseOutCirc, EaseInOutCirc,
-        EaseInElastic, EaseOutElastic, EaseInOutElastic,
-        EaseInBack, EaseOutBack, EaseInOutBack,
-        EaseInBounce, EaseOutBounce, EaseInOutBounce,
-        AnimationCurve
+        EaseOutQuad = 5
     }
 
     public enum UpdateType
     {
-        Update,
-        LateUpdate,
-        FixedUpdate,
-        TimeScaleIndependentUpdate
+        TimeScaleIndependentUpdate = 3
     }
 
     public enum LoopType
     {
-        Restart,
-        Yoyo,
-        Incremental
+        Yoyo = 1
     }
 
     public enum WarningLevel
     {
-        None,
-        Important,
-        Verbose
     }
 }

@@ -1,14 +1,15 @@
-// Stand-in for HOTween's TweenInfo, ABSTweenComponentParms and ABSTweenPlugin: types the wraps name, with no members of their own.
+// Stand-in for HOTween's IHOTweenComponent, TweenInfo, ABSTweenComponentParms and ABSTweenPlugin: types the wraps name, with no members of their own.
+namespace Holoville.HOTween
+{
+    public interface IHOTweenComponent
+    {
+    }
+}
+
 namespace Holoville.HOTween.Core
 {
     public class TweenInfo
     {
-        internal readonly ABSTweenComponent tween;
-
-        internal TweenInfo(ABSTweenComponent tween)
-        {
-            this.tween = tween;
-        }
     }
 
     public abstract class ABSTweenComponentParms
@@ -18,7 +19,7 @@ namespace Holoville.HOTween.Core
 
 namespace Holoville.HOTween.Plugins.Core
 {
-    // No plug-in class exists in the project; a property given one is skipped with a warning.
+    // No plug-in class exists in the project; Prop takes one as a plain value.
     public abstract class ABSTweenPlugin
     {
     }

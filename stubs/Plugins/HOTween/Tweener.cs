@@ -2,328 +2,334 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using UnityEngine;
-using Holoville.HOTween.Core;
 
 namespace Holoville.HOTween
 {
-    public class Tweener : ABSTweenComponent
+    public class Tweener : IHOTweenComponent
     {
         internal readonly object target;
-        internal readonly List<TweenProp> props;
+        internal readonly TweenParms parms;
+        internal readonly bool independent;
+        internal bool isPaused;
+        internal bool isReversed;
+        internal bool isComplete;
+        private readonly List<Prop> props = new List<Prop>();
         private readonly bool isFrom;
-        private readonly bool speedBased;
-        private readonly float easeOvershootOrAmplitude;
-        private readonly float easePeriod;
-        private readonly EaseType easeType;
+        private float duration;
+        private float delayLeft;
+        private float elapsed;
+        private bool started;
 
-        internal Tweener(object target, float duration, TweenParms parms, bool isFrom, List<TweenProp> props)
+        internal Tweener(object target, float duration, TweenParms parms, bool isFrom)
         {
             this.target = target;
-            this.props = props;
-            this.isFrom = isFrom;
             this.duration = duration;
-            speedBased = parms.speedBased;
-            easeType = parms.easeType ?? HOTween.defEaseType;
-            easeOvershootOrAmplitude = parms.easeOvershootOrAmplitude ?? HOTween.defEaseOvershootOrAmplitude;
-            easePeriod = parms.easePeriod ?? HOTween.defEasePeriod;
-            id = parms.id;
-            intId = parms.intId;
-            autoKillOnComplete = parms.autoKillOnComplete;
-            updateType = parms.updateType ?? HOTween.defUpdateType;
-            timeScale = parms.timeScale ?? HOTween.defTimeScale;
-            loops = parms.loops == 0 ? 1 : parms.loops;
-            loopType = parms.loopType ?? HOTween.defLoopType;
-            delay = parms.delay;
+            this.parms = parms.Copy();
+            this.isFrom = isFrom;
+            foreach (TweenParms.PropParms p in parms.props)
+            {
+                props.Add(new Prop(target, p));
+            }
+            independent = parms.updateType == UpdateType.TimeScaleIndependentUpdate;
+            delayLeft = parms.delay;
             isPaused = parms.isPaused;
-            onStart = parms.onStart;
-            onUpdate = parms.onUpdate;
-            onPause = parms.onPause;
-            onPlay = parms.onPlay;
-            onRewinded = parms.onRewinded;
-            onStepComplete = parms.onStepComplete;
-            onComplete = parms.onComplete;
-            onPluginOverwritten = parms.onPluginOverwritten;
             // A From tween jumps to its start values at once.
             if (isFrom)
             {
-                EnsureStarted();
-                RenderAt(0f);
+                Render();
             }
         }
 
-        internal override void Startup()
+        private int Loops
         {
-            float distance = 0f;
-            foreach (TweenProp prop in props)
+            get { return parms.loops == 0 ? 1 : parms.loops; }
+        }
+
+        // -1 loops forever.
+        private float FullDuration
+        {
+            get { return Loops < 0 ? float.PositiveInfinity : duration * Loops; }
+        }
+
+        private int CompletedLoops
+        {
+            get { return isComplete ? Loops : duration > 0f ? (int)(elapsed / duration) : 0; }
+        }
+
+        // Advances by one frame's time; returns true when the tween completed and is to be killed.
+        internal bool Advance(float deltaTime)
+        {
+            if (isPaused || isComplete && !isReversed)
             {
-                prop.Startup(target, isFrom);
-                distance = Math.Max(distance, prop.Distance());
+                return false;
             }
-            // A speed-based tween was given units per second instead of seconds.
-            if (speedBased)
+            float dt = deltaTime * parms.timeScale;
+            if (isReversed)
+            {
+                isComplete = false;
+                elapsed = Math.Max(0f, elapsed - dt);
+                Render();
+                Fire(parms.onUpdate);
+                if (elapsed <= 0f)
+                {
+                    isPaused = true;
+                    Fire(parms.onRewinded);
+                }
+                return false;
+            }
+            delayLeft -= dt;
+            if (delayLeft > 0f)
+            {
+                return false;
+            }
+            dt = -delayLeft;
+            delayLeft = 0f;
+            if (!started)
+            {
+                Startup();
+                Fire(parms.onStart);
+            }
+            int loopsBefore = CompletedLoops;
+            elapsed = Math.Min(elapsed + dt, FullDuration);
+            isComplete = elapsed >= FullDuration;
+            Render();
+            Fire(parms.onUpdate);
+            for (int i = loopsBefore; i < CompletedLoops; i++)
+            {
+                Fire(parms.onStepComplete);
+            }
+            if (isComplete)
+            {
+                Fire(parms.onComplete);
+                return parms.autoKill;
+            }
+            return false;
+        }
+
+        // Reads the start values; a speed-based tween was given units per second instead of seconds.
+        private void Startup()
+        {
+            started = true;
+            float distance = 0f;
+            foreach (Prop prop in props)
+            {
+                distance = Math.Max(distance, prop.Startup(target, isFrom));
+            }
+            if (parms.speedBased)
             {
                 duration = duration > 0f ? distance / duration : 0f;
             }
-            HOTween.OnTweenStarted(this);
         }
 
-        internal override void Render(float position, int loopIndex)
+        // Sets the values for the current time: 0..1 inside the current loop, backwards in odd Yoyo loops.
+        private void Render()
         {
-            float factor = EaseCurves.Evaluate(easeType, position, easeOvershootOrAmplitude, easePeriod);
-            int offset = loopType == LoopType.Incremental ? loopIndex : 0;
-            foreach (TweenProp prop in props)
+            if (!started)
             {
-                prop.Apply(target, factor, offset);
+                Startup();
+            }
+            float t = duration > 0f ? elapsed / duration : isComplete ? Loops : 0f;
+            int loop = (int)t;
+            if (Loops > 0 && loop >= Loops)
+            {
+                loop = Loops - 1;
+            }
+            float position = t - loop;
+            if (parms.loopType == LoopType.Yoyo && loop % 2 == 1)
+            {
+                position = 1f - position;
+            }
+            float factor = Ease(parms.easeType, position);
+            foreach (Prop prop in props)
+            {
+                prop.Apply(target, factor);
             }
         }
 
-        internal override bool IsLinkedTo(object p_target)
+        // Lua passes HOTween's ease numbers: 0 Linear, then In, Out and InOut of Sine, Quad, Cubic, Quart,
+        // Quint, Expo, Circ, Elastic, Back and Bounce. Quad to Quint use their power; the others ease as
+        // Quad; Linear, AnimationCurve and unknown numbers run linear.
+        private static float Ease(EaseType type, float t)
         {
-            return ReferenceEquals(target, p_target) || target != null && !(target is UnityEngine.Object) && target.Equals(p_target);
+            int n = (int)type - 1;
+            if (n < 0 || n >= 30)
+            {
+                return t;
+            }
+            int family = n / 3;
+            double power = family >= 1 && family <= 4 ? family + 1 : 2;
+            switch (n % 3)
+            {
+                case 0:
+                    return (float)Math.Pow(t, power);
+                case 1:
+                    return (float)(1.0 - Math.Pow(1.0 - t, power));
+                default:
+                    return (float)(t < 0.5f ? Math.Pow(2.0 * t, power) / 2.0 : 1.0 - Math.Pow(2.0 - 2.0 * t, power) / 2.0);
+            }
         }
 
-        internal override bool HasLiveTarget()
+        private static void Fire(Action callback)
         {
-            UnityEngine.Object unityObject = target as UnityEngine.Object;
-            return target != null && (ReferenceEquals(unityObject, null) || (bool)unityObject);
+            if (callback != null)
+            {
+                callback();
+            }
+        }
+
+        internal void Pause()
+        {
+            if (!isPaused)
+            {
+                isPaused = true;
+                Fire(parms.onPause);
+            }
+        }
+
+        internal void Play(bool skipDelay, bool reversed)
+        {
+            isReversed = reversed;
+            Play(skipDelay);
+        }
+
+        internal void Play(bool skipDelay)
+        {
+            if (skipDelay)
+            {
+                delayLeft = 0f;
+            }
+            if (isPaused)
+            {
+                isPaused = false;
+                Fire(parms.onPlay);
+            }
+        }
+
+        internal void Rewind(bool playDelay)
+        {
+            elapsed = 0f;
+            delayLeft = playDelay ? parms.delay : 0f;
+            isComplete = false;
+            isReversed = false;
+            isPaused = true;
+            if (started)
+            {
+                Render();
+            }
+            Fire(parms.onRewinded);
+        }
+
+        internal void Restart(bool playDelay)
+        {
+            Rewind(playDelay);
+            Play(false);
+        }
+
+        // Returns true when the completed tween is to be killed; an endless tween cannot complete.
+        internal bool Complete()
+        {
+            if (Loops < 0)
+            {
+                return false;
+            }
+            bool wasComplete = isComplete;
+            delayLeft = 0f;
+            elapsed = FullDuration;
+            isReversed = false;
+            isComplete = true;
+            Render();
+            if (!wasComplete)
+            {
+                Fire(parms.onComplete);
+            }
+            return parms.autoKill;
+        }
+
+        // One tweened field or property: a number, or a struct of float fields (Vector2/3/4, Color).
+        private sealed class Prop
+        {
+            private const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            private readonly TweenParms.PropParms given;
+            private readonly FieldInfo field;
+            private readonly PropertyInfo property;
+            private double[] start;
+            private double[] change;
+
+            internal Prop(object target, TweenParms.PropParms given)
+            {
+                this.given = given;
+                for (Type t = target.GetType(); field == null && property == null; t = t.BaseType)
+                {
+                    property = t.GetProperty(given.name, Flags);
+                    field = property == null ? t.GetField(given.name, Flags) : null;
+                }
+            }
+
+            private Type ValueType
+            {
+                get { return field != null ? field.FieldType : property.PropertyType; }
+            }
+
+            // Returns the distance to go.
+            internal float Startup(object target, bool isFrom)
+            {
+                double[] current = Parts(field != null ? field.GetValue(target) : property.GetValue(target));
+                double[] other = Parts(given.value);
+                change = new double[current.Length];
+                double distance = 0.0;
+                for (int i = 0; i < current.Length; i++)
+                {
+                    if (given.isRelative)
+                    {
+                        other[i] += current[i];
+                    }
+                    change[i] = isFrom ? current[i] - other[i] : other[i] - current[i];
+                    distance += change[i] * change[i];
+                }
+                start = isFrom ? other : current;
+                return (float)Math.Sqrt(distance);
+            }
+
+            internal void Apply(object target, float factor)
+            {
+                Type type = ValueType;
+                object value;
+                if (start.Length == 1 && type.IsPrimitive)
+                {
+                    value = Convert.ChangeType(start[0] + change[0] * factor, type);
+                }
+                else
+                {
+                    value = Activator.CreateInstance(type);
+                    FieldInfo[] fields = type.GetFields(BindingFlags.Instance | BindingFlags.Public);
+                    for (int i = 0; i < fields.Length; i++)
+                    {
+                        fields[i].SetValue(value, (float)(start[i] + change[i] * factor));
+                    }
+                }
+                if (field != null)
+                {
+                    field.SetValue(target, value);
+                }
+                else
+                {
+                    property.SetValue(target, value);
+                }
+            }
+
+            private static double[] Parts(object value)
+            {
+                if (value is IConvertible)
+                {
+                    return new double[] { Convert.ToDouble(value) };
+                }
+                return Array.ConvertAll(value.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public), f => (double)(float)f.GetValue(value));
+            }
         }
     }
 
     // Never built by the project's code; it exists because the wraps name it.
-    public class Sequence : ABSTweenComponent
+    public class Sequence : IHOTweenComponent
     {
-        internal Sequence()
-        {
-        }
-
-        internal override void Startup()
-        {
-        }
-
-        internal override void Render(float position, int loopIndex)
-        {
-        }
-
-        internal override bool IsLinkedTo(object p_target)
-        {
-            return false;
-        }
-
-        internal override bool HasLiveTarget()
-        {
-            return true;
-        }
-    }
-}
-
-namespace Holoville.HOTween.Core
-{
-    // One tweened field or property: a number, a struct of float fields (Vector2/3/4, Color) or a Quaternion.
-    internal sealed class TweenProp
-    {
-        internal readonly string name;
-        private readonly FieldInfo field;
-        private readonly PropertyInfo property;
-        private readonly Type valueType;
-        private readonly FieldInfo[] floatFields;
-        private readonly double[] endValue;
-        private readonly bool isRelative;
-        private double[] start;
-        private double[] change;
-
-        private TweenProp(string name, FieldInfo field, PropertyInfo property, Type valueType, FieldInfo[] floatFields, double[] endValue, bool isRelative)
-        {
-            this.name = name;
-            this.field = field;
-            this.property = property;
-            this.valueType = valueType;
-            this.floatFields = floatFields;
-            this.endValue = endValue;
-            this.isRelative = isRelative;
-        }
-
-        // Returns null (and why, in error) when the member is missing or the value cannot be tweened.
-        internal static TweenProp Create(object target, string name, object value, bool isRelative, out string error)
-        {
-            error = null;
-            FieldInfo field = null;
-            PropertyInfo property = null;
-            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-            for (Type t = target.GetType(); t != null && field == null && property == null; t = t.BaseType)
-            {
-                PropertyInfo p = t.GetProperty(name, flags);
-                if (p != null && p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0)
-                {
-                    property = p;
-                }
-                else
-                {
-                    field = t.GetField(name, flags);
-                }
-            }
-            if (field == null && property == null)
-            {
-                error = "no writable field or property \"" + name + "\" on " + target.GetType().Name;
-                return null;
-            }
-            Type valueType = field != null ? field.FieldType : property.PropertyType;
-            FieldInfo[] floatFields = null;
-            if (!IsNumber(valueType))
-            {
-                floatFields = FloatFields(valueType);
-                if (floatFields == null)
-                {
-                    error = "\"" + name + "\" is a " + valueType.Name + ", which cannot be tweened";
-                    return null;
-                }
-            }
-            double[] end = ToComponents(value, valueType, floatFields);
-            if (end == null)
-            {
-                error = "the value for \"" + name + "\" is not a " + valueType.Name;
-                return null;
-            }
-            return new TweenProp(name, field, property, valueType, floatFields, end, isRelative);
-        }
-
-        internal void Startup(object target, bool isFrom)
-        {
-            double[] current = ToComponents(Read(target), valueType, floatFields);
-            double[] given = (double[])endValue.Clone();
-            if (isRelative)
-            {
-                for (int i = 0; i < given.Length; i++)
-                {
-                    given[i] += current[i];
-                }
-            }
-            start = isFrom ? given : current;
-            double[] end = isFrom ? current : given;
-            if (valueType == typeof(Quaternion) && Dot(start, end) < 0.0)
-            {
-                for (int i = 0; i < end.Length; i++)
-                {
-                    end[i] = -end[i];
-                }
-            }
-            change = new double[start.Length];
-            for (int i = 0; i < start.Length; i++)
-            {
-                change[i] = end[i] - start[i];
-            }
-        }
-
-        internal float Distance()
-        {
-            return (float)Math.Sqrt(Dot(change, change));
-        }
-
-        internal void Apply(object target, float factor, int loopOffset)
-        {
-            double[] value = new double[start.Length];
-            for (int i = 0; i < value.Length; i++)
-            {
-                value[i] = start[i] + change[i] * (factor + loopOffset);
-            }
-            if (valueType == typeof(Quaternion))
-            {
-                double length = Math.Sqrt(Dot(value, value));
-                for (int i = 0; i < value.Length && length > 0.0; i++)
-                {
-                    value[i] /= length;
-                }
-            }
-            object boxed;
-            if (floatFields == null)
-            {
-                bool integral = valueType != typeof(float) && valueType != typeof(double) && valueType != typeof(decimal);
-                boxed = Convert.ChangeType(integral ? Math.Round(value[0]) : value[0], valueType);
-            }
-            else
-            {
-                boxed = Activator.CreateInstance(valueType);
-                for (int i = 0; i < floatFields.Length; i++)
-                {
-                    floatFields[i].SetValue(boxed, (float)value[i]);
-                }
-            }
-            if (field != null)
-            {
-                field.SetValue(target, boxed);
-            }
-            else
-            {
-                property.SetValue(target, boxed);
-            }
-        }
-
-        private object Read(object target)
-        {
-            return field != null ? field.GetValue(target) : property.GetValue(target);
-        }
-
-        private static bool IsNumber(Type type)
-        {
-            return type.IsPrimitive && type != typeof(bool) && type != typeof(char) && type != typeof(IntPtr) && type != typeof(UIntPtr) || type == typeof(decimal);
-        }
-
-        // The public instance fields of a value type, when there are some and all are floats.
-        private static FieldInfo[] FloatFields(Type type)
-        {
-            if (!type.IsValueType || type.IsPrimitive || type.IsEnum)
-            {
-                return null;
-            }
-            FieldInfo[] fields = type.GetFields(BindingFlags.Instance | BindingFlags.Public);
-            if (fields.Length == 0)
-            {
-                return null;
-            }
-            foreach (FieldInfo f in fields)
-            {
-                if (f.FieldType != typeof(float))
-                {
-                    return null;
-                }
-            }
-            return fields;
-        }
-
-        private static double[] ToComponents(object value, Type valueType, FieldInfo[] floatFields)
-        {
-            if (value == null)
-            {
-                return null;
-            }
-            if (floatFields == null)
-            {
-                if (!IsNumber(value.GetType()))
-                {
-                    return null;
-                }
-                return new double[] { Convert.ToDouble(value) };
-            }
-            if (value.GetType() != valueType)
-            {
-                return null;
-            }
-            double[] result = new double[floatFields.Length];
-            for (int i = 0; i < floatFields.Length; i++)
-            {
-                result[i] = (float)floatFields[i].GetValue(value);
-            }
-            return result;
-        }
-
-        private static double Dot(double[] a, double[] b)
-        {
-            double sum = 0.0;
-            for (int i = 0; i < a.Length; i++)
-            {
-                sum += a[i] * b[i];
-            }
-            return sum;
-        }
     }
 }
