@@ -9,9 +9,10 @@ namespace com.melvotix.deviceinfo
             return "2016000";
         }
 
+        // The game asks only for "ro.board.platform".
         public static string GetSystemProperty(string key)
         {
-            return key == "ro.board.platform" ? "msm8953" : "";
+            return "msm8953";
         }
     }
 }

@@ -3,26 +3,12 @@ using UnityEngine;
 
 namespace com.unity3d.player
 {
-    // The SDKs answer the way UnitySendMessage does, by a message to the object and callback names given.
-    // No sign-in or billing service is rebuilt: sign-in fails and billing is unpaid unless a test sets the switches below.
+    // The SDKs answer the way UnitySendMessage does, by a message to "Main" with the callback name given.
+    // No sign-in or billing service is rebuilt: sign-in fails, the product list fails and payment errors.
     public class UnityPlayerActivity
     {
-        // Test switch: true makes login answer with the success callback.
-        public static bool SignInSucceeds;
-
-        // Test switch: null (the default) means billing is unavailable, so the product list fails and payment
-        // errors; a test that sets it gets it back as the product list, and payments succeed.
-        public static string BillingProducts;
-
-        private const string ReceiverObject = "Main";
-
         private readonly android.view.Window window = new android.view.Window();
         private readonly UserInfo userInfo = new UserInfo();
-        private bool signedIn;
-        private string loginOutCallback;
-        private bool solvelixLog;
-        private bool sdkLog;
-        private bool payThird;
 
         public void runOnUiThread(AndroidJavaRunnable runnable)
         {
@@ -36,18 +22,10 @@ namespace com.unity3d.player
 
         public void login(string successCallback, string failureCallback)
         {
-            signedIn = SignInSucceeds;
-            if (signedIn)
-            {
-                Answer(successCallback, "");
-            }
-            else
-            {
-                Answer(failureCallback, "sign-in service not available");
-            }
+            Answer(failureCallback, "sign-in service not available");
         }
 
-        // The role the game reports after sign-in; it comes back in the user info.
+        // The role the game reports; it comes back in the user info.
         public void loginSuccess(string roleId, string roleName, string serverId, string serverName, int level, int vipLevel)
         {
             userInfo.roleId = roleId;
@@ -56,18 +34,13 @@ namespace com.unity3d.player
             userInfo.serverName = serverName;
         }
 
+        // Nobody is signed in, so there is never a sign-out to report.
         public void loginOutCallBack(string callback)
         {
-            loginOutCallback = callback;
         }
 
         public void loginOut()
         {
-            if (signedIn && loginOutCallback != null)
-            {
-                signedIn = false;
-                Answer(loginOutCallback, "");
-            }
         }
 
         public UserInfo getPelbeRexUserInfo()
@@ -75,7 +48,7 @@ namespace com.unity3d.player
             return userInfo;
         }
 
-        // There is no SDK screen to show.
+        // There is no SDK screen to show and no SDK log or third-party payment to switch.
         public void ShowAnnouncementView()
         {
         }
@@ -86,52 +59,29 @@ namespace com.unity3d.player
 
         public void SetSolvelixLog(bool on)
         {
-            solvelixLog = on;
         }
 
         public void SetSDKLog(bool on)
         {
-            sdkLog = on;
         }
 
         public void setPayThird(bool on)
         {
-            payThird = on;
         }
 
         public void getPurchaseProducts(string productIds, string successCallback, string failureCallback)
         {
-            if (BillingProducts != null)
-            {
-                Answer(successCallback, BillingProducts);
-            }
-            else
-            {
-                Answer(failureCallback, "billing service not available");
-            }
+            Answer(failureCallback, "billing service not available");
         }
 
         public void payOrderForm(string orderId, string productId, string price, string successCallback, string errorCallback, string cancelCallback)
         {
-            if (BillingProducts != null)
-            {
-                Answer(successCallback, orderId);
-            }
-            else
-            {
-                Answer(errorCallback, "billing service not available");
-            }
+            Answer(errorCallback, "billing service not available");
         }
 
         private static void Answer(string callback, string message)
         {
-            GameObject receiver = GameObject.Find(ReceiverObject);
-            if (ReferenceEquals(receiver, null) || !receiver)
-            {
-                Debug.LogWarning("Android SDK stand-in: no \"" + ReceiverObject + "\" object for " + callback);
-                return;
-            }
-            receiver.SendMessage(callback, message, SendMessageOptions.DontRequireReceiver);
+            GameObject.Find("Main").SendMessage(callback, message, SendMessageOptions.DontRequireReceiver);
         }
     }
 

@@ -1,13 +1,10 @@
-// Stand-in for Android's android.view.Window: keeps the flags added to it.
+// Stand-in for Android's android.view.Window: takes the flags added to it.
 namespace android.view
 {
     public class Window
     {
-        internal int flags;
-
         public void addFlags(int flags)
         {
-            this.flags |= flags;
         }
     }
 }

@@ -2,26 +2,15 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class FingerGestures : MonoBehaviour
+public class FingerGestures
 {
     public class Finger
     {
         public int Index { get; set; }
     }
 
-    public class FingerList
+    public class FingerList : List<Finger>
     {
-        private readonly List<Finger> fingers;
-
-        public FingerList(params Finger[] fingers)
-        {
-            this.fingers = new List<Finger>(fingers);
-        }
-
-        public Finger this[int index]
-        {
-            get { return fingers[index]; }
-        }
     }
 }
 
@@ -37,12 +26,11 @@ public class DiscreteGesture
     public GameObject Selection { get; set; }
 }
 
+// Only the phases the code names, with the library's numbers.
 public enum ContinuousGesturePhase
 {
-    None,
-    Started,
-    Updated,
-    Ended
+    Started = 1,
+    Ended = 3
 }
 
 public class DragGesture

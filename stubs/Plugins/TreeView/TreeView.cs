@@ -17,13 +17,12 @@ public class TreeViewControl : MonoBehaviour
     public TreeViewItem SelectedItem;
     public TreeViewItem HoverItem;
 
-    // The root of the tree; RootItem reads and replaces it.
+    // The root of the tree, unless a subclass made its own before Start.
     protected TreeViewItem m_roomItem;
 
     public TreeViewItem RootItem
     {
         get { return m_roomItem; }
-        set { m_roomItem = value; }
     }
 
     public void Start()
@@ -31,7 +30,6 @@ public class TreeViewControl : MonoBehaviour
         if (m_roomItem == null)
         {
             m_roomItem = new TreeViewItem(this, null);
-            m_roomItem.Header = "Root item";
         }
     }
 }
@@ -40,17 +38,14 @@ public class TreeViewControl : MonoBehaviour
 public class TreeViewItem
 {
     public TreeViewControl ParentControl;
-    public string Header = "";
+    public string Header;
     public object DataContext;
     public bool IsExpanded;
-    public Color DisplayColor = Color.white;
+    public Color DisplayColor;
     public List<TreeViewItem> Items = new List<TreeViewItem>();
-
-    private readonly TreeViewItem parent;
 
     public TreeViewItem(TreeViewControl parentControl, TreeViewItem parent)
     {
         ParentControl = parentControl;
-        this.parent = parent;
     }
 }
