@@ -39,11 +39,8 @@ public class ActorIdentifyMgr
 
     private static ActorIdentifyMgr s_instance = null;
 
-    private Dictionary<int, ActorInfo> m_actors = new Dictionary<int, ActorInfo>();
-    private List<ActorInfo> m_actorList = new List<ActorInfo>();
-    private Dictionary<int, AreaInfo> m_rectAreas = new Dictionary<int, AreaInfo>();
-    private Dictionary<int, AreaInfo> m_roundAreas = new Dictionary<int, AreaInfo>();
-    private List<AreaInfo> m_areaList = new List<AreaInfo>();
+    private List<ActorInfo> m_actors = new List<ActorInfo>();
+    private List<AreaInfo> m_areas = new List<AreaInfo>();
 
     public static ActorIdentifyMgr Singleton()
     {
@@ -60,11 +57,6 @@ public class ActorIdentifyMgr
     /// </summary>
     public void AddActor(IActorIdentify actor, int actorId, Transform actorTransform, int layer, int identifyLayer, float alertDistance, float attackDistance)
     {
-        if (actor == null)
-        {
-            LogUtil.LogError("ActorIdentifyMgr.AddActor: no actor for id " + actorId);
-            return;
-        }
         RemoveActor(actorId);
         ActorInfo info = new ActorInfo();
         info.actor = actor;
@@ -74,8 +66,7 @@ public class ActorIdentifyMgr
         info.identifyLayer = identifyLayer;
         info.alertDistance = alertDistance;
         info.attackDistance = attackDistance;
-        m_actors.Add(actorId, info);
-        m_actorList.Add(info);
+        m_actors.Add(info);
     }
 
     /// <summary>
@@ -83,18 +74,12 @@ public class ActorIdentifyMgr
     /// </summary>
     public void RemoveActor(int actorId)
     {
-        ActorInfo info = null;
-        if (m_actors.TryGetValue(actorId, out info))
-        {
-            m_actors.Remove(actorId);
-            m_actorList.Remove(info);
-        }
+        m_actors.RemoveAll(a => a.actorId == actorId);
     }
 
     public void SetActorAttackDistance(int actorId, float attackDistance)
     {
-        ActorInfo info = null;
-        if (m_actors.TryGetValue(actorId, out info))
+        foreach (ActorInfo info in m_actors.FindAll(a => a.actorId == actorId))
         {
             info.attackDistance = attackDistance;
         }
@@ -106,8 +91,7 @@ public class ActorIdentifyMgr
     /// </summary>
     public void SetActorIndentifyEnable(int actorId, bool enable)
     {
-        ActorInfo info = null;
-        if (m_actors.TryGetValue(actorId, out info))
+        foreach (ActorInfo info in m_actors.FindAll(a => a.actorId == actorId))
         {
             info.identifyEnable = enable;
         }
@@ -120,12 +104,10 @@ public class ActorIdentifyMgr
     {
         for (Transform t = target; t; t = t.parent)
         {
-            for (int i = 0; i < m_actorList.Count; i++)
+            ActorInfo info = m_actors.Find(a => a.transform == t);
+            if (info != null)
             {
-                if (m_actorList[i].transform == t)
-                {
-                    return m_actorList[i].actorId;
-                }
+                return info.actorId;
             }
         }
         return -1;
@@ -138,12 +120,12 @@ public class ActorIdentifyMgr
     /// </summary>
     public void AddRect2D(GameObject areaObj, int areaId, int identifyLayer, Action<int, int> onEnter, Action<int, int> onExit)
     {
-        AddArea(m_rectAreas, false, areaObj, areaId, identifyLayer, onEnter, onExit);
+        AddArea(false, areaObj, areaId, identifyLayer, onEnter, onExit);
     }
 
     public void RemoveRect2D(int areaId)
     {
-        RemoveArea(m_rectAreas, areaId);
+        m_areas.RemoveAll(a => !a.isRound && a.areaId == areaId);
     }
 
     /// <summary>
@@ -151,17 +133,17 @@ public class ActorIdentifyMgr
     /// </summary>
     public void AddRound2D(GameObject areaObj, int areaId, int identifyLayer, Action<int, int> onEnter, Action<int, int> onExit)
     {
-        AddArea(m_roundAreas, true, areaObj, areaId, identifyLayer, onEnter, onExit);
+        AddArea(true, areaObj, areaId, identifyLayer, onEnter, onExit);
     }
 
     public void RemoveRound2D(int areaId)
     {
-        RemoveArea(m_roundAreas, areaId);
+        m_areas.RemoveAll(a => a.isRound && a.areaId == areaId);
     }
 
-    private void AddArea(Dictionary<int, AreaInfo> areas, bool isRound, GameObject areaObj, int areaId, int identifyLayer, Action<int, int> onEnter, Action<int, int> onExit)
+    private void AddArea(bool isRound, GameObject areaObj, int areaId, int identifyLayer, Action<int, int> onEnter, Action<int, int> onExit)
     {
-        RemoveArea(areas, areaId);
+        m_areas.RemoveAll(a => a.isRound == isRound && a.areaId == areaId);
         AreaInfo area = new AreaInfo();
         area.areaId = areaId;
         area.areaObj = areaObj;
@@ -169,18 +151,7 @@ public class ActorIdentifyMgr
         area.identifyLayer = identifyLayer;
         area.onEnter = onEnter;
         area.onExit = onExit;
-        areas.Add(areaId, area);
-        m_areaList.Add(area);
-    }
-
-    private void RemoveArea(Dictionary<int, AreaInfo> areas, int areaId)
-    {
-        AreaInfo area = null;
-        if (areas.TryGetValue(areaId, out area))
-        {
-            areas.Remove(areaId);
-            m_areaList.Remove(area);
-        }
+        m_areas.Add(area);
     }
 
     /// <summary>
@@ -189,52 +160,35 @@ public class ActorIdentifyMgr
     public void Clear()
     {
         m_actors.Clear();
-        m_actorList.Clear();
-        m_rectAreas.Clear();
-        m_roundAreas.Clear();
-        m_areaList.Clear();
+        m_areas.Clear();
     }
 
     public void Update()
     {
-        // Actors whose objects are gone are dropped; areas likewise.
-        for (int i = m_actorList.Count - 1; i >= 0; i--)
-        {
-            if (!m_actorList[i].transform)
-            {
-                RemoveActor(m_actorList[i].actorId);
-            }
-        }
-        for (int i = m_areaList.Count - 1; i >= 0; i--)
-        {
-            if (!m_areaList[i].areaObj)
-            {
-                RemoveArea(m_areaList[i].isRound ? m_roundAreas : m_rectAreas, m_areaList[i].areaId);
-            }
-        }
+        // Actors and areas whose objects are gone are dropped.
+        m_actors.RemoveAll(a => !a.transform);
+        m_areas.RemoveAll(a => !a.areaObj);
 
         // Callbacks may add or remove actors; this frame works on the lists as they are now.
-        List<ActorInfo> actors = new List<ActorInfo>(m_actorList);
-        for (int i = 0; i < actors.Count; i++)
+        List<ActorInfo> actors = new List<ActorInfo>(m_actors);
+        foreach (ActorInfo info in actors)
         {
-            ActorInfo info = actors[i];
-            if (!IsRegistered(info))
+            if (!m_actors.Contains(info))
             {
                 continue;
             }
             List<int> alertIds = new List<int>();
             List<int> attackIds = new List<int>();
-            if (info.identifyEnable && info.identifyLayer != 0 && info.transform)
+            if (info.identifyEnable)
             {
-                Vector3 pos = info.transform.position;
-                for (int j = 0; j < actors.Count; j++)
+                foreach (ActorInfo other in actors)
                 {
-                    ActorInfo other = actors[j];
-                    if (other == info || !IsRegistered(other) || !other.transform || !InLayerMask(other.layer, info.identifyLayer))
+                    if (other == info || !m_actors.Contains(other) || !InLayerMask(other.layer, info.identifyLayer))
                     {
                         continue;
                     }
-                    float sqrDistance = PlaneSqrDistance(pos, other.transform.position);
+                    Vector3 d = other.transform.position - info.transform.position;
+                    float sqrDistance = PlaneDot(d, d);
                     if (info.alertDistance >= 0.0f && sqrDistance <= info.alertDistance * info.alertDistance)
                     {
                         alertIds.Add(other.actorId);
@@ -252,58 +206,28 @@ public class ActorIdentifyMgr
 
             // Exits before enters, attack inside alert: exit attack, exit alert, enter alert,
             // enter attack.
-            foreach (int id in Missing(oldAttackIds, attackIds))
-            {
-                info.actor.ExitAttackRange(id);
-            }
-            foreach (int id in Missing(oldAlertIds, alertIds))
-            {
-                info.actor.ExitAlertRange(id);
-            }
-            foreach (int id in Missing(alertIds, oldAlertIds))
-            {
-                info.actor.EnterAlertRange(id);
-            }
-            foreach (int id in Missing(attackIds, oldAttackIds))
-            {
-                info.actor.EnterAttackRange(id);
-            }
+            Missing(oldAttackIds, attackIds).ForEach(info.actor.ExitAttackRange);
+            Missing(oldAlertIds, alertIds).ForEach(info.actor.ExitAlertRange);
+            Missing(alertIds, oldAlertIds).ForEach(info.actor.EnterAlertRange);
+            Missing(attackIds, oldAttackIds).ForEach(info.actor.EnterAttackRange);
         }
 
-        actors = new List<ActorInfo>(m_actorList);
-        List<AreaInfo> areas = new List<AreaInfo>(m_areaList);
-        for (int i = 0; i < areas.Count; i++)
+        foreach (AreaInfo area in new List<AreaInfo>(m_areas))
         {
-            AreaInfo area = areas[i];
-            if (!m_areaList.Contains(area) || !area.areaObj)
+            if (!m_areas.Contains(area))
             {
                 continue;
             }
-            List<int> insideIds = new List<int>();
-            for (int j = 0; j < actors.Count; j++)
-            {
-                ActorInfo actor = actors[j];
-                if (IsRegistered(actor) && actor.transform && InLayerMask(actor.layer, area.identifyLayer)
-                    && IsInArea(area, actor.transform.position))
-                {
-                    insideIds.Add(actor.actorId);
-                }
-            }
+            List<int> insideIds = m_actors.FindAll(a => InLayerMask(a.layer, area.identifyLayer) && IsInArea(area, a.transform.position)).ConvertAll(a => a.actorId);
             List<int> oldInsideIds = area.insideIds;
             area.insideIds = insideIds;
             foreach (int id in Missing(oldInsideIds, insideIds))
             {
-                if (area.onExit != null)
-                {
-                    area.onExit(area.areaId, id);
-                }
+                area.onExit?.Invoke(area.areaId, id);
             }
             foreach (int id in Missing(insideIds, oldInsideIds))
             {
-                if (area.onEnter != null)
-                {
-                    area.onEnter(area.areaId, id);
-                }
+                area.onEnter?.Invoke(area.areaId, id);
             }
         }
     }
@@ -313,21 +237,7 @@ public class ActorIdentifyMgr
     /// </summary>
     public int[] GetActorListBySphere(Vector3 center, float radius, int layerMask)
     {
-        List<int> ids = new List<int>();
-        for (int i = 0; i < m_actorList.Count; i++)
-        {
-            ActorInfo info = m_actorList[i];
-            if (!info.transform || !InLayerMask(info.layer, layerMask))
-            {
-                continue;
-            }
-            Vector3 d = info.transform.position - center;
-            if (d.sqrMagnitude <= radius * radius)
-            {
-                ids.Add(info.actorId);
-            }
-        }
-        return ids.ToArray();
+        return Find(layerMask, p => (p - center).sqrMagnitude <= radius * radius);
     }
 
     /// <summary>
@@ -337,26 +247,12 @@ public class ActorIdentifyMgr
     public int[] GetActorListBySector(Vector3 origin, Vector3 direction, float radius, float angle, int layerMask)
     {
         Vector3 forward = PlaneDirection(direction);
-        List<int> ids = new List<int>();
-        for (int i = 0; i < m_actorList.Count; i++)
+        return Find(layerMask, p =>
         {
-            ActorInfo info = m_actorList[i];
-            if (!info.transform || !InLayerMask(info.layer, layerMask))
-            {
-                continue;
-            }
-            Vector3 d = info.transform.position - origin;
+            Vector3 d = p - origin;
             d.y = 0.0f;
-            if (d.sqrMagnitude > radius * radius)
-            {
-                continue;
-            }
-            if (d.sqrMagnitude < 0.000001f || Vector3.Angle(forward, d) <= angle * 0.5f)
-            {
-                ids.Add(info.actorId);
-            }
-        }
-        return ids.ToArray();
+            return d.sqrMagnitude <= radius * radius && Vector3.Angle(forward, d) <= angle * 0.5f;
+        });
     }
 
     /// <summary>
@@ -367,29 +263,19 @@ public class ActorIdentifyMgr
     {
         Vector3 forward = PlaneDirection(direction);
         Vector3 right = new Vector3(forward.z, 0.0f, -forward.x);
-        List<int> ids = new List<int>();
-        for (int i = 0; i < m_actorList.Count; i++)
+        return Find(layerMask, p =>
         {
-            ActorInfo info = m_actorList[i];
-            if (!info.transform || !InLayerMask(info.layer, layerMask))
-            {
-                continue;
-            }
-            Vector3 d = info.transform.position - origin;
-            float along = PlaneDot(d, forward);
-            float side = PlaneDot(d, right);
-            if (along >= 0.0f && along <= length && Mathf.Abs(side) <= width * 0.5f)
-            {
-                ids.Add(info.actorId);
-            }
-        }
-        return ids.ToArray();
+            float along = PlaneDot(p - origin, forward);
+            return along >= 0.0f && along <= length && Mathf.Abs(PlaneDot(p - origin, right)) <= width * 0.5f;
+        });
     }
 
-    private bool IsRegistered(ActorInfo info)
+    /// <summary>
+    /// The ids of the live actors on the layer mask whose position passes the test.
+    /// </summary>
+    private int[] Find(int layerMask, Func<Vector3, bool> test)
     {
-        ActorInfo current = null;
-        return m_actors.TryGetValue(info.actorId, out current) && current == info;
+        return m_actors.FindAll(a => a.transform && InLayerMask(a.layer, layerMask) && test(a.transform.position)).ConvertAll(a => a.actorId).ToArray();
     }
 
     private bool IsInArea(AreaInfo area, Vector3 position)
@@ -409,14 +295,7 @@ public class ActorIdentifyMgr
 
     private static bool InLayerMask(int layer, int layerMask)
     {
-        return layer >= 0 && layer < 32 && (layerMask & (1 << layer)) != 0;
-    }
-
-    private static float PlaneSqrDistance(Vector3 a, Vector3 b)
-    {
-        float dx = a.x - b.x;
-        float dz = a.z - b.z;
-        return dx * dx + dz * dz;
+        return (layerMask & (1 << layer)) != 0;
     }
 
     private static float PlaneDot(Vector3 a, Vector3 b)
@@ -425,29 +304,16 @@ public class ActorIdentifyMgr
     }
 
     /// <summary>
-    /// The direction flattened to the ground plane and normalized; straight ahead (z) when it has
-    /// no ground part.
+    /// The direction flattened to the ground plane and normalized.
     /// </summary>
     private static Vector3 PlaneDirection(Vector3 direction)
     {
         direction.y = 0.0f;
-        if (direction.sqrMagnitude < 0.000001f)
-        {
-            return Vector3.forward;
-        }
         return direction.normalized;
     }
 
     private static List<int> Missing(List<int> from, List<int> inList)
     {
-        List<int> result = new List<int>();
-        for (int i = 0; i < from.Count; i++)
-        {
-            if (!inList.Contains(from[i]))
-            {
-                result.Add(from[i]);
-            }
-        }
-        return result;
+        return from.FindAll(id => !inList.Contains(id));
     }
 }

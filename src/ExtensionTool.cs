@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using LitJson;
 
@@ -14,28 +13,7 @@ public static class ExtensionTool
     /// </summary>
     public static void WriteJson(object obj, string path)
     {
-        if (string.IsNullOrEmpty(path))
-        {
-            LogUtil.LogError("WriteJson: empty path");
-            return;
-        }
-        if (!Path.IsPathRooted(path))
-        {
-            path = Path.Combine(Application.persistentDataPath, path);
-        }
-        try
-        {
-            string dir = Path.GetDirectoryName(path);
-            if (!string.IsNullOrEmpty(dir))
-            {
-                Directory.CreateDirectory(dir);
-            }
-            File.WriteAllText(path, JsonMapper.ToJson(obj));
-        }
-        catch (Exception e)
-        {
-            LogUtil.LogException(e);
-        }
+        File.WriteAllText(Path.Combine(Application.persistentDataPath, path), JsonMapper.ToJson(obj));
     }
 
     /// <summary>
@@ -43,10 +21,6 @@ public static class ExtensionTool
     /// </summary>
     public static void ResetTransform(this Transform t)
     {
-        if (t == null)
-        {
-            return;
-        }
         t.localPosition = Vector3.zero;
         t.localRotation = Quaternion.identity;
         t.localScale = Vector3.one;
@@ -54,10 +28,6 @@ public static class ExtensionTool
 
     public static void ResetTransform(this GameObject go)
     {
-        if (go == null)
-        {
-            return;
-        }
         ResetTransform(go.transform);
     }
 
@@ -66,10 +36,6 @@ public static class ExtensionTool
     /// </summary>
     public static void ResetTransform(this GameObject go, Transform parent)
     {
-        if (go == null)
-        {
-            return;
-        }
         go.transform.parent = parent;
         ResetTransform(go.transform);
     }
@@ -79,28 +45,16 @@ public static class ExtensionTool
     /// </summary>
     public static void SetTweenerMethod(UITweener tweener, int method)
     {
-        if (tweener == null)
-        {
-            return;
-        }
         tweener.method = (UITweener.Method)method;
     }
 
     public static Component AddComponent(GameObject go, Type type)
     {
-        if (go == null || type == null)
-        {
-            return null;
-        }
         return go.AddComponent(type.FullName);
     }
 
     public static Component GetComponentInChildren(GameObject go, Type type)
     {
-        if (go == null || type == null)
-        {
-            return null;
-        }
         return go.GetComponentInChildren(type);
     }
 
@@ -109,23 +63,14 @@ public static class ExtensionTool
     /// </summary>
     public static void SetLayer(GameObject go, int layer)
     {
-        if (go == null)
+        foreach (Transform t in go.GetComponentsInChildren<Transform>(true))
         {
-            return;
-        }
-        Transform[] all = go.GetComponentsInChildren<Transform>(true);
-        for (int i = 0; i < all.Length; i++)
-        {
-            all[i].gameObject.layer = layer;
+            t.gameObject.layer = layer;
         }
     }
 
     public static void GameObject_SetActive(GameObject go, bool active)
     {
-        if (go == null)
-        {
-            return;
-        }
         go.SetActive(active);
     }
 
@@ -134,10 +79,6 @@ public static class ExtensionTool
     /// </summary>
     public static void SetCameraIngoreLayer(Camera camera, int layer)
     {
-        if (camera == null || layer < 0 || layer > 31)
-        {
-            return;
-        }
         camera.cullingMask &= ~(1 << layer);
     }
 
@@ -147,26 +88,15 @@ public static class ExtensionTool
     public static int GetLayerMask(int[] layers)
     {
         int mask = 0;
-        if (layers == null)
+        foreach (int layer in layers)
         {
-            return mask;
-        }
-        for (int i = 0; i < layers.Length; i++)
-        {
-            if (layers[i] >= 0 && layers[i] <= 31)
-            {
-                mask |= 1 << layers[i];
-            }
+            mask |= 1 << layer;
         }
         return mask;
     }
 
     public static Transform FindGoChildTransform(GameObject go, string name)
     {
-        if (go == null)
-        {
-            return null;
-        }
         return FindChildTransform(go.transform, name);
     }
 
@@ -196,16 +126,11 @@ public static class ExtensionTool
     /// </summary>
     public static Transform FindChildTransform(Transform parent, string name, bool includeInactive)
     {
-        if (parent == null || string.IsNullOrEmpty(name))
+        foreach (Transform t in parent.GetComponentsInChildren<Transform>(includeInactive))
         {
-            return null;
-        }
-        Transform[] all = parent.GetComponentsInChildren<Transform>(includeInactive);
-        for (int i = 0; i < all.Length; i++)
-        {
-            if (all[i] != parent && all[i].name == name)
+            if (t != parent && t.name == name)
             {
-                return all[i];
+                return t;
             }
         }
         return null;
@@ -216,20 +141,7 @@ public static class ExtensionTool
     /// </summary>
     public static GameObject FindChildGoOfType(Type type)
     {
-        if (type == null || !typeof(Component).IsAssignableFrom(type))
-        {
-            return null;
-        }
-        MethodInfo find = null;
-        foreach (MethodInfo m in typeof(UnityEngine.Object).GetMethods(BindingFlags.Public | BindingFlags.Static))
-        {
-            if (m.Name == "FindObjectOfType" && m.IsGenericMethodDefinition && m.GetParameters().Length == 0)
-            {
-                find = m;
-                break;
-            }
-        }
-        Component c = find == null ? null : find.MakeGenericMethod(type).Invoke(null, null) as Component;
+        Component c = (Component)typeof(UnityEngine.Object).GetMethod("FindObjectOfType", Type.EmptyTypes).MakeGenericMethod(type).Invoke(null, null);
         return c == null ? null : c.gameObject;
     }
 }

@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
-using LuaInterface;
 using ZenroZa.Game;
 
 /// <summary>
@@ -14,12 +12,12 @@ using ZenroZa.Game;
 public class GameConsole : MonoBehaviour
 {
     // The Lua function that sends a GM command to the server: GameConsole_SendGmMessage(text).
-    public const string GmLuaFunction = "GameConsole_SendGmMessage";
+    const string GmLuaFunction = "GameConsole_SendGmMessage";
 
     // Kept for scripts; this build reads no keyboard or accelerometer.
     public KeyCode toggleKey;
-    public bool shakeToOpen = true;
-    public float shakeAcceleration = 3f;
+    public bool shakeToOpen;
+    public float shakeAcceleration;
 
     public bool restrictLogCount = false;
     // A log type missing from the table is shown.
@@ -30,65 +28,34 @@ public class GameConsole : MonoBehaviour
 
     const int CircleSegments = 36;
 
-    // The engine keeps one log callback; this is the console that holds it.
-    static GameConsole sListening = null;
-
     /// <summary>
-    /// Makes the debug console if there is none: switches the debug panel on, which brings its
-    /// console, or else puts a bare console on a "GameConsole" object. Either way it becomes
-    /// CGameApp.gameDebug.
+    /// Makes the debug console if there is none: switching the debug panel on brings its console,
+    /// which becomes CGameApp.gameDebug.
     /// </summary>
     public static void InitGameConsole()
     {
-        if (CGameApp.gameDebug != null)
-        {
-            return;
-        }
-        try
-        {
-            UIDebugInfo.isOn = true;
-        }
-        catch (Exception e)
-        {
-            // No usable debug panel (prefab or "UIRoot" missing): the bare console below stands in.
-            LogUtil.LogException(e);
-        }
         if (CGameApp.gameDebug == null)
         {
-            GameObject go = new GameObject("GameConsole");
-            DontDestroyOnLoad(go);
-            CGameApp.gameDebug = go.AddComponent<GameConsole>();
+            UIDebugInfo.isOn = true;
         }
     }
 
     void Awake()
     {
-        if (textList == null)
-        {
-            UITextList[] lists = GetComponentsInChildren<UITextList>(true);
-            textList = lists.Length > 0 ? lists[0] : null;
-        }
-        if (LogGameObject == null && textList != null)
-        {
-            LogGameObject = textList.gameObject;
-        }
-        sListening = this;
+        textList = GetComponentsInChildren<UITextList>(true)[0];
+        LogGameObject = textList.gameObject;
         Application.RegisterLogCallback(HandleLog);
     }
 
     void OnDestroy()
     {
-        if (sListening == this)
-        {
-            sListening = null;
-            Application.RegisterLogCallback(null);
-        }
+        Application.RegisterLogCallback(null);
     }
 
     void HandleLog(string condition, string stackTrace, LogType type)
     {
         bool open;
-        if (printOpen != null && printOpen.TryGetValue(type, out open) && !open)
+        if (printOpen.TryGetValue(type, out open) && !open)
         {
             return;
         }
@@ -97,13 +64,9 @@ public class GameConsole : MonoBehaviour
 
     void AddLine(string line)
     {
-        if (textList == null)
-        {
-            return;
-        }
         if (restrictLogCount)
         {
-            textList.paragraphHistory = Mathf.Max(1, maxLogs);
+            textList.paragraphHistory = maxLogs;
         }
         textList.Add(line);
     }
@@ -113,47 +76,25 @@ public class GameConsole : MonoBehaviour
     /// </summary>
     public void On_Off()
     {
-        if (LogGameObject == null)
-        {
-            return;
-        }
         LogGameObject.SetActive(!LogGameObject.activeSelf);
     }
 
     /// <summary>
-    /// Echoes the command in the console and calls the Lua function GmLuaFunction with it. An
-    /// empty command is ignored.
+    /// Echoes the command in the console and calls the Lua function GmLuaFunction with it.
     /// </summary>
     public void SendGmMessage(string text)
     {
-        if (text == null || text.Trim().Length == 0)
-        {
-            return;
-        }
-        text = text.Trim();
         AddLine("> " + text);
-
-        CGameApp app = CGameApp.GetApp();
-        LuaFunction func = (app != null && app.scriptLua != null) ? app.scriptLua.GetLuaFunction(GmLuaFunction) : null;
-        if (func == null)
-        {
-            LogUtil.LogWarning("GameConsole: no Lua function " + GmLuaFunction + ", GM command not sent: " + text);
-            return;
-        }
-        func.Call(text);
+        CGameApp.GetApp().scriptLua.GetLuaFunction(GmLuaFunction).Call(text);
     }
 
     /// <summary>
     /// A sector from origin towards forward: radius long, angle degrees wide in all, its arc drawn
-    /// in steps of stepAngle degrees (10 if not positive).
+    /// in steps of stepAngle degrees.
     /// </summary>
     public void DrawSector(Vector3 origin, Vector3 forward, float radius, float angle, float stepAngle)
     {
         Vector3 dir = Flat(forward);
-        if (stepAngle <= 0f)
-        {
-            stepAngle = 10f;
-        }
         float half = angle / 2f;
         Vector3 first = origin + Quaternion.Euler(0f, -half, 0f) * dir * radius;
         Vector3 last = origin + Quaternion.Euler(0f, half, 0f) * dir * radius;
@@ -190,24 +131,16 @@ public class GameConsole : MonoBehaviour
         Vector3 dir = Flat(forward);
         Vector3 side = Vector3.Cross(Vector3.up, dir) * halfWidth;
         Vector3 far = origin + dir * length;
-        Vector3 p1 = origin - side;
-        Vector3 p2 = origin + side;
-        Vector3 p3 = far + side;
-        Vector3 p4 = far - side;
-        Debug.DrawLine(p1, p2);
-        Debug.DrawLine(p2, p3);
-        Debug.DrawLine(p3, p4);
-        Debug.DrawLine(p4, p1);
+        Debug.DrawLine(origin - side, origin + side);
+        Debug.DrawLine(origin + side, far + side);
+        Debug.DrawLine(far + side, far - side);
+        Debug.DrawLine(far - side, origin - side);
     }
 
-    // The direction on the ground; no direction counts as world forward.
+    // The direction on the ground.
     static Vector3 Flat(Vector3 v)
     {
         v.y = 0f;
-        if (v.sqrMagnitude < 1e-6f)
-        {
-            return Vector3.forward;
-        }
         return v.normalized;
     }
 }

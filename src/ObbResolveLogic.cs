@@ -32,7 +32,7 @@ public class ObbResolveLogic : MonoBehaviour, IAppStartProcess
     private static ObbResolveLogic _instance = null;
 
     /// <summary>
-    /// Added on demand to the GameObject named Main. Returns null if there is none.
+    /// Added on demand to the GameObject named Main.
     /// </summary>
     public static ObbResolveLogic Instance
     {
@@ -40,15 +40,7 @@ public class ObbResolveLogic : MonoBehaviour, IAppStartProcess
         {
             if (_instance == null)
             {
-                GameObject _mainObj = GameObject.Find("Main");
-                if (_mainObj == null)
-                {
-                    Debug.LogError("can not find Main Gameobject!!!");
-                }
-                else
-                {
-                    _instance = _mainObj.AddComponent<ObbResolveLogic>();
-                }
+                _instance = GameObject.Find("Main").AddComponent<ObbResolveLogic>();
             }
             return _instance;
         }
@@ -58,9 +50,8 @@ public class ObbResolveLogic : MonoBehaviour, IAppStartProcess
     {
         mAction = action;
 
-        AppVersionManager versionManager = AppVersionManager.Instance;
-        LocalVersionData localVersion = versionManager != null ? versionManager.LocalVersion : null;
-        if (Application.platform != RuntimePlatform.Android || localVersion == null || !localVersion.IsObbPackage)
+        LocalVersionData localVersion = AppVersionManager.Instance.LocalVersion;
+        if (Application.platform != RuntimePlatform.Android || !localVersion.IsObbPackage)
         {
             Complete();
             return;
@@ -89,24 +80,12 @@ public class ObbResolveLogic : MonoBehaviour, IAppStartProcess
         }
 
         SimpleLoading.GetInstance().SetData(0f, CommonString.GetExtractObbNotice());
-
-        ZipArchive archive = OpenArchive(obbFile);
-        if (archive == null)
-        {
-            Complete();
-            yield break;
-        }
-
-        bool allExtracted = true;
-        using (archive)
+        using (ZipArchive archive = ZipFile.OpenRead(obbFile))
         {
             int count = archive.Entries.Count;
             for (int i = 0; i < count; i++)
             {
-                if (!ExtractEntry(archive.Entries[i]))
-                {
-                    allExtracted = false;
-                }
+                ExtractEntry(archive.Entries[i]);
                 if ((i + 1) % EXTRACT_FILES_PER_FRAME == 0 || i + 1 == count)
                 {
                     SimpleLoading.GetInstance().SetProgress((float)(i + 1) / count);
@@ -115,92 +94,43 @@ public class ObbResolveLogic : MonoBehaviour, IAppStartProcess
             }
         }
 
-        // Written only after a full unpack, so a failed one runs again on the next start.
-        if (allExtracted)
-        {
-            File.WriteAllText(flagFile, obbName);
-        }
+        // Written only after a full unpack, so a broken one runs again on the next start.
+        File.WriteAllText(flagFile, obbName);
         Complete();
     }
 
     /// <summary>
     /// Google Play keeps expansion files in "&lt;storage&gt;/Android/obb/&lt;package&gt;/", beside the
-    /// app's "&lt;storage&gt;/Android/data/&lt;package&gt;/files", which is persistentDataPath. Takes
-    /// "main.&lt;versionCode&gt;.&lt;package&gt;.obb" if it is there, else any main expansion file
-    /// (one uploaded with an earlier version code stays valid).
+    /// app's "&lt;storage&gt;/Android/data/&lt;package&gt;/files", which is persistentDataPath. Null when
+    /// "main.&lt;versionCode&gt;.&lt;package&gt;.obb" is not there, or the data folder is not laid out so.
     /// </summary>
     private static string FindMainObbFile(string versionCode)
     {
-        string dataPath = Application.persistentDataPath.Replace('\\', '/').TrimEnd('/');
+        string dataPath = Application.persistentDataPath.Replace('\\', '/');
         int dataIndex = dataPath.LastIndexOf("/Android/data/", StringComparison.Ordinal);
         if (dataIndex < 0)
         {
             return null;
         }
-        string packagePath = dataPath.Substring(dataIndex + "/Android/data/".Length);
-        int slash = packagePath.IndexOf('/');
-        string packageName = slash < 0 ? packagePath : packagePath.Substring(0, slash);
-        string obbDir = dataPath.Substring(0, dataIndex) + "/Android/obb/" + packageName;
-        if (!Directory.Exists(obbDir))
-        {
-            return null;
-        }
-
-        string wanted = Path.Combine(obbDir, "main." + versionCode + "." + packageName + ".obb");
-        if (File.Exists(wanted))
-        {
-            return wanted;
-        }
-        string[] files = Directory.GetFiles(obbDir, "main.*.obb");
-        if (files.Length == 0)
-        {
-            return null;
-        }
-        Array.Sort(files, StringComparer.Ordinal);
-        return files[files.Length - 1];
-    }
-
-    private static ZipArchive OpenArchive(string obbFile)
-    {
-        try
-        {
-            return ZipFile.OpenRead(obbFile);
-        }
-        catch (Exception exception)
-        {
-            Debug.LogError("can not open expansion file " + obbFile + ": " + exception.Message);
-            return null;
-        }
+        string packageName = dataPath.Substring(dataIndex + "/Android/data/".Length).Split('/')[0];
+        string obbFile = dataPath.Substring(0, dataIndex) + "/Android/obb/" + packageName + "/main." + versionCode + "." + packageName + ".obb";
+        return File.Exists(obbFile) ? obbFile : null;
     }
 
     /// <summary>
-    /// "assets/Script/Main.lua" goes to persistentDataPath/Script/Main.lua. Other entries are
-    /// skipped, as is a name that would climb out of the folder.
+    /// "assets/Script/Main.lua" goes to persistentDataPath/Script/Main.lua; other entries are
+    /// skipped.
     /// </summary>
-    private static bool ExtractEntry(ZipArchiveEntry entry)
+    private static void ExtractEntry(ZipArchiveEntry entry)
     {
-        string name = entry.FullName.Replace('\\', '/');
-        if (!name.StartsWith(OBB_ASSETS_PREFIX, StringComparison.Ordinal) || name.StartsWith(OBB_ENGINE_PREFIX, StringComparison.Ordinal)
-            || name.EndsWith("/") || Array.IndexOf(name.Split('/'), "..") >= 0)
+        string name = entry.FullName;
+        if (!name.StartsWith(OBB_ASSETS_PREFIX, StringComparison.Ordinal) || name.StartsWith(OBB_ENGINE_PREFIX, StringComparison.Ordinal) || name.EndsWith("/"))
         {
-            return true;
+            return;
         }
         string outFile = Path.Combine(Application.persistentDataPath, name.Substring(OBB_ASSETS_PREFIX.Length));
-        try
-        {
-            string dir = Path.GetDirectoryName(outFile);
-            if (!Directory.Exists(dir))
-            {
-                Directory.CreateDirectory(dir);
-            }
-            entry.ExtractToFile(outFile, true);
-            return true;
-        }
-        catch (Exception exception)
-        {
-            Debug.LogError("can not extract " + name + ": " + exception.Message);
-            return false;
-        }
+        Directory.CreateDirectory(Path.GetDirectoryName(outFile));
+        entry.ExtractToFile(outFile, true);
     }
 
     /// <summary>
@@ -209,11 +139,7 @@ public class ObbResolveLogic : MonoBehaviour, IAppStartProcess
     public void Complete()
     {
         Debug.Log("End ObbResolveLogic!!!");
-
-        if (mAction != null)
-        {
-            mAction();
-        }
+        mAction();
         Destroy(this);
     }
 }

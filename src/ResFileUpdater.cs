@@ -22,7 +22,7 @@ public class ResFileUpdater : MonoBehaviour, IAppStartProcess
     private static ResFileUpdater _instance = null;
 
     /// <summary>
-    /// Added on demand to the GameObject named Main. Returns null if there is none.
+    /// Added on demand to the GameObject named Main.
     /// </summary>
     public static ResFileUpdater Instance
     {
@@ -30,15 +30,7 @@ public class ResFileUpdater : MonoBehaviour, IAppStartProcess
         {
             if (_instance == null)
             {
-                GameObject _mainObj = GameObject.Find("Main");
-                if (_mainObj == null)
-                {
-                    Debug.LogError("can not find Main Gameobject!!!");
-                }
-                else
-                {
-                    _instance = _mainObj.AddComponent<ResFileUpdater>();
-                }
+                _instance = GameObject.Find("Main").AddComponent<ResFileUpdater>();
             }
             return _instance;
         }
@@ -49,12 +41,12 @@ public class ResFileUpdater : MonoBehaviour, IAppStartProcess
         mAction = action;
 
         string resourcesUrl = GetResourcesUrlToUpdate();
-        if (string.IsNullOrEmpty(resourcesUrl))
+        if (resourcesUrl == null)
         {
             Complete();
             return;
         }
-        StartCoroutine(UpdateResources(resourcesUrl.TrimEnd('/')));
+        StartCoroutine(UpdateResources(resourcesUrl));
     }
 
     /// <summary>
@@ -62,14 +54,9 @@ public class ResFileUpdater : MonoBehaviour, IAppStartProcess
     /// </summary>
     private string GetResourcesUrlToUpdate()
     {
-        AppVersionManager versionManager = AppVersionManager.Instance;
-        if (versionManager == null || versionManager.LocalVersion == null || versionManager.ServerVersion == null)
-        {
-            return null;
-        }
-        LocalVersionData localVersion = versionManager.LocalVersion;
-        VersionData serverVersion = versionManager.ServerVersion;
-        if (!localVersion.IsOpenResourcesUpdate)
+        LocalVersionData localVersion = AppVersionManager.Instance.LocalVersion;
+        VersionData serverVersion = AppVersionManager.Instance.ServerVersion;
+        if (serverVersion == null || !localVersion.IsOpenResourcesUpdate)
         {
             return null;
         }
@@ -81,27 +68,14 @@ public class ResFileUpdater : MonoBehaviour, IAppStartProcess
             serverVersionName = serverVersion.AndroidVersion;
             resourcesUrl = serverVersion.AndroidResourcesUrl;
         }
-        else if (Application.platform == RuntimePlatform.IPhonePlayer)
+        else
         {
+            // The step runs on Android and iOS only.
             serverVersionName = serverVersion.IosVersion;
             resourcesUrl = serverVersion.IOSResourcesUrl;
         }
-        else
-        {
-            serverVersionName = serverVersion.WinVersion;
-            resourcesUrl = serverVersion.WINResourcesUrl;
-        }
 
-        if (AppVersionManager.GetNewerPart(serverVersionName, localVersion.VersionName) != (int)VersionNameIndex.RESOURCES_UPDATE)
-        {
-            return null;
-        }
-        if (string.IsNullOrEmpty(resourcesUrl))
-        {
-            Debug.LogWarning("resources update is due but the server gives no resources url");
-            return null;
-        }
-        return resourcesUrl;
+        return AppVersionManager.GetNewerPart(serverVersionName, localVersion.VersionName) == (int)VersionNameIndex.RESOURCES_UPDATE ? resourcesUrl : null;
     }
 
     /// <summary>
@@ -125,7 +99,7 @@ public class ResFileUpdater : MonoBehaviour, IAppStartProcess
 
         for (int i = 0; i < files.Length; i++)
         {
-            string file = files[i].Trim();
+            string file = files[i];
             www = new WWW(resourcesUrl + "/" + file);
             yield return www;
             if (string.IsNullOrEmpty(www.error))
@@ -152,11 +126,7 @@ public class ResFileUpdater : MonoBehaviour, IAppStartProcess
     public void Complete()
     {
         Debug.Log("End ResFileUpdater!!!");
-
-        if (mAction != null)
-        {
-            mAction();
-        }
+        mAction();
         // Like ExtractTool, the component removes itself after invoking the callback.
         Destroy(this);
     }

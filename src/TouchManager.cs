@@ -23,8 +23,8 @@ public class TouchManager : MonoBehaviour
 
     private Action<TouchEventBase> mTouchObservers;
     private Action<TouchEventBase> mGestureObservers;
-    private Dictionary<GameObject, Dictionary<E_TouchType, Action<TouchEvent>>> mObjectListeners =
-        new Dictionary<GameObject, Dictionary<E_TouchType, Action<TouchEvent>>>();
+    private Dictionary<(GameObject, E_TouchType), Action<TouchEvent>> mObjectListeners =
+        new Dictionary<(GameObject, E_TouchType), Action<TouchEvent>>();
     private int mIgnoreLayerMask = 0;
 
     public static TouchManager Instance()
@@ -40,29 +40,9 @@ public class TouchManager : MonoBehaviour
 
     void Awake()
     {
-        if (mInstance == null)
-        {
-            mInstance = this;
-        }
         touchManagerObj = gameObject;
-        rayCaster = GetComponent<ScreenRaycaster>();
-        if (rayCaster == null)
-        {
-            rayCaster = gameObject.AddComponent<ScreenRaycaster>();
-        }
-        dragRecognizer = GetComponent<DragRecognizer>();
-        if (dragRecognizer == null)
-        {
-            dragRecognizer = gameObject.AddComponent<DragRecognizer>();
-        }
-    }
-
-    void OnDestroy()
-    {
-        if (mInstance == this)
-        {
-            mInstance = null;
-        }
+        rayCaster = gameObject.AddComponent<ScreenRaycaster>();
+        dragRecognizer = gameObject.AddComponent<DragRecognizer>();
     }
 
     /// <summary>
@@ -70,53 +50,21 @@ public class TouchManager : MonoBehaviour
     /// </summary>
     public void EnableDragEvent(bool enable)
     {
-        if (dragRecognizer != null)
-        {
-            dragRecognizer.enabled = enable;
-        }
+        dragRecognizer.enabled = enable;
     }
 
     public void AddObjectListener(GameObject go, Action<TouchEvent> listener, E_TouchType touchType)
     {
-        if (go == null || listener == null)
-        {
-            return;
-        }
-        Dictionary<E_TouchType, Action<TouchEvent>> byType;
-        if (!mObjectListeners.TryGetValue(go, out byType))
-        {
-            byType = new Dictionary<E_TouchType, Action<TouchEvent>>();
-            mObjectListeners[go] = byType;
-        }
         Action<TouchEvent> current;
-        byType.TryGetValue(touchType, out current);
-        byType[touchType] = current + listener;
+        mObjectListeners.TryGetValue((go, touchType), out current);
+        mObjectListeners[(go, touchType)] = current + listener;
     }
 
     public void RemoveObjectListener(GameObject go, Action<TouchEvent> listener, E_TouchType touchType)
     {
-        Dictionary<E_TouchType, Action<TouchEvent>> byType;
-        if (go == null || !mObjectListeners.TryGetValue(go, out byType))
-        {
-            return;
-        }
         Action<TouchEvent> current;
-        if (byType.TryGetValue(touchType, out current))
-        {
-            current -= listener;
-            if (current == null)
-            {
-                byType.Remove(touchType);
-            }
-            else
-            {
-                byType[touchType] = current;
-            }
-        }
-        if (byType.Count == 0)
-        {
-            mObjectListeners.Remove(go);
-        }
+        mObjectListeners.TryGetValue((go, touchType), out current);
+        mObjectListeners[(go, touchType)] = current - listener;
     }
 
     public void AddTouchEventObserver(Action<TouchEventBase> observer)
@@ -146,20 +94,12 @@ public class TouchManager : MonoBehaviour
 
     public void AddIgnoreLayer(string layerName)
     {
-        int layer = LayerMask.NameToLayer(layerName);
-        if (layer >= 0)
-        {
-            mIgnoreLayerMask |= 1 << layer;
-        }
+        mIgnoreLayerMask |= 1 << LayerMask.NameToLayer(layerName);
     }
 
     public void RemoveIgnoreLayer(string layerName)
     {
-        int layer = LayerMask.NameToLayer(layerName);
-        if (layer >= 0)
-        {
-            mIgnoreLayerMask &= ~(1 << layer);
-        }
+        mIgnoreLayerMask &= ~(1 << LayerMask.NameToLayer(layerName));
     }
 
     // The library's messages.
@@ -176,7 +116,7 @@ public class TouchManager : MonoBehaviour
 
     public void OnDrag(DragGesture gesture)
     {
-        if (gesture == null || (dragRecognizer != null && !dragRecognizer.enabled))
+        if (!dragRecognizer.enabled)
         {
             return;
         }
@@ -194,33 +134,20 @@ public class TouchManager : MonoBehaviour
                 break;
         }
         gesture.Selection = VisibleSelection(gesture.Selection);
-        if (mGestureObservers != null)
-        {
-            mGestureObservers(new DragGestureEvent(gesture, touchType));
-        }
+        mGestureObservers?.Invoke(new DragGestureEvent(gesture, touchType));
     }
 
     void OnFingerEvent(FingerEvent e, E_TouchType touchType)
     {
-        if (e == null)
-        {
-            return;
-        }
         e.Selection = VisibleSelection(e.Selection);
         TouchEvent touchEvent = new TouchEvent(e, touchType);
-        if (mTouchObservers != null)
-        {
-            mTouchObservers(touchEvent);
-        }
+        mTouchObservers?.Invoke(touchEvent);
 
-        GameObject go = e.Selection;
-        Dictionary<E_TouchType, Action<TouchEvent>> byType;
         Action<TouchEvent> listeners;
-        if (go != null && mObjectListeners.TryGetValue(go, out byType) && byType.TryGetValue(touchType, out listeners))
+        if (e.Selection != null && mObjectListeners.TryGetValue((e.Selection, touchType), out listeners))
         {
-            listeners(touchEvent);
+            listeners?.Invoke(touchEvent);
         }
-        PruneDestroyedListeners();
     }
 
     GameObject VisibleSelection(GameObject go)
@@ -230,29 +157,5 @@ public class TouchManager : MonoBehaviour
             return null;
         }
         return go;
-    }
-
-    // Listeners of destroyed objects are dropped.
-    void PruneDestroyedListeners()
-    {
-        List<GameObject> dead = null;
-        foreach (GameObject key in mObjectListeners.Keys)
-        {
-            if (key == null)
-            {
-                if (dead == null)
-                {
-                    dead = new List<GameObject>();
-                }
-                dead.Add(key);
-            }
-        }
-        if (dead != null)
-        {
-            for (int i = 0; i < dead.Count; i++)
-            {
-                mObjectListeners.Remove(dead[i]);
-            }
-        }
     }
 }

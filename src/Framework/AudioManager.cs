@@ -19,22 +19,10 @@ namespace Framework
         public class AudioData
         {
             public AudioClip audioClip;
-            public float volume = 1f;
-            public string originalPath;
-            public int limitCount = AutoDestroySoundPool.UNLIMITMARK;
-            public GameObject targetObj;
-        }
-
-        /// <summary>
-        /// A sound this manager started. endTime is when a one-shot gives itself back to the pool;
-        /// a loop has none.
-        /// </summary>
-        class SoundRecord
-        {
-            public GameObject targetObj;
             public float volume;
-            public bool loop;
-            public float endTime = float.MaxValue;
+            public string originalPath;
+            public int limitCount;
+            public GameObject targetObj;
         }
 
         class BgMusic
@@ -42,9 +30,6 @@ namespace Framework
             public string path;
             public int playTimes;
         }
-
-        const float MUSIC_VOLUME = 1f;
-        const float DEFAULT_SOUND_VOLUME = 1f;
 
         static AudioManager mInstance = null;
 
@@ -58,17 +43,18 @@ namespace Framework
                 if (mInstance == null)
                 {
                     GameObject go = new GameObject("AudioManager");
-                    mInstance = go.AddComponent<AudioManager>();
                     DontDestroyOnLoad(go);
+                    go.AddComponent<AudioManager>();
                 }
                 return mInstance;
             }
         }
 
         Dictionary<string, AudioClip> mClipPool = new Dictionary<string, AudioClip>();
-        Dictionary<AutoDestroySound, SoundRecord> mSounds = new Dictionary<AutoDestroySound, SoundRecord>();
+        // The sounds this manager started, with the volume each was asked for.
+        Dictionary<AutoDestroySound, float> mSounds = new Dictionary<AutoDestroySound, float>();
 
-        AudioSource mMusicSource = null;
+        AudioSource mMusicSource;
         string mMusicPath = null;
         float mMusicEndTime = 0f;
 
@@ -86,20 +72,7 @@ namespace Framework
         void Awake()
         {
             mInstance = this;
-        }
-
-        AudioSource MusicSource
-        {
-            get
-            {
-                if (mMusicSource == null)
-                {
-                    mMusicSource = gameObject.AddComponent<AudioSource>();
-                    mMusicSource.loop = true;
-                    mMusicSource.volume = mMusicMute ? 0f : MUSIC_VOLUME;
-                }
-                return mMusicSource;
-            }
+            mMusicSource = gameObject.AddComponent<AudioSource>();
         }
 
         /// <summary>
@@ -108,10 +81,10 @@ namespace Framework
         /// </summary>
         void Update()
         {
-            if (mPlayBgMusicList && mMusicPath != null && mMusicEndTime > 0f && Time.realtimeSinceStartup >= mMusicEndTime)
+            if (mPlayBgMusicList && mMusicEndTime > 0f && Time.realtimeSinceStartup >= mMusicEndTime)
             {
                 mBgMusicPlayedTimes++;
-                if (mBgMusicIndex >= 0 && mBgMusicIndex < mBgMusicList.Count && mBgMusicPlayedTimes < mBgMusicList[mBgMusicIndex].playTimes)
+                if (mBgMusicPlayedTimes < mBgMusicList[mBgMusicIndex].playTimes)
                 {
                     StartMusic(mBgMusicList[mBgMusicIndex].path, false);
                 }
@@ -122,19 +95,12 @@ namespace Framework
             }
         }
 
-        #region clips
-
         /// <summary>
-        /// Loads the clip, or takes the kept one, and hands it to the callback at once; null when
-        /// there is no clip at that path.
+        /// Hands the clip to the callback at once; null when there is no clip at that path.
         /// </summary>
         public void PreloadAuido(string path, Action<AudioClip> callback)
         {
-            AudioClip clip = LoadClip(path);
-            if (callback != null)
-            {
-                callback(clip);
-            }
+            callback(LoadClip(path));
         }
 
         /// <summary>
@@ -147,29 +113,14 @@ namespace Framework
 
         AudioClip LoadClip(string path)
         {
-            if (string.IsNullOrEmpty(path))
-            {
-                LogUtil.LogError("audio path is empty");
-                return null;
-            }
             AudioClip clip;
-            if (mClipPool.TryGetValue(path, out clip) && clip != null)
+            if (!mClipPool.TryGetValue(path, out clip) || clip == null)
             {
-                return clip;
+                clip = Resources.Load<AudioClip>(path);
+                mClipPool[path] = clip;
             }
-            clip = Resources.Load<AudioClip>(path);
-            if (clip == null)
-            {
-                LogUtil.LogError("no audio clip at " + path);
-                return null;
-            }
-            mClipPool[path] = clip;
             return clip;
         }
-
-        #endregion
-
-        #region music
 
         /// <summary>
         /// Plays one track on loop and leaves the background list. The track already playing is
@@ -178,9 +129,9 @@ namespace Framework
         public void PlayMusic(string path)
         {
             mPlayBgMusicList = false;
-            if (path == mMusicPath && path != null)
+            if (path == mMusicPath)
             {
-                MusicSource.loop = true;
+                mMusicSource.loop = true;
                 return;
             }
             StartMusic(path, true);
@@ -188,20 +139,12 @@ namespace Framework
 
         public void AddBgMusicPath(string path, int playTimes)
         {
-            if (string.IsNullOrEmpty(path))
-            {
-                return;
-            }
             BgMusic music = new BgMusic();
             music.path = path;
-            music.playTimes = Math.Max(1, playTimes);
+            music.playTimes = playTimes;
             mBgMusicList.Add(music);
         }
 
-        /// <summary>
-        /// Plays the background list from its first track, or from a random one when random is
-        /// on.
-        /// </summary>
         public void PlayLoopMusic()
         {
             mBgMusicIndex = -1;
@@ -251,7 +194,7 @@ namespace Framework
         {
             mPlayBgMusicList = false;
             mMusicPath = null;
-            MusicSource.Stop();
+            mMusicSource.Stop();
         }
 
         /// <summary>
@@ -260,7 +203,7 @@ namespace Framework
         public void SetMusicMute(bool mute)
         {
             mMusicMute = mute;
-            MusicSource.volume = mute ? 0f : MUSIC_VOLUME;
+            mMusicSource.volume = mute ? 0f : 1f;
         }
 
         public bool GetMusicMuteStatus()
@@ -273,8 +216,7 @@ namespace Framework
         /// </summary>
         void StartMusic(string path, bool loop)
         {
-            AudioSource source = MusicSource;
-            source.Stop();
+            mMusicSource.Stop();
             AudioClip clip = LoadClip(path);
             if (clip == null)
             {
@@ -283,21 +225,17 @@ namespace Framework
                 return;
             }
             mMusicPath = path;
-            source.clip = clip;
-            source.loop = loop;
-            source.volume = mMusicMute ? 0f : MUSIC_VOLUME;
-            source.Play();
+            mMusicSource.clip = clip;
+            mMusicSource.loop = loop;
+            mMusicSource.volume = mMusicMute ? 0f : 1f;
+            mMusicSource.Play();
             // A clip of no length never ends, so the list does not race through it.
             mMusicEndTime = clip.length > 0f ? Time.realtimeSinceStartup + clip.length : 0f;
         }
 
-        #endregion
-
-        #region sounds
-
         public AutoDestroySound PlayOneShot(string path, GameObject target)
         {
-            return PlaySound(path, DEFAULT_SOUND_VOLUME, AutoDestroySoundPool.UNLIMITMARK, target, false);
+            return PlaySound(path, 1f, AutoDestroySoundPool.UNLIMITMARK, target, false);
         }
 
         public AutoDestroySound PlayOneShotWithLimitSoundVolume(string path, float volume, int limitCount, GameObject target)
@@ -307,7 +245,7 @@ namespace Framework
 
         public void PlayOneShotByPosition(string path, Vector3 position)
         {
-            PlayOneShotByPositionWithLimitSoundVolume(path, DEFAULT_SOUND_VOLUME, AutoDestroySoundPool.UNLIMITMARK, position);
+            PlayOneShotByPositionWithLimitSoundVolume(path, 1f, AutoDestroySoundPool.UNLIMITMARK, position);
         }
 
         /// <summary>
@@ -328,13 +266,12 @@ namespace Framework
         /// </summary>
         public void PlayOneShotByDefaultPosition(string path)
         {
-            GameObject target = mTargetCameraTrans != null ? mTargetCameraTrans.gameObject : gameObject;
-            PlaySound(path, DEFAULT_SOUND_VOLUME, AutoDestroySoundPool.UNLIMITMARK, target, false);
+            PlayOneShot(path, mTargetCameraTrans != null ? mTargetCameraTrans.gameObject : gameObject);
         }
 
         public AutoDestroySound PlayLoopSound(string path, GameObject target)
         {
-            return PlaySound(path, DEFAULT_SOUND_VOLUME, AutoDestroySoundPool.UNLIMITMARK, target, true);
+            return PlaySound(path, 1f, AutoDestroySoundPool.UNLIMITMARK, target, true);
         }
 
         public AutoDestroySound PlayLoopSoundWithLimitSoundVolume(string path, float volume, int limitCount, GameObject target)
@@ -377,18 +314,9 @@ namespace Framework
         public void SetSoundMute(bool mute)
         {
             mSoundMute = mute;
-            PruneSounds();
-            foreach (KeyValuePair<AutoDestroySound, SoundRecord> pair in mSounds)
+            foreach (KeyValuePair<AutoDestroySound, float> pair in Playing())
             {
-                if (!IsHeld(pair.Key, pair.Value))
-                {
-                    continue;
-                }
-                AudioSource source = pair.Key.GetComponent<AudioSource>();
-                if (source != null)
-                {
-                    source.volume = mute ? 0f : pair.Value.volume;
-                }
+                pair.Key.GetComponent<AudioSource>().volume = mute ? 0f : pair.Value;
             }
         }
 
@@ -408,8 +336,6 @@ namespace Framework
             {
                 return null;
             }
-            PruneSounds();
-
             AudioData data = new AudioData();
             data.audioClip = clip;
             data.originalPath = path;
@@ -418,86 +344,41 @@ namespace Framework
             data.targetObj = target != null ? target : gameObject;
 
             AutoDestroySound sound = AutoDestroySound.AddAutoDestroySound(data);
-            if (sound == null)
+            if (sound != null)
             {
-                return null;
+                sound.SetTargetClip(data, loop);
+                mSounds[sound] = volume;
             }
-            sound.SetTargetClip(data, loop);
-
-            SoundRecord record = new SoundRecord();
-            record.targetObj = data.targetObj;
-            record.volume = volume;
-            record.loop = loop;
-            if (!loop)
-            {
-                record.endTime = Time.time + clip.length + 0.5f;
-            }
-            mSounds[sound] = record;
             return sound;
         }
 
         /// <summary>
-        /// Stops the sounds of one kind that are still playing for this manager.
+        /// The started sounds still out of the pool; the ones given back are forgotten.
         /// </summary>
+        List<KeyValuePair<AutoDestroySound, float>> Playing()
+        {
+            List<KeyValuePair<AutoDestroySound, float>> playing = new List<KeyValuePair<AutoDestroySound, float>>();
+            foreach (KeyValuePair<AutoDestroySound, float> pair in mSounds)
+            {
+                if (pair.Key != null && pair.Key.gameObject.activeSelf)
+                {
+                    playing.Add(pair);
+                }
+            }
+            mSounds = new Dictionary<AutoDestroySound, float>(playing);
+            return playing;
+        }
+
         void StopSounds(bool loop)
         {
-            PruneSounds();
-            List<AutoDestroySound> stopped = new List<AutoDestroySound>();
-            foreach (KeyValuePair<AutoDestroySound, SoundRecord> pair in mSounds)
+            foreach (KeyValuePair<AutoDestroySound, float> pair in Playing())
             {
-                if (pair.Value.loop == loop)
+                if (pair.Key.isLoop == loop)
                 {
-                    stopped.Add(pair.Key);
-                }
-            }
-            for (int i = 0; i < stopped.Count; i++)
-            {
-                AutoDestroySound sound = stopped[i];
-                bool held = IsHeld(sound, mSounds[sound]);
-                mSounds.Remove(sound);
-                if (held)
-                {
-                    sound.Stop();
+                    pair.Key.Stop();
+                    mSounds.Remove(pair.Key);
                 }
             }
         }
-
-        /// <summary>
-        /// Drops destroyed sounds and one-shots past their end, which are back in the pool.
-        /// </summary>
-        void PruneSounds()
-        {
-            List<AutoDestroySound> finished = null;
-            foreach (KeyValuePair<AutoDestroySound, SoundRecord> pair in mSounds)
-            {
-                if (pair.Key == null || pair.Value.endTime <= Time.time)
-                {
-                    if (finished == null)
-                    {
-                        finished = new List<AutoDestroySound>();
-                    }
-                    finished.Add(pair.Key);
-                }
-            }
-            if (finished != null)
-            {
-                for (int i = 0; i < finished.Count; i++)
-                {
-                    mSounds.Remove(finished[i]);
-                }
-            }
-        }
-
-        /// <summary>
-        /// True while the pooled object still plays for this record: alive, active and under its
-        /// target. A sound stopped through its own handle has gone back to the pool.
-        /// </summary>
-        static bool IsHeld(AutoDestroySound sound, SoundRecord record)
-        {
-            return sound != null && sound.gameObject.activeSelf && record.targetObj != null
-                && sound.transform.parent == record.targetObj.transform;
-        }
-
-        #endregion
     }
 }
