@@ -28,8 +28,6 @@ public class ActorRotateProcess : MonoBehaviour
     public void StopRotate()
     {
         m_isRotating = false;
-        m_owner = null;
-        m_target = null;
     }
 
     void Update()
@@ -39,8 +37,8 @@ public class ActorRotateProcess : MonoBehaviour
             return;
         }
 
-        // A target or turret that has been destroyed ends the turn without the finish call.
-        if (!m_rotateTransform || !m_target)
+        // A target that has been destroyed ends the turn without the finish call.
+        if (!m_target)
         {
             StopRotate();
             return;
@@ -50,12 +48,7 @@ public class ActorRotateProcess : MonoBehaviour
         toTarget.y = 0.0f;
         Vector3 forward = m_rotateTransform.forward;
         forward.y = 0.0f;
-
-        float angle = 0.0f;
-        if (toTarget.sqrMagnitude > 0.000001f && forward.sqrMagnitude > 0.000001f)
-        {
-            angle = Vector3.Angle(forward, toTarget);
-        }
+        float angle = Vector3.Angle(forward, toTarget);
 
         // Positive angles about world up turn the forward towards the right (cross product y > 0).
         float sign = Vector3.Cross(forward, toTarget).y < 0.0f ? -1.0f : 1.0f;
@@ -64,20 +57,11 @@ public class ActorRotateProcess : MonoBehaviour
         if (m_angleSpeed <= 0.0f || angle <= step)
         {
             m_rotateTransform.rotation = Quaternion.AngleAxis(sign * angle, Vector3.up) * m_rotateTransform.rotation;
-            FinishRotate();
+            StopRotate();
+            m_owner.RotatePaoTaOnFinish();
             return;
         }
 
         m_rotateTransform.rotation = Quaternion.AngleAxis(sign * step, Vector3.up) * m_rotateTransform.rotation;
-    }
-
-    private void FinishRotate()
-    {
-        BattleUnitActorComponent owner = m_owner;
-        StopRotate();
-        if (owner)
-        {
-            owner.RotatePaoTaOnFinish();
-        }
     }
 }

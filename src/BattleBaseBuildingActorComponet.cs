@@ -21,33 +21,21 @@ public class BattleBaseBuildingActorComponet : BattleActorComponent, IActorIdent
 
     public void EnterAlertRange(int actorId)
     {
-        if (onEnterAlertCollision != null)
-        {
-            onEnterAlertCollision(this.GetActorID(), actorId);
-        }
+        onEnterAlertCollision?.Invoke(this.GetActorID(), actorId);
     }
 
     public void EnterAttackRange(int actorId)
     {
-        if (onEnterAttackCollision != null)
-        {
-            onEnterAttackCollision(this.GetActorID(), actorId);
-        }
+        onEnterAttackCollision?.Invoke(this.GetActorID(), actorId);
     }
 
     public void ExitAlertRange(int actorId)
     {
-        if (onExitAlertCollision != null)
-        {
-            onExitAlertCollision(this.GetActorID(), actorId);
-        }
+        onExitAlertCollision?.Invoke(this.GetActorID(), actorId);
     }
 
     public void ExitAttackRange(int actorId)
     {
-        if (onExitAttackCollision != null)
-        {
-            onExitAttackCollision(this.GetActorID(), actorId);
-        }
+        onExitAttackCollision?.Invoke(this.GetActorID(), actorId);
     }
 }

@@ -11,37 +11,24 @@ using ZenroZa.Game;
 /// </summary>
 public class ClientReport
 {
+    // Lua passes the other report types by number.
     public enum ReportType
     {
-        Error = 0,
         DeviceInfo = 1,
     }
 
-    private static string mReportUrl = string.Empty;
+    private static string mReportUrl;
 
     public static void SetReportUrl(string url)
     {
         mReportUrl = url;
     }
 
-    /// <summary>
-    /// Without a report URL nothing is sent and onFail is called at once.
-    /// </summary>
     public static void Report(ReportType type, string content, HttpMessageManager.OnPostCallBack onPost, Action onFail)
     {
-        if (string.IsNullOrEmpty(mReportUrl))
-        {
-            LogUtil.LogWarning("ClientReport: no report url, " + type + " not sent");
-            if (onFail != null)
-            {
-                onFail();
-            }
-            return;
-        }
-
         Dictionary<string, string> form = new Dictionary<string, string>();
         form["type"] = ((int)type).ToString();
-        form["content"] = content ?? string.Empty;
+        form["content"] = content;
         form["version"] = CGameApp.STR_CLIENT_VERSION;
         form["platform"] = Application.platform.ToString();
         form["device"] = SystemInfo.deviceModel;
@@ -61,7 +48,7 @@ public class ClientReport
         info["graphicsMemorySize"] = SystemInfo.graphicsMemorySize;
         info["systemMemorySize"] = SystemInfo.systemMemorySize;
         info["processorCount"] = SystemInfo.processorCount;
-        info["cpu_name"] = property.deviceInfo.cpu_name ?? string.Empty;
+        info["cpu_name"] = property.deviceInfo.cpu_name;
         info["cpu_freq"] = (double)property.deviceInfo.cpu_freq;
         info["level"] = property.Level.ToString();
         Report(ReportType.DeviceInfo, JsonMapper.ToJson(info), onPost, onFail);

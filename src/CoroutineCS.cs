@@ -29,10 +29,6 @@ public class CoroutineCS : MonoBehaviour
     /// </summary>
     public void RunOnEndOfFrame(Action action)
     {
-        if (action == null)
-        {
-            return;
-        }
         StartCoroutine(EndOfFrame(action));
     }
 

@@ -19,81 +19,51 @@ public class GameObjectPool
         m_parent = parent;
         for (int i = 0; i < initCount; i++)
         {
-            GameObject obj = CreateCopy();
-            if (obj == null)
-            {
-                break;
-            }
-            m_freeObjects.Add(obj);
+            m_freeObjects.Add(CreateCopy());
         }
     }
 
     private GameObject CreateCopy()
     {
-        if (!m_baseObject)
-        {
-            return null;
-        }
-        GameObject obj = UnityEngine.Object.Instantiate(m_baseObject) as GameObject;
-        if (obj == null)
-        {
-            return null;
-        }
+        GameObject obj = (GameObject)UnityEngine.Object.Instantiate(m_baseObject);
         obj.SetActive(false);
         obj.transform.parent = m_parent;
         return obj;
     }
 
-    /// <summary>
-    /// Null only when there is no base object to copy.
-    /// </summary>
     public GameObject GetGameObject()
     {
-        GameObject obj = null;
-        while (obj == null && m_freeObjects.Count > 0)
+        // A copy can be destroyed with the parent it was lent to, after it was given back from
+        // its OnDestroy.
+        m_freeObjects.RemoveAll(o => !o);
+        GameObject obj;
+        if (m_freeObjects.Count > 0)
         {
-            GameObject last = m_freeObjects[m_freeObjects.Count - 1];
+            obj = m_freeObjects[m_freeObjects.Count - 1];
             m_freeObjects.RemoveAt(m_freeObjects.Count - 1);
-            // A copy destroyed while it was out (with its new parent) is dropped.
-            if (last)
-            {
-                obj = last;
-            }
         }
-        if (obj == null)
+        else
         {
             obj = CreateCopy();
-        }
-        if (obj == null)
-        {
-            return null;
         }
         m_usedObjects.Add(obj);
         obj.SetActive(true);
         return obj;
     }
 
-    public void RemoveGameObject(GameObject obj)
-    {
-        TakeBack(obj);
-    }
-
     /// <summary>
     /// True when obj was handed out by this pool and is now back in it; anything else is left
     /// alone.
     /// </summary>
-    internal bool TakeBack(GameObject obj)
+    public bool RemoveGameObject(GameObject obj)
     {
-        if (object.ReferenceEquals(obj, null) || !m_usedObjects.Remove(obj))
+        if (!m_usedObjects.Remove(obj))
         {
             return false;
         }
-        if (obj)
-        {
-            obj.SetActive(false);
-            obj.transform.parent = m_parent;
-            m_freeObjects.Add(obj);
-        }
+        obj.SetActive(false);
+        obj.transform.parent = m_parent;
+        m_freeObjects.Add(obj);
         return true;
     }
 
@@ -102,19 +72,10 @@ public class GameObjectPool
     /// </summary>
     internal void DestroyAll()
     {
-        for (int i = 0; i < m_freeObjects.Count; i++)
-        {
-            if (m_freeObjects[i])
-            {
-                UnityEngine.Object.Destroy(m_freeObjects[i]);
-            }
-        }
+        m_freeObjects.ForEach(UnityEngine.Object.Destroy);
         foreach (GameObject obj in m_usedObjects)
         {
-            if (obj)
-            {
-                UnityEngine.Object.Destroy(obj);
-            }
+            UnityEngine.Object.Destroy(obj);
         }
         m_freeObjects.Clear();
         m_usedObjects.Clear();

@@ -24,10 +24,6 @@ public class LuaEventBridge
 
     private OnReceiveEventHandler mHandler = null;
 
-    private LuaEventBridge()
-    {
-    }
-
     /// <summary>
     /// Replaces the previous handler; null stops the forwarding.
     /// </summary>
@@ -41,11 +37,6 @@ public class LuaEventBridge
     /// </summary>
     public void SendToLuaEvent(string eventId, GameObject go)
     {
-        if (mHandler == null)
-        {
-            LogUtil.LogWarning("LuaEventBridge: no handler for " + eventId);
-            return;
-        }
-        mHandler(eventId, go);
+        mHandler?.Invoke(eventId, go);
     }
 }

@@ -7,10 +7,6 @@ public class LuaUtil
 {
     public static void SetGameObjectPos(GameObject go, float x, float y, float z)
     {
-        if (go == null)
-        {
-            return;
-        }
         go.transform.localPosition = new Vector3(x, y, z);
     }
 
@@ -19,10 +15,6 @@ public class LuaUtil
     /// </summary>
     public static void SetGameObjectParent(GameObject go, Transform parent)
     {
-        if (go == null)
-        {
-            return;
-        }
         go.transform.parent = parent;
     }
 }

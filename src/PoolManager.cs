@@ -18,14 +18,8 @@ public class PoolManager
         {
             return;
         }
-        GameObject prefab = Resources.Load(resPath) as GameObject;
-        if (prefab == null)
-        {
-            LogUtil.LogError("PoolManager: prefab not found: " + resPath);
-            return;
-        }
-        Transform parentTransform = parent ? parent.transform : null;
-        m_pools.Add(poolName, new GameObjectPool(prefab, parentTransform, initCount));
+        GameObject prefab = (GameObject)Resources.Load(resPath);
+        m_pools.Add(poolName, new GameObjectPool(prefab, parent ? parent.transform : null, initCount));
     }
 
     /// <summary>

@@ -23,23 +23,15 @@ public class PoolRootBase : MonoBehaviour
         {
             DontDestroyOnLoad(gameObject);
             GameObject baseObject = CreateBaseObject();
-            if (baseObject == null)
-            {
-                LogUtil.LogError(GetType().Name + ": no base object to pool");
-            }
-            else
-            {
-                baseObject.SetActive(false);
-                baseObject.transform.parent = transform;
-            }
+            baseObject.SetActive(false);
+            baseObject.transform.parent = transform;
             m_pool = new GameObjectPool(baseObject, transform, m_initCount);
         }
         return m_pool;
     }
 
     /// <summary>
-    /// An active copy of the base object, still under the pool object; null when there is no
-    /// base object.
+    /// An active copy of the base object, still under the pool object.
     /// </summary>
     public GameObject GetGameObject()
     {
@@ -52,6 +44,6 @@ public class PoolRootBase : MonoBehaviour
     /// </summary>
     public bool RemoveGameObject(GameObject obj)
     {
-        return GetPool().TakeBack(obj);
+        return GetPool().RemoveGameObject(obj);
     }
 }

@@ -51,30 +51,9 @@ public class SlowMotionEffect : MonoBehaviour
         }
     }
 
-    void Awake()
-    {
-        if (!s_instance)
-        {
-            s_instance = this;
-        }
-    }
-
-    void OnDestroy()
-    {
-        if (m_phase != Phase.None)
-        {
-            Time.timeScale = 1.0f;
-            m_phase = Phase.None;
-        }
-        if (s_instance == this)
-        {
-            s_instance = null;
-        }
-    }
-
     public void Play(float slowRate, float duration, float fadeIn, float fadeOut, Action callback)
     {
-        m_slowRate = slowRate < 0.0f ? 0.0f : slowRate;
+        m_slowRate = slowRate;
         m_duration = duration;
         m_fadeIn = fadeIn;
         m_fadeOut = fadeOut;
@@ -113,9 +92,8 @@ public class SlowMotionEffect : MonoBehaviour
             return;
         }
         float now = Time.realtimeSinceStartup;
-        float realDelta = now - m_lastRealTime;
+        Step(now - m_lastRealTime);
         m_lastRealTime = now;
-        Step(realDelta < 0.0f ? 0.0f : realDelta);
     }
 
     /// <summary>
@@ -132,7 +110,7 @@ public class SlowMotionEffect : MonoBehaviour
                 Time.timeScale = Mathf.Lerp(m_startScale, m_slowRate, m_phaseTime / m_fadeIn);
                 return;
             }
-            m_phaseTime -= m_fadeIn > 0.0f ? m_fadeIn : 0.0f;
+            m_phaseTime -= m_fadeIn;
             m_phase = Phase.Hold;
         }
 
@@ -143,7 +121,7 @@ public class SlowMotionEffect : MonoBehaviour
             {
                 return;
             }
-            m_phaseTime -= m_duration > 0.0f ? m_duration : 0.0f;
+            m_phaseTime -= m_duration;
             m_phase = Phase.FadeOut;
         }
 
@@ -158,10 +136,7 @@ public class SlowMotionEffect : MonoBehaviour
             m_phase = Phase.None;
             Action callback = m_onFinish;
             m_onFinish = null;
-            if (callback != null)
-            {
-                callback();
-            }
+            callback?.Invoke();
         }
     }
 }

@@ -27,7 +27,7 @@ public class TextConfigLoader
     /// </summary>
     public void LoadConfigFile(string fileName, string extension, LuaFunction callback)
     {
-        ResourceManager.Instance.LoadTextFile(fileName, OnFileLoaded, extension, new object[] { callback });
+        ResourceManager.Instance.LoadTextFile(fileName, (asset, name, paramObjs) => callback.Call(asset as string, name), extension);
     }
 
     /// <summary>
@@ -35,20 +35,6 @@ public class TextConfigLoader
     /// </summary>
     public void AddLoadFileRequest(string fileName, LuaFunction callback)
     {
-        ResourceManager.Instance.LoadTemplateFile(fileName, (asset, name, paramObjs) =>
-        {
-            OnFileLoaded(asset, name, new object[] { callback });
-        });
-    }
-
-    void OnFileLoaded(object asset, string fileName, object[] paramObjs)
-    {
-        LuaFunction callback = paramObjs != null && paramObjs.Length > 0 ? paramObjs[0] as LuaFunction : null;
-        if (callback == null)
-        {
-            LogUtil.LogWarning("TextConfigLoader: no callback for " + fileName);
-            return;
-        }
-        callback.Call(asset as string, fileName);
+        ResourceManager.Instance.LoadTemplateFile(fileName, (asset, name, paramObjs) => callback.Call(asset as string, name));
     }
 }

@@ -50,9 +50,6 @@ public class UIMouseLongPress : UIEventBase
     {
         yield return new WaitForSeconds(LongPressTime);
         mPressCrtn = null;
-        if (LongPress != null)
-        {
-            LongPress(this, new UIEventArgs() { UserState = this.UserState });
-        }
+        LongPress?.Invoke(this, new UIEventArgs() { UserState = this.UserState });
     }
 }

@@ -10,12 +10,8 @@ public class UITableHelper : MonoBehaviour
 {
     private Action<Transform> mTweenFinish;
 
-    /// <summary>
-    /// A delegate is registered once, however often it is added.
-    /// </summary>
     public void AddTweenFinishDelegate(Action<Transform> onFinish)
     {
-        mTweenFinish -= onFinish;
         mTweenFinish += onFinish;
     }
 
@@ -26,9 +22,6 @@ public class UITableHelper : MonoBehaviour
 
     public void OnItemTweenFinished(UITableItem item)
     {
-        if (item != null && mTweenFinish != null)
-        {
-            mTweenFinish(item.transform);
-        }
+        mTweenFinish?.Invoke(item.transform);
     }
 }

@@ -44,12 +44,9 @@ public class UITableItem : MonoBehaviour
         {
             tweenScale = GetComponentInChildren<TweenScale>();
         }
-        if (tweenScale != null)
-        {
-            // The row starts collapsed and still: the tween runs only when the item opens.
-            tweenScale.ResetToBeginning();
-            tweenScale.enabled = false;
-        }
+        // The row starts collapsed and still: the tween runs only when the item opens.
+        tweenScale.ResetToBeginning();
+        tweenScale.enabled = false;
         if (btnObj != null && btnObj.gameObject != gameObject)
         {
             UIEventListener.Get(btnObj.gameObject).onClick += OnBtnClick;
@@ -76,16 +73,9 @@ public class UITableItem : MonoBehaviour
         }
         mIsTweenOpend = true;
         mTweenScaleMuti = 0f;
-        if (tweenScale != null)
-        {
-            tweenScale.SetOnFinished(OnOpenFinished);
-            tweenScale.ResetToBeginning();
-            tweenScale.PlayForward();
-        }
-        else
-        {
-            OnOpenFinished();
-        }
+        tweenScale.SetOnFinished(OnOpenFinished);
+        tweenScale.ResetToBeginning();
+        tweenScale.PlayForward();
     }
 
     public void CloseItem()
@@ -96,11 +86,8 @@ public class UITableItem : MonoBehaviour
         }
         mIsTweenOpend = false;
         mTweenScaleMuti = 0f;
-        if (tweenScale != null)
-        {
-            tweenScale.ResetToBeginning();
-            tweenScale.enabled = false;
-        }
+        tweenScale.ResetToBeginning();
+        tweenScale.enabled = false;
         if (mContent != null)
         {
             mContent.SetActive(false);

@@ -32,7 +32,7 @@ public class ValueAnimation : MonoBehaviour
         }
 
         m_leftTime -= Time.deltaTime;
-        if (m_duration <= 0.0f || m_leftTime <= 0.0f)
+        if (m_leftTime <= 0.0f)
         {
             m_isRunning = false;
             UpdatePercent(0.0f);

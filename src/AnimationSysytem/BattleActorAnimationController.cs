@@ -23,11 +23,10 @@ namespace AnimationSysytem
         /// </summary>
         public BattleActorAnimationState AddState(int key)
         {
-            ActorAnimationType type = (ActorAnimationType)key;
-            BattleActorAnimationState state = FindState(type);
+            BattleActorAnimationState state = FindState((ActorAnimationType)key);
             if (state == null)
             {
-                state = new BattleActorAnimationState(animation, paoTaAnimation, type);
+                state = new BattleActorAnimationState(animation, paoTaAnimation, (ActorAnimationType)key);
                 allAnimationState.Add(state);
             }
             return state;
@@ -38,13 +37,7 @@ namespace AnimationSysytem
         /// </summary>
         public void Reset()
         {
-            for (int i = 0; i < allAnimationState.Count; i++)
-            {
-                if (allAnimationState[i] != null)
-                {
-                    allAnimationState[i].Reset();
-                }
-            }
+            allAnimationState.ForEach(state => state.Reset());
             currentPlayState = null;
             currentState = ActorAnimationType.IDLE;
         }
@@ -62,13 +55,7 @@ namespace AnimationSysytem
         public void InitAnimation(Animation bodyAnimation)
         {
             animation = bodyAnimation;
-            for (int i = 0; i < allAnimationState.Count; i++)
-            {
-                if (allAnimationState[i] != null)
-                {
-                    allAnimationState[i].SetAnimation(animation, paoTaAnimation);
-                }
-            }
+            allAnimationState.ForEach(state => state.SetAnimation(animation, paoTaAnimation));
         }
 
         public void PlayAnimation(int key, WrapMode mode)
@@ -119,14 +106,7 @@ namespace AnimationSysytem
 
         private BattleActorAnimationState FindState(ActorAnimationType type)
         {
-            for (int i = 0; i < allAnimationState.Count; i++)
-            {
-                if (allAnimationState[i] != null && allAnimationState[i].accessType == type)
-                {
-                    return allAnimationState[i];
-                }
-            }
-            return null;
+            return allAnimationState.Find(state => state.accessType == type);
         }
     }
 }

@@ -65,10 +65,7 @@ namespace AnimationSysytem
 
         public void AddAccessState(BattleActorAnimationState state)
         {
-            if (state != null && !accessStates.Contains(state))
-            {
-                accessStates.Add(state);
-            }
+            accessStates.Add(state);
         }
 
         /// <summary>
@@ -77,15 +74,12 @@ namespace AnimationSysytem
         public void Play(WrapMode mode)
         {
             this.mode = mode;
-            m_isPlaying = true;
-            m_playingIndex = -1;
-            if (animationClips.Count == 0)
+            currentClipIndex = 0;
+            m_isPlaying = animationClips.Count > 0;
+            if (m_isPlaying)
             {
-                currentClipIndex = 0;
-                m_isPlaying = false;
-                return;
+                PlayClip(0);
             }
-            PlayClip(0);
         }
 
         /// <summary>
@@ -94,17 +88,13 @@ namespace AnimationSysytem
         /// </summary>
         public BattleActorAnimationState Play(ActorAnimationType type, WrapMode mode)
         {
-            for (int i = 0; i < accessStates.Count; i++)
+            BattleActorAnimationState state = accessStates.Find(s => s.accessType == type);
+            if (state != null)
             {
-                BattleActorAnimationState state = accessStates[i];
-                if (state != null && state.accessType == type)
-                {
-                    state.BindAnimation(m_animation, m_paoTaAnimation);
-                    state.Play(mode);
-                    return state;
-                }
+                state.BindAnimation(m_animation, m_paoTaAnimation);
+                state.Play(mode);
             }
-            return null;
+            return state;
         }
 
         /// <summary>
@@ -130,7 +120,7 @@ namespace AnimationSysytem
             }
 
             UnitAnimationClip clip = animationClips[currentClipIndex];
-            if (clip == null || clip.duration <= 0.0f)
+            if (clip.duration <= 0.0f)
             {
                 return;
             }
@@ -180,10 +170,7 @@ namespace AnimationSysytem
             m_clipTime = 0.0f;
 
             UnitAnimationClip clip = animationClips[index];
-            if (clip == null || string.IsNullOrEmpty(clip.clipName))
-            {
-                return;
-            }
+            // A unit without a turret has no turret Animation.
             Animation target = clip.isPaoTa ? m_paoTaAnimation : m_animation;
             if (target == null)
             {
