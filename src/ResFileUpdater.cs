@@ -15,7 +15,7 @@ public class ResFileUpdater : MonoBehaviour, IAppStartProcess
     /// The list at the resources URL: one file a line, its path relative to the resources URL
     /// and to persistentDataPath.
     /// </summary>
-    public const string FILE_LIST_NAME = "files.txt";
+    private const string FILE_LIST_NAME = "files.txt";
 
     private Action mAction = null;
 
