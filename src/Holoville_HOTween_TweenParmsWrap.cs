@@ -165,9 +165,7 @@ public class Holoville_HOTween_TweenParmsWrap
 		else if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(Holoville.HOTween.TweenParms), typeof(Holoville.HOTween.EaseType)))
 		{
 			Holoville.HOTween.TweenParms obj = (Holoville.HOTween.TweenParms)LuaScriptMgr.GetNetObjectSelf(L, 1, "Holoville.HOTween.TweenParms");
-			// The value is unboxed as int and then converted, so the Lua-side value must carry the
-			// enum's underlying int.
-			Holoville.HOTween.EaseType easeType = (Holoville.HOTween.EaseType)(int)LuaScriptMgr.GetLuaObject(L, 2);
+			Holoville.HOTween.EaseType easeType = (Holoville.HOTween.EaseType)(int)LuaScriptMgr.GetNetObject(L, 2, typeof(Holoville.HOTween.EaseType));
 			Holoville.HOTween.TweenParms o = obj.Ease(easeType);
 			LuaScriptMgr.PushObject(L, o);
 			return 1;

@@ -104,9 +104,15 @@ public partial class LuaScriptMgr
         return o;
     }
 
+    // A destroyed Unity object is no self either, as UnityEngine.Object's == says.
     public static object GetUnityObjectSelf(IntPtr L, int stackPos, string type)
     {
-        return GetNetObjectSelf(L, stackPos, type);
+        object o = GetNetObjectSelf(L, stackPos, type);
+        if ((o as UnityEngine.Object) == null)
+        {
+            throw new LuaScriptException("object " + type + " expected as self, got a destroyed object");
+        }
+        return o;
     }
 
     public static UnityEngine.Object GetUnityObject(IntPtr L, int stackPos, Type type)
