@@ -103,7 +103,10 @@ public class AppVersionManager : MonoBehaviour, IAppStartProcess
         Complete();
     }
 
-    private string GetServerVersionName()
+    /// <summary>
+    /// This platform's version on the server.
+    /// </summary>
+    public string GetServerVersionName()
     {
         if (Application.platform == RuntimePlatform.Android)
         {

@@ -61,21 +61,9 @@ public class ResFileUpdater : MonoBehaviour, IAppStartProcess
             return null;
         }
 
-        string serverVersionName;
-        string resourcesUrl;
-        if (Application.platform == RuntimePlatform.Android)
-        {
-            serverVersionName = serverVersion.AndroidVersion;
-            resourcesUrl = serverVersion.AndroidResourcesUrl;
-        }
-        else
-        {
-            // The step runs on Android and iOS only.
-            serverVersionName = serverVersion.IosVersion;
-            resourcesUrl = serverVersion.IOSResourcesUrl;
-        }
-
-        return AppVersionManager.GetNewerPart(serverVersionName, localVersion.VersionName) == (int)VersionNameIndex.RESOURCES_UPDATE ? resourcesUrl : null;
+        // The step runs on Android and iOS only.
+        string resourcesUrl = Application.platform == RuntimePlatform.Android ? serverVersion.AndroidResourcesUrl : serverVersion.IOSResourcesUrl;
+        return AppVersionManager.GetNewerPart(AppVersionManager.Instance.GetServerVersionName(), localVersion.VersionName) == (int)VersionNameIndex.RESOURCES_UPDATE ? resourcesUrl : null;
     }
 
     /// <summary>
