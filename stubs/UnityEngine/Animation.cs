@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Animation, Animator and clips: nothing is sampled; play state and settings are kept and reported back.
+// Stand-in for UnityEngine's Animation, Animator and clips: nothing is sampled; play state, clip lengths and settings are kept and reported back.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,9 +16,11 @@ namespace UnityEngine
         AlwaysAnimate = 0,
     }
 
-    // Clips are not sampled, so their events never fire.
+    // Clips are not sampled, so their events never fire. The length comes from the clip's file.
     public class AnimationClip : Object
     {
+        internal float length;
+
         public void AddEvent(AnimationEvent evt)
         {
         }
@@ -34,15 +36,28 @@ namespace UnityEngine
     {
         internal AnimationClip clip;
         internal bool playing;
+        internal float time;
 
         public string name { get; set; }
         public float speed { get; set; } = 1f;
     }
 
-    // Play keeps the state playing until Stop (clips have no length here).
+    // A state plays until Stop, or, unless wrapMode is Loop, until its clip's length has passed.
     public class Animation : Behaviour, IEnumerable
     {
         readonly List<AnimationState> m_States = new List<AnimationState>();
+
+        // The serialized clip list, which a view sets: each clip becomes a state named after it.
+        AnimationClip[] clips
+        {
+            set
+            {
+                foreach (AnimationClip c in value)
+                {
+                    AddClip(c, c.name);
+                }
+            }
+        }
 
         public AnimationClip clip { get; set; }
         public WrapMode wrapMode { get; set; }
@@ -113,11 +128,13 @@ namespace UnityEngine
             return true;
         }
 
+        // Stop rewinds, as the engine's does.
         public void Stop()
         {
             foreach (AnimationState s in m_States)
             {
                 s.playing = false;
+                s.time = 0f;
             }
         }
 
@@ -127,6 +144,23 @@ namespace UnityEngine
             if (s != null)
             {
                 s.playing = false;
+                s.time = 0f;
+            }
+        }
+
+        internal override void EngineUpdate()
+        {
+            foreach (AnimationState s in m_States)
+            {
+                if (s.playing && wrapMode != WrapMode.Loop)
+                {
+                    s.time += Time.deltaTime * s.speed;
+                    if (s.time >= s.clip.length)
+                    {
+                        s.playing = false;
+                        s.time = 0f;
+                    }
+                }
             }
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's AudioSource and AudioClip: no sound; settings are kept.
+// Stand-in for UnityEngine's AudioSource and AudioClip: no sound; settings and the clip's length (from its file) are kept.
 
 namespace UnityEngine
 {
@@ -12,7 +12,7 @@ namespace UnityEngine
         public delegate void PCMReaderCallback(float[] data);
         public delegate void PCMSetPositionCallback(int position);
 
-        public float length { get; }
+        public float length { get; internal set; }
     }
 
     public class AudioSource : Behaviour

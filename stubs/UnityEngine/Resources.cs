@@ -1,7 +1,10 @@
-// Stand-in for UnityEngine's Resources, TextAsset and AssetBundle: prefab text files become GameObject templates, empty files blank assets.
+// Stand-in for UnityEngine's Resources, TextAsset and AssetBundle: prefab text files become GameObject templates, other files blank assets.
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -26,8 +29,9 @@ namespace UnityEngine
             return new AsyncOperation();
         }
 
-        // The file <root>/<path>.<any extension>: a prefab, a text file or missing art.
-        static Object Load(string path, Type type)
+        // The file <root>/<path>.<any extension>: a prefab, a text file or missing art. A clip's file
+        // may hold its length in seconds, a material's its shader's name.
+        internal static Object Load(string path, Type type)
         {
             string full = Path.Combine(s_Root, path);
             string dir = Path.GetDirectoryName(full);
@@ -46,7 +50,24 @@ namespace UnityEngine
             {
                 return new TextAsset(File.ReadAllText(files[0])) { name = name };
             }
-            return Blank(type ?? TypeForExtension(ext), name);
+            Object asset = Blank(type ?? TypeForExtension(ext), name);
+            string content = File.ReadAllText(files[0]).Trim();
+            if (content.Length > 0)
+            {
+                if (asset is Material material)
+                {
+                    material.shader = Shader.Find(content);
+                }
+                else if (asset is AnimationClip animationClip)
+                {
+                    animationClip.length = float.Parse(content, CultureInfo.InvariantCulture);
+                }
+                else if (asset is AudioClip audioClip)
+                {
+                    audioClip.length = float.Parse(content, CultureInfo.InvariantCulture);
+                }
+            }
+            return asset;
         }
 
         static Type TypeForExtension(string ext)
@@ -81,15 +102,25 @@ namespace UnityEngine
     }
 
     // Prefab text: one line per object, two spaces of indent per level, "name [inactive]: Type Type ...".
+    // A line one level under an object's, ".Type.member = value", sets a field or property of that
+    // object's component, as the inspector would (see the README).
     static class PrefabText
     {
+        const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
         internal static GameObject Parse(string text)
         {
             List<GameObject> stack = new List<GameObject>();
+            List<KeyValuePair<GameObject, string>> settings = new List<KeyValuePair<GameObject, string>>();
             foreach (string line in text.Replace("\r", "").Split('\n', StringSplitOptions.RemoveEmptyEntries))
             {
                 string body = line.TrimStart(' ');
                 int level = (line.Length - body.Length) / 2;
+                if (body.StartsWith("."))
+                {
+                    settings.Add(new KeyValuePair<GameObject, string>(stack[level - 1], body.Substring(1)));
+                    continue;
+                }
                 int colon = body.LastIndexOf(':');
                 string head = body.Substring(0, colon).Trim();
                 bool active = !head.EndsWith("[inactive]");
@@ -105,7 +136,89 @@ namespace UnityEngine
                     go.AddComponent(PlayerLoop.FindComponentType(typeName));
                 }
             }
+            // After the whole tree, so that a reference may name an object further down.
+            foreach (KeyValuePair<GameObject, string> setting in settings)
+            {
+                Set(stack[0], setting.Key, setting.Value);
+            }
             return stack[0];
+        }
+
+        // "Type.member = value" on the component of that type.
+        static void Set(GameObject root, GameObject go, string setting)
+        {
+            int eq = setting.IndexOf('=');
+            string target = setting.Substring(0, eq).Trim();
+            string value = setting.Substring(eq + 1).Trim();
+            int dot = target.LastIndexOf('.');
+            string member = target.Substring(dot + 1);
+            Component c = go.GetComponent(target.Substring(0, dot));
+            for (Type k = c.GetType(); k != null; k = k.BaseType)
+            {
+                FieldInfo f = k.GetField(member, AnyInstance);
+                if (f != null)
+                {
+                    f.SetValue(c, Value(value, f.FieldType, root));
+                    return;
+                }
+                PropertyInfo p = k.GetProperty(member, AnyInstance);
+                if (p != null)
+                {
+                    p.SetValue(c, Value(value, p.PropertyType, root));
+                    return;
+                }
+            }
+            throw new MissingMemberException(c.GetType().Name, member);
+        }
+
+        // A value read by the member's type: text, a number, a boolean or an enum member; numbers
+        // separated by commas for a vector or colour; the path of an object of the same view for a
+        // GameObject or component; a Resources path for an asset; items separated by commas for
+        // an array or a List<>.
+        static object Value(string text, Type type, GameObject root)
+        {
+            if (type == typeof(string))
+            {
+                return text;
+            }
+            if (type.IsEnum)
+            {
+                return Enum.Parse(type, text);
+            }
+            if (type.IsPrimitive)
+            {
+                return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+            }
+            bool isList = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
+            if (type.IsArray || isList)
+            {
+                Type item = isList ? type.GetGenericArguments()[0] : type.GetElementType();
+                string[] parts = text.Split(',', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries);
+                IList items = type.IsArray ? Array.CreateInstance(item, parts.Length) : (IList)Activator.CreateInstance(type);
+                for (int i = 0; i < parts.Length; i++)
+                {
+                    if (type.IsArray)
+                    {
+                        items[i] = Value(parts[i], item, root);
+                    }
+                    else
+                    {
+                        items.Add(Value(parts[i], item, root));
+                    }
+                }
+                return items;
+            }
+            if (type.IsValueType)
+            {
+                object[] numbers = Array.ConvertAll(text.Split(','), n => (object)float.Parse(n, CultureInfo.InvariantCulture));
+                return type.GetConstructor(Array.ConvertAll(numbers, n => typeof(float))).Invoke(numbers);
+            }
+            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            {
+                Transform found = text == root.name ? root.transform : root.transform.Find(text);
+                return type == typeof(GameObject) ? found.gameObject : (object)found.go.components.Find(type.IsInstanceOfType);
+            }
+            return Resources.Load(text, type);
         }
     }
 

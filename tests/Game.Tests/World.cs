@@ -19,12 +19,12 @@ namespace Game.Tests
         readonly StringWriter log = new StringWriter();
         readonly TextWriter consoleOut = Console.Out;
 
-        public World(RuntimePlatform platform = RuntimePlatform.WindowsPlayer, string streamingAssets = null)
+        public World(RuntimePlatform platform = RuntimePlatform.WindowsPlayer, string streamingAssets = null, string resources = null)
         {
             Persistent = Directory.CreateTempSubdirectory("game-tests").FullName;
             StreamingAssets = streamingAssets ?? Path.Combine(Root, "Assets", "StreamingAssets");
             PlayerLoop.Reset();
-            PlayerLoop.Configure(platform, StreamingAssets, Path.Combine(Root, "Assets", "Resources"), Persistent);
+            PlayerLoop.Configure(platform, StreamingAssets, resources ?? Path.Combine(Root, "Assets", "Resources"), Persistent);
             Console.SetOut(log);
             new GameObject("Main").AddComponent<ZenroZa.Game.CGameApp>();
             GameObject uiRoot = new GameObject("UIRoot");
