@@ -18,7 +18,7 @@ public class Live2dModelComponent : MonoBehaviour
     //Live2D模型位置偏正
     private Matrix4x4 live2DCanvasPos;
     /// <summary>
-    /// Counts textures loaded so far. It is also the index the next loaded texture is written to.
+    /// Counts textures loaded so far.
     /// </summary>
     private int nNeedT2DCount;
     private byte[] mocBytes;
@@ -94,7 +94,7 @@ public class Live2dModelComponent : MonoBehaviour
                 string[] tmpStr = strTextureNames[i].Split('.');
                 // Each entry must contain a '.', or tmpStr[1] throws. The exception is caught
                 // below and the remaining loads are skipped.
-                Framework.ResourceManager.Instance.LoadTextureAsset(tmpStr[0], new Framework.ResourceManager.AssetEventHandler(OnT2DCallback),null,"." + tmpStr[1]);
+                Framework.ResourceManager.Instance.LoadTextureAsset(tmpStr[0], new Framework.ResourceManager.AssetEventHandler(OnT2DCallback), new object[] { i }, "." + tmpStr[1]);
             }
             //加载动画配置
             string[] strTmpNames = strParamMotions.Split(',');
@@ -168,15 +168,15 @@ public class Live2dModelComponent : MonoBehaviour
     {
         try
         {
+            // Each texture goes to its slot in the list, whatever order the loads answer in.
+            int slot = (int)callbackObj[0];
             if (resource.GetType() == typeof(AssetBundle))
             {
-                // Textures are stored in arrival order, not list order, so slot indexes follow
-                // callback order.
-                textureFiles[nNeedT2DCount] = ((AssetBundle)resource).mainAsset as Texture2D;
+                textureFiles[slot] = ((AssetBundle)resource).mainAsset as Texture2D;
             }
             else
             {
-                textureFiles[nNeedT2DCount] = resource as Texture2D;
+                textureFiles[slot] = resource as Texture2D;
             }
             nNeedT2DCount++;
             if (mocBytes != null&&nNeedT2DCount == textureFiles.Length)

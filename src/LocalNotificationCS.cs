@@ -1,56 +1,73 @@
 using UnityEngine;
 
 /// <summary>
-/// Schedules the game's local notifications. The device shows them; here each request is only
-/// logged. Nothing is scheduled while NotificationStatus (the player's notification setting) is
-/// off. Delays and repeat intervals are in seconds.
+/// Schedules the game's local notifications. On Android each request goes to the notification
+/// plug-in's Java class, whose static methods have the same names and arguments; the device shows
+/// the notifications. Elsewhere each request is only logged. Nothing is scheduled while
+/// NotificationStatus (the player's notification setting) is off. Delays and repeat intervals are
+/// in seconds.
 /// </summary>
 public class LocalNotificationCS
 {
-    // Lua passes the mode by number; no device honours it here.
+    // Lua passes the mode by number; the plug-in gets that number.
     public enum NotificationExecuteMode
     {
     }
+
+    const string PluginClass = "com.solvelix.unity_localnotification.LocalNotification";
 
     public static bool NotificationStatus = true;
 
     public static void SendNotification(int id, long delay, string title, string message, string ticker, string icon)
     {
-        Schedule(id, delay, 0, title, message);
+        Schedule("SendNotification", id, delay, title, message, ticker, icon);
     }
 
     public static void SendRepeatingNotification(int id, long delay, long repeat, string title, string message, string ticker, string icon)
     {
-        Schedule(id, delay, repeat, title, message);
+        Schedule("SendRepeatingNotification", id, delay, repeat, title, message, ticker, icon);
     }
 
     public static void SendNotificationCustom(int id, long delay, string title, string message, string ticker, string icon,
         bool sound, bool vibrate, bool lights, NotificationExecuteMode executeMode)
     {
-        Schedule(id, delay, 0, title, message);
+        Schedule("SendNotificationCustom", id, delay, title, message, ticker, icon, sound, vibrate, lights, (int)executeMode);
     }
 
     public static void SendRepeatingNotificationCustom(int id, long delay, long repeat, string title, string message, string ticker, string icon,
         bool sound, bool vibrate, bool lights)
     {
-        Schedule(id, delay, repeat, title, message);
+        Schedule("SendRepeatingNotificationCustom", id, delay, repeat, title, message, ticker, icon, sound, vibrate, lights);
     }
 
     public static void CancelNotification(int id)
     {
-        Debug.Log("LocalNotification cancel " + id);
+        Call("CancelNotification", id);
     }
 
     public static void CancelAllNotifications()
     {
-        Debug.Log("LocalNotification cancel all");
+        Call("CancelAllNotifications");
     }
 
-    static void Schedule(int id, long delay, long repeat, string title, string message)
+    static void Schedule(string method, params object[] args)
     {
         if (NotificationStatus)
         {
-            Debug.Log("LocalNotification " + id + " in " + delay + "s" + (repeat > 0 ? ", every " + repeat + "s" : "") + ": " + title + " - " + message);
+            Call(method, args);
+        }
+    }
+
+    static void Call(string method, params object[] args)
+    {
+        if (Application.platform != RuntimePlatform.Android)
+        {
+            Debug.Log("LocalNotification " + method + " " + string.Join(", ", args));
+            return;
+        }
+        using (AndroidJavaClass plugin = new AndroidJavaClass(PluginClass))
+        {
+            plugin.CallStatic(method, args);
         }
     }
 }

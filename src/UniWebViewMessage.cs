@@ -37,7 +37,7 @@ public struct UniWebViewMessage
             string remain = string.Empty;
             for (int i = 1; i < result.Length; i++)
             {
-                remain += result[i];
+                remain += (i > 1 ? "://" : "") + result[i];
             }
             var arr = remain.Split('?');
             path = arr[0].TrimEnd('/');

@@ -1,13 +1,20 @@
 using UnityEngine;
 
 /// <summary>
-/// The game's in-app web view (UniWebView's demo script names). The native view that would render
-/// the page is not part of this build: each step is reported in the log; nothing is drawn.
+/// The game's in-app web view (UniWebView's demo script names), shown in a UniWebView on the same
+/// object.
 /// </summary>
 public class WebView : MonoBehaviour
 {
     // Kept for Lua, which reads and sets it; the view itself does not use it.
     public GameObject cubePrefab;
+
+    private UniWebView mView;
+
+    void Awake()
+    {
+        mView = gameObject.AddComponent<UniWebView>();
+    }
 
     /// <summary>
     /// Loads the page and shows the view inset by the given margins (in points) from the screen's
@@ -15,7 +22,9 @@ public class WebView : MonoBehaviour
     /// </summary>
     public void LoadHtml(string html, int top, int left, int bottom, int right)
     {
-        Debug.Log("WebView load " + html + " insets " + top + "," + left + "," + bottom + "," + right);
+        mView.insets = new UniWebViewEdgeInsets(top, left, bottom, right);
+        mView.LoadPage(html);
+        mView.Show();
     }
 
     /// <summary>
@@ -23,6 +32,6 @@ public class WebView : MonoBehaviour
     /// </summary>
     public void ShowAlertInWebview(float time, bool show)
     {
-        Debug.Log(show ? "WebView alert " + time : "WebView alert dismissed");
+        mView.RunScript(show ? "showAlert(" + time + ")" : "dismissAlert()");
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Android bridge: a Java class name "a.b.C" maps to the C# type a.b.C in a loaded assembly, called by reflection.
+// Stand-in for UnityEngine's Android bridge: a Java class name "a.b.C" maps to the C# type a.b.C in a loaded assembly, called by reflection; off Android it fails.
 using System;
 using System.Reflection;
 
@@ -15,6 +15,10 @@ namespace UnityEngine
 
         public AndroidJavaObject(string className, params object[] args)
         {
+            if (Application.platform != RuntimePlatform.Android)
+            {
+                throw new Exception("AndroidJavaObject " + className + ": there is no Java VM off Android");
+            }
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
                 type = type ?? a.GetType(className);

@@ -1,4 +1,5 @@
-// Stand-in for the Live2D Cubism 2 SDK (namespace live2d): takes the model data, textures and motions it is given; draws nothing.
+// Stand-in for the Live2D Cubism 2 SDK (namespace live2d): keeps the textures set on a model and the motion started; draws nothing.
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace live2d
@@ -13,6 +14,9 @@ namespace live2d
     // The moc data is not parsed, so the canvas has a fixed placeholder width.
     public class Live2DModelUnity
     {
+        // By texture number.
+        public readonly Dictionary<int, Texture2D> textures = new Dictionary<int, Texture2D>();
+
         public static Live2DModelUnity loadModel(byte[] buf)
         {
             return new Live2DModelUnity();
@@ -20,6 +24,7 @@ namespace live2d
 
         public void setTexture(int no, Texture2D texture)
         {
+            textures[no] = texture;
         }
 
         public void setMatrix(Matrix4x4 m)
@@ -44,22 +49,26 @@ namespace live2d
     {
     }
 
-    // The motion data is not parsed, so a motion has no length.
+    // The motion data is kept, not parsed, so a motion has no length.
     public class Live2DMotion : AMotion
     {
+        public byte[] data;
+
         public static Live2DMotion loadMotion(byte[] buf)
         {
-            return new Live2DMotion();
+            return new Live2DMotion { data = buf };
         }
     }
 
-    // A motion without length finishes at its first update.
+    // A motion without length finishes at its first update; the last one started stays current.
     public class MotionQueueManager
     {
         private bool finished = true;
+        public AMotion motion;
 
         public void startMotion(AMotion motion, bool autoDelete)
         {
+            this.motion = motion;
             finished = motion == null;
         }
 
