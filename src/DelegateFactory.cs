@@ -498,8 +498,6 @@ public static class DelegateFactory
             func.PCall(top, 2);
             object[] objs = func.PopValues(top);
             func.EndPCall(top);
-            // The result is cast with (Int32). If the value that comes back is boxed as some other
-            // numeric type, the unboxing cast throws instead of converting.
             return Convert.ToInt32(objs[0]);
         };
         return fn;
@@ -633,8 +631,8 @@ public static class DelegateFactory
     }
 
     /// <summary>
-    /// The script must return a value that unboxes to char. The input passes the returned character
-    /// on in place of the one typed.
+    /// The script returns the character's code as a number. The input passes that character on in
+    /// place of the one typed.
     /// </summary>
     public static Delegate UIInput_OnValidate(LuaFunction func)
     {
@@ -647,8 +645,6 @@ public static class DelegateFactory
             func.PCall(top, 3);
             object[] objs = func.PopValues(top);
             func.EndPCall(top);
-            // An unboxing cast to char only works on a boxed char. A number or a one-character
-            // string returned by the script throws here.
             return (char)Convert.ToInt32(objs[0]);
         };
         return fn;
@@ -743,8 +739,6 @@ public static class DelegateFactory
             func.PCall(top, 1);
             object[] objs = func.PopValues(top);
             func.EndPCall(top);
-            // Unboxing to float throws if the value comes back boxed as a double. The script's
-            // number has to reach this line already boxed as a float.
             return Convert.ToSingle(objs[0]);
         };
         return fn;
@@ -885,8 +879,6 @@ public static class DelegateFactory
         UICamera.GetTouchCountCallback fn = () =>
         {
             object[] objs = func.Call();
-            // Unboxed directly to Int32. The same cast rule applies as in the Comparison
-            // factories.
             return Convert.ToInt32(objs[0]);
         };
         return fn;

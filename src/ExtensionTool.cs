@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using LitJson;
+using LuaInterface;
 
 /// <summary>
 /// GameObject, Transform, layer and tween helpers for Lua (ExtensionToolWrap) and C#.
@@ -13,7 +15,39 @@ public static class ExtensionTool
     /// </summary>
     public static void WriteJson(object obj, string path)
     {
-        File.WriteAllText(Path.Combine(Application.persistentDataPath, path), JsonMapper.ToJson(obj));
+        File.WriteAllText(Path.Combine(Application.persistentDataPath, path), JsonMapper.ToJson(ToJsonValue(obj)));
+    }
+
+    /// <summary>
+    /// A Lua table becomes an array when its keys are 1..n, else an object of its keys and values;
+    /// nested tables the same way. A whole Lua number is written without a fraction.
+    /// </summary>
+    static object ToJsonValue(object obj)
+    {
+        LuaTable table = obj as LuaTable;
+        if (table == null)
+        {
+            return obj is double number && number == Math.Floor(number) ? (long)number : obj;
+        }
+        object[] values = new object[table.Values.Count];
+        table.Values.CopyTo(values, 0);
+        object[] items = new object[values.Length];
+        Dictionary<string, object> fields = new Dictionary<string, object>();
+        int i = 0;
+        foreach (object key in table.Keys)
+        {
+            object value = ToJsonValue(values[i++]);
+            fields[key.ToString()] = value;
+            if (items != null && key is double index && index == Math.Floor(index) && index >= 1 && index <= items.Length)
+            {
+                items[(int)index - 1] = value;
+            }
+            else
+            {
+                items = null;
+            }
+        }
+        return items != null && items.Length > 0 ? items : (object)fields;
     }
 
     /// <summary>

@@ -893,8 +893,7 @@ public class List_EventDelegateWrap
 			{
 				LuaInterface.LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
 				// The Lua comparer receives two items. It must return a negative number, zero or a
-				// positive number. The value is unboxed straight to int, so the boxed value must
-				// actually be an int.
+				// positive number.
 				arg0 = (param0, param1) =>
 				{
 					int top = func.BeginPCall();

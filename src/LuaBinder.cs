@@ -56,6 +56,7 @@ public static class LuaBinder
         TouchGestureEventWrap.Register(L);
         TouchManagerWrap.Register(L);
         UIDynamicGridWrap.Register(L);
+        UIEventBaseWrap.Register(L);
         UIEventSenderWrap.Register(L);
         UILabelTextIDConfigWrap.Register(L);
         UIMangerWrap.Register(L);
@@ -66,6 +67,7 @@ public static class LuaBinder
         UIScrollViewFitPosWrap.Register(L);
         UITableItemWrap.Register(L);
         UITextListWrap.Register(L);
+        ValueAnimationWrap.Register(L);
         WebViewWrap.Register(L);
         ZenroZa_Game_CGameAppWrap.Register(L);
         ZenroZa_Game_LuaRaycastHitWrap.Register(L);

@@ -330,9 +330,7 @@ public class GameObjProperty
     {
         if (panelAnimation != null)
         {
-            // This reads the cached field for the first test but the property for the second; the
-            // two differ only before the type is first read.
-            if (mUIType == UIType.ModalDialog || uiType == UIType.ReconnectDialog)
+            if (uiType == UIType.ModalDialog || uiType == UIType.ReconnectDialog)
             {
                 return true;
             }
@@ -955,15 +953,15 @@ public class UIManger : MonoBehaviour
     //从堆栈弹出数据恢复上下文
     private void RestoreContext(GameObjProperty gop)
     {
-        // Brings back only one panel, the last one pushed, and its current tab. A panel that has
-        // been destroyed ends the restore.
+        // Brings back every panel that SaveContext hid, lowest first, each with its current tab.
+        // A panel that has been destroyed since is skipped.
         if (gop.uiType == UIType.FullScreen)
         {
-            if (gop.preUIs.Count > 0)
+            while (gop.preUIs.Count > 0)
             {
                 GameObjProperty nde = gop.preUIs.Pop();
                 if (nde.UIobj == null)
-                    return;
+                    continue;
                 if (nde.state == UIWindowsState.Hiden)
                 {
                     mUIList.Add(nde);

@@ -15,7 +15,7 @@ public class UIScrollViewFitPos : MonoBehaviour
         }
     }
 
-    void Stop()
+    void OnDestroy()
     {
         UITableHelper table = gameObject.GetComponent<UITableHelper>();
         if (null != table)
