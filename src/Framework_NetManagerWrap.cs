@@ -125,27 +125,51 @@ public class Framework_NetManagerWrap
 		LuaTypes funcType2 = LuaDLL.lua_type(L, 3);
 
 		// A value that is not a Lua function is read as an existing .NET delegate of the handler
-		// type. A Lua function is wrapped in a new delegate that forwards the message to it.
+		// type. A Lua function gets the delegate that GetHandle made for it.
 		if (funcType2 != LuaTypes.LUA_TFUNCTION)
 		{
 			 arg1 = (Framework.NetMsgDispatcher.HandleCallBack)LuaScriptMgr.GetNetObject(L, 3, typeof(Framework.NetMsgDispatcher.HandleCallBack));
 		}
 		else
 		{
-			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
-			arg1 = (param0) =>
-			{
-				// BeginPCall records the stack top and EndPCall restores it, so each dispatch
-				// leaves the Lua stack balanced. The 1 passed to PCall is the argument count.
-				int top = func.BeginPCall();
-				LuaScriptMgr.PushObject(L, param0);
-				func.PCall(top, 1);
-				func.EndPCall(top);
-			};
+			arg1 = GetHandle(L, 3);
 		}
 
 		obj.RegisterMsgHandle(arg0, arg1);
 		return 0;
+	}
+
+	static System.Collections.Generic.List<LuaFunction> handleFuncs = new System.Collections.Generic.List<LuaFunction>();
+	static System.Collections.Generic.List<Framework.NetMsgDispatcher.HandleCallBack> handles = new System.Collections.Generic.List<Framework.NetMsgDispatcher.HandleCallBack>();
+
+	/// <summary>
+	/// The one delegate that forwards messages to the Lua function at stackPos, made on its first
+	/// use, so that UnRegisterMsgHandle and RemoveNetMsgObserver remove the delegate that was
+	/// registered for that function.
+	/// </summary>
+	static Framework.NetMsgDispatcher.HandleCallBack GetHandle(System.IntPtr L, int stackPos)
+	{
+		LuaFunction func = LuaScriptMgr.GetLuaFunction(L, stackPos);
+		LuaFunction rawequal = ZenroZa.Game.CGameApp.GetApp().scriptLua.GetLuaFunction("rawequal");
+		for (int i = 0; i < handleFuncs.Count; i++)
+		{
+			if (handleFuncs[i].GetLuaState() == func.GetLuaState() && (bool)rawequal.Call(handleFuncs[i], func)[0])
+			{
+				return handles[i];
+			}
+		}
+		Framework.NetMsgDispatcher.HandleCallBack handle = (param0) =>
+		{
+			// BeginPCall records the stack top and EndPCall restores it, so each dispatch
+			// leaves the Lua stack balanced. The 1 passed to PCall is the argument count.
+			int top = func.BeginPCall();
+			LuaScriptMgr.PushObject(L, param0);
+			func.PCall(top, 1);
+			func.EndPCall(top);
+		};
+		handleFuncs.Add(func);
+		handles.Add(handle);
+		return handle;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -163,14 +187,7 @@ public class Framework_NetManagerWrap
 		}
 		else
 		{
-			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
-			arg1 = (param0) =>
-			{
-				int top = func.BeginPCall();
-				LuaScriptMgr.PushObject(L, param0);
-				func.PCall(top, 1);
-				func.EndPCall(top);
-			};
+			arg1 = GetHandle(L, 3);
 		}
 
 		obj.UnRegisterMsgHandle(arg0, arg1);
@@ -358,14 +375,7 @@ public class Framework_NetManagerWrap
 		}
 		else
 		{
-			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
-			arg0 = (param0) =>
-			{
-				int top = func.BeginPCall();
-				LuaScriptMgr.PushObject(L, param0);
-				func.PCall(top, 1);
-				func.EndPCall(top);
-			};
+			arg0 = GetHandle(L, 2);
 		}
 
 		obj.AddNetMsgObserver(arg0);
@@ -386,14 +396,7 @@ public class Framework_NetManagerWrap
 		}
 		else
 		{
-			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
-			arg0 = (param0) =>
-			{
-				int top = func.BeginPCall();
-				LuaScriptMgr.PushObject(L, param0);
-				func.PCall(top, 1);
-				func.EndPCall(top);
-			};
+			arg0 = GetHandle(L, 2);
 		}
 
 		obj.RemoveNetMsgObserver(arg0);

@@ -4,7 +4,7 @@ using Framework;
 /// <summary>
 /// Loads text config files for Lua through ResourceManager (the persistent folder first, then
 /// StreamingAssets) and hands each file's text to a Lua callback as (text, fileName). A file that
-/// fails to load is reported by ResourceManager and its callback is not called.
+/// fails to load gives the callback nil.
 /// </summary>
 public class TextConfigLoader
 {

@@ -99,6 +99,8 @@ namespace Framework
         {
             LogUtil.Log("SendMsg ID: " + msg.ID + " Length: " + msg.Content.Length);
             streamSocket.SendMsg(msg);
+            if (onSendMsgCallBack != null)
+                onSendMsgCallBack();
         }
 
         public void SendMsg(int id, LuaStringBuffer luaBuffer)
@@ -106,6 +108,8 @@ namespace Framework
             NetMsg msg = NetMsgFactory.CreateNetMsg(id, luaBuffer.buffer, 0);
             LogUtil.Log("SendMsg ID: " + msg.ID + " Length: " + msg.Content.Length);
             streamSocket.SendMsg(msg);
+            if (onSendMsgCallBack != null)
+                onSendMsgCallBack();
         }
 
         public void SendMsg(int id, LuaStringBuffer luaBuffer, int seqNumber)
@@ -113,6 +117,8 @@ namespace Framework
             NetMsg msg = NetMsgFactory.CreateNetMsg(id, luaBuffer.buffer, seqNumber);
             LogUtil.Log("SendMsg ID: " + msg.ID + " Length: " + msg.Content.Length + " SN:" + seqNumber);
             streamSocket.SendMsg(msg);
+            if (onSendMsgCallBack != null)
+                onSendMsgCallBack();
         }
 
         ConnectCallBack connectCallBack = null;
@@ -165,7 +171,8 @@ namespace Framework
         {
             // The handler gets code 0 and the failed socket's send sequence number. Replacing the
             // socket clears the Error state, so this runs once per failure, and a new connect is
-            // needed afterwards.
+            // needed afterwards; the socket is replaced first, so a connect made by the handler
+            // goes to the new one.
             if (streamSocket.State == StreamTcpSocket.SockState.Error)
             {
                 System.Exception exception = streamSocket.Exception;
@@ -174,12 +181,13 @@ namespace Framework
                     LogUtil.LogWarning(exception.ToString());
                 }
                 CloseConnection();
+                int sendSeqNumber = streamSocket.SendSeqNumber;
+                streamSocket = new StreamTcpSocket();
                 if(exceptionHandler != null)
                 {
-                    exceptionHandler(0, streamSocket.SendSeqNumber);
+                    exceptionHandler(0, sendSeqNumber);
                 }
                 LogUtil.LogWarning("Please connect again later");
-                streamSocket = new StreamTcpSocket();
             }
         }
 

@@ -93,8 +93,8 @@ namespace Framework
         }
 
         /// <summary>
-        /// The part before the first slash names the bundle file; sceneFileName is computed but not
-        /// used.
+        /// The part before the first slash names the bundle file; the handler gets the scene's own
+        /// name, sceneFileName.
         /// </summary>
         public void LoadScene(string scenePath, AssetEventHandler handler)
         {
@@ -104,7 +104,7 @@ namespace Framework
             string strFullPath = PublicConst.GetPlatformFolder(scenePaths[0] + PublicConst.STR_SCENE_POSTNAME);
             // Unloads unreferenced assets before the new scene bundle is fetched.
             Resources.UnloadUnusedAssets();
-            LoadAsset(strFullPath, AssetType.Scene, handler, null);
+            LoadAsset(strFullPath, AssetType.Scene, (asset, fileName, paramObjs) => handler(asset, sceneFileName, paramObjs), null);
         }
 
         public void LoadTemplateFile(string fileName, AssetEventHandler handler)
@@ -315,8 +315,8 @@ namespace Framework
         }
 
         /// <summary>
-        /// On error the handlers are never called and the task stays in m_DownTaskList. Later
-        /// requests for the same URL then join it and also wait forever.
+        /// On error the handlers get null and the task leaves m_DownTaskList, so a later request
+        /// for the same URL starts a new download.
         /// </summary>
         IEnumerator LoadAssetCoroutine(DownloadTask task)
         {
@@ -326,6 +326,11 @@ namespace Framework
                 if (task.iWWW.error.Length > 0)
                 {
                     LogUtil.LogError("load asset error " + task.iWWW.error + " " + task.strUrl);
+                    m_DownTaskList.Remove(task);
+                    for (int i = task.requests.Count - 1; i >= 0; --i)
+                    {
+                        task.requests[i].handler(null, task.requests[i].fileName, task.requests[i].paramObjs);
+                    }
                     yield break;
                 }
             }
@@ -418,19 +423,11 @@ namespace Framework
 
         #endregion
 
-        /// <summary>
-        /// Fewer than 3 bytes returns an empty string even if the bytes are valid text, such as
-        /// "ab".
-        /// </summary>
         private string CheckUtf8(byte[] buffer)
         {
-            if (buffer.Length < 3)
-            {
-                return string.Empty;
-            }
             byte[] BOM = { 0xEF, 0xBB, 0xBF };
             // A leading UTF-8 BOM is skipped so text never starts with U+FEFF.
-            if (buffer[0] == BOM[0] && buffer[1] == BOM[1] && buffer[2] == BOM[2])
+            if (buffer.Length >= 3 && buffer[0] == BOM[0] && buffer[1] == BOM[1] && buffer[2] == BOM[2])
             {
                 return new UTF8Encoding(false).GetString(buffer, 3, buffer.Length - 3);
             }

@@ -198,11 +198,11 @@ namespace Framework
 
 		public void CloseConnection()
 		{
-			// Wakes the send thread if it is blocked in WaitOne so it can see the state change and
-			// leave its loop.
+			// Closed first, then wakes the send thread if it is blocked in WaitOne, so it sees the
+			// state change and leaves its loop.
+			state = SockState.Closed;
 			sendMsgEvent.Set();
 			Thread.Sleep(10);
-			state = SockState.Closed;
 			
 			// A socket that never connected is left open and still referenced.
 			if (socket != null && socket.Connected)
@@ -371,25 +371,15 @@ namespace Framework
                     // identifier byte, resynchronising the stream.
                     while (i < NetMsg.HeaderIdentifierBytes.Length)
                     {
-                        num = socket.Receive(buff, i, 1, SocketFlags.None);
-                        if (num == 1)
+                        Receive(buff, i, 1);
+                        if (NetMsg.HeaderIdentifierBytes[i] == buff[i])
                         {
-                            if (NetMsg.HeaderIdentifierBytes[i] == buff[i])
-                            {
-                                ++i;
-                            }
-                            else
-                            {
-                                i = 0;
-                                Debug.LogWarning("StreamTcpSocket receive wrong header ");
-                            }
+                            ++i;
                         }
                         else
                         {
-                            // Receive returning 0 means the peer closed; the loop only stops once
-                            // the state or socket shows disconnected.
-                            if (!IsSocketConnected())
-                                return;
+                            i = 0;
+                            Debug.LogWarning("StreamTcpSocket receive wrong header ");
                         }
                     }
 
@@ -397,7 +387,7 @@ namespace Framework
                     num = 0;
                     while (num < 4)
                     {
-                        num += socket.Receive(buff, num, 4 - num, SocketFlags.None);
+                        num += Receive(buff, num, 4 - num);
                     }
                     int contentLength = NetMsg.ContentLengthBytesToContentLength(buff);
                     // Rejects negative or oversized lengths before allocating the content array.
@@ -410,14 +400,14 @@ namespace Framework
                     num = 0;
                     while (num < 2)
                     {
-                        num += socket.Receive(buff, num, 2 - num, SocketFlags.None);
+                        num += Receive(buff, num, 2 - num);
                     }
                     int msgId = NetMsg.MsgIdBytesToMsgId(buff);
 
                     num = 0;
                     while (num < 4)
                     {
-                        num += socket.Receive(buff, num, 4 - num, SocketFlags.None);
+                        num += Receive(buff, num, 4 - num);
                     }
                     int currRecvSN = NetMsg.SNBytesToSN(buff);
 
@@ -425,7 +415,7 @@ namespace Framework
                     num = 0;
                     while (num < contentLength)
                     {
-                        num += socket.Receive(content, num, contentLength - num, SocketFlags.None);
+                        num += Receive(content, num, contentLength - num);
                     }
 
                     NetMsg msg = new NetMsg(msgId, content, currRecvSN);
@@ -440,6 +430,17 @@ namespace Framework
 				}
 			}
             
+		}
+
+		/// <summary>
+		/// Receive returns 0 only when the peer has closed the connection, which is read as an error.
+		/// </summary>
+		private int Receive(byte[] buff, int offset, int size)
+		{
+			int num = socket.Receive(buff, offset, size, SocketFlags.None);
+			if (num == 0)
+				throw new IOException("StreamTcpSocket connection closed by the server");
+			return num;
 		}
 
 		/// <summary>

@@ -112,14 +112,13 @@ namespace ZenroZa.Game
             isAnalyze_depend = false;
             // 解析需要异步加载的资源
             LuaFunction func = m_GameApp.scriptLua.GetLuaFunction("ParseScene_Analyze_depend");
-            // If the Lua function is missing, the caller's callback is also never invoked.
             if (func != null)
             {
                 func.Call(m_strLoadSceneName);
-                if (m_LoadSceneCallback != null)
-                {
-                    m_LoadSceneCallback.Call();
-                }
+            }
+            if (m_LoadSceneCallback != null)
+            {
+                m_LoadSceneCallback.Call();
             }
         }
 
