@@ -1,33 +1,66 @@
-// Stand-in for UnityEngine's small services (PlayerPrefs, Random, Input, Gyroscope) and its attributes and delegates.
+// Stand-in for UnityEngine's small services (PlayerPrefs in a file, Random, the touch Input, Gyroscope) and its attributes and delegates.
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace UnityEngine
 {
-    // In memory only; PlayerLoop.Reset clears it.
+    // Kept in PlayerPrefs.txt in the persistent folder, one "key<TAB>value" line each: written at each
+    // change, read back at the first use after a start. PlayerLoop.Reset forgets what was read.
     public class PlayerPrefs
     {
-        static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+        static Dictionary<string, int> ints;
+
+        static string FilePath
+        {
+            get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); }
+        }
+
+        static Dictionary<string, int> Ints
+        {
+            get
+            {
+                if (ints == null)
+                {
+                    ints = new Dictionary<string, int>();
+                    if (File.Exists(FilePath))
+                    {
+                        foreach (string line in File.ReadAllLines(FilePath))
+                        {
+                            int tab = line.LastIndexOf('\t');
+                            ints[line.Substring(0, tab)] = int.Parse(line.Substring(tab + 1));
+                        }
+                    }
+                }
+                return ints;
+            }
+        }
 
         public static int GetInt(string key)
         {
             int v;
-            return ints.TryGetValue(key, out v) ? v : 0;
+            return Ints.TryGetValue(key, out v) ? v : 0;
         }
 
         public static bool HasKey(string key)
         {
-            return ints.ContainsKey(key);
+            return Ints.ContainsKey(key);
         }
 
         public static void SetInt(string key, int value)
         {
-            ints[key] = value;
+            Ints[key] = value;
+            List<string> lines = new List<string>();
+            foreach (KeyValuePair<string, int> kv in ints)
+            {
+                lines.Add(kv.Key + "\t" + kv.Value);
+            }
+            File.WriteAllLines(FilePath, lines);
         }
 
         internal static void Reset()
         {
-            ints.Clear();
+            ints = null;
         }
     }
 
@@ -57,26 +90,49 @@ namespace UnityEngine
         }
     }
 
-    // No input device here: the Player's --click goes through UICamera.Notify, so the pointer stays
-    // at the origin, no finger touches the screen and the gyro feels no gravity.
+    // The device's one touch, which the host moves with PlayerLoop.StartTouch. The mouse pointer
+    // follows it and stays where it was let go; the gyro feels no gravity.
     public class Input
     {
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
+        internal static Vector3 s_MousePosition;
+        internal static Touch s_Touch;
+        internal static bool s_Touching;
+
+        public static Vector3 mousePosition { get { return s_MousePosition; } }
+        public static int touchCount { get { return s_Touching ? 1 : 0; } }
         public static Gyroscope gyro { get; } = new Gyroscope();
 
         public static Touch GetTouch(int index)
         {
-            throw new ArgumentOutOfRangeException("index", "Index out of bounds.");
+            if (index < 0 || index >= touchCount)
+            {
+                throw new ArgumentOutOfRangeException("index", "Index out of bounds.");
+            }
+            return s_Touch;
+        }
+
+        internal static void Reset()
+        {
+            s_MousePosition = Vector3.zero;
+            s_Touching = false;
         }
     }
 
+    // Unity's numbers: Began 0, Moved 1, Stationary 2, Ended 3.
     public enum TouchPhase
     {
+        Began,
+        Moved,
+        Stationary,
+        Ended,
     }
 
     public struct Touch
     {
-        public TouchPhase phase { get; }
+        public TouchPhase phase { get; internal set; }
+        public Vector2 position { get; internal set; }
+        // The move since the last frame, in pixels.
+        public Vector2 deltaPosition { get; internal set; }
     }
 
     public class Gyroscope

@@ -16,12 +16,18 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string), MethodInfo> messageCache = new Dictionary<(Type, string), MethodInfo>();
         static readonly Dictionary<string, Type> componentTypes = new Dictionary<string, Type>();
         static string pendingLevel;
+        static int touchStep = -1, touchFrames;
+        static Vector2 touchMove;
 
         // Name given to the last Application.LoadLevel that has been carried out.
         public static string LoadedLevel { get; private set; }
 
         // URL given to the last Application.OpenURL.
         public static string LastOpenedURL { get; internal set; }
+
+        // The object under the host's touch, which stands in for the UI camera's raycast; null when
+        // the touch is on the bare screen.
+        public static GameObject TouchTarget { get; private set; }
 
         public static void Configure(RuntimePlatform platform, string streamingAssetsPath, string resourcesPath, string persistentDataPath)
         {
@@ -33,7 +39,7 @@ namespace UnityEngine
 
         // Destroys every scene object now, DontDestroyOnLoad ones included, WITHOUT sending OnDisable/OnDestroy
         // (the game's state, e.g. its Lua state, may already be gone), and clears the scene, pending
-        // Start/Destroy/LoadLevel, coroutines, Time, PlayerPrefs, Screen and the log callback.
+        // Start/Destroy/LoadLevel, coroutines, Time, PlayerPrefs, Screen, the touch and the log callback.
         // Configure's paths and platform are kept. A test that wants OnDestroy should Destroy and RunFrame first.
         public static void Reset()
         {
@@ -56,16 +62,21 @@ namespace UnityEngine
             Time.Reset();
             PlayerPrefs.Reset();
             Screen.Reset();
+            Input.Reset();
+            touchStep = -1;
+            TouchTarget = null;
             QualitySettings.Reset();
             Random.Reset();
         }
 
-        // One frame: Start (pending), FixedUpdate, Update, engine components, coroutines, LateUpdate,
-        // WaitForEndOfFrame coroutines, then the Destroy calls of the frame and a pending LoadLevel.
+        // One frame: the touch's next step, Start (pending), FixedUpdate, Update, engine components,
+        // coroutines, LateUpdate, OnRenderObject, WaitForEndOfFrame coroutines, then the Destroy calls
+        // of the frame and a pending LoadLevel.
         public static void RunFrame()
         {
             Application.s_MainThread = Environment.CurrentManagedThreadId;
             Time.BeginFrame();
+            StepTouch();
             RunPendingStarts();
             Broadcast("FixedUpdate");
             RunPendingStarts();
@@ -86,6 +97,7 @@ namespace UnityEngine
             RunCoroutines(false);
             RunPendingStarts();
             Broadcast("LateUpdate");
+            Broadcast("OnRenderObject");
             RunCoroutines(true);
             ProcessDestroys();
             if (pendingLevel != null)
@@ -101,6 +113,54 @@ namespace UnityEngine
                 }
                 ProcessDestroys();
             }
+        }
+
+        // The app quits: every object gets OnApplicationQuit.
+        public static void Quit()
+        {
+            Broadcast("OnApplicationQuit");
+        }
+
+        // The input device: a touch goes down on target (null: the bare screen) at the centre of the
+        // screen at the next frame, moves by delta in even steps over the frames after it (or stays
+        // still for them when delta is zero), and goes up at the frame after those.
+        public static void StartTouch(GameObject target, Vector2 delta, int frames)
+        {
+            TouchTarget = target;
+            touchFrames = frames;
+            touchMove = new Vector2(delta.x / frames, delta.y / frames);
+            touchStep = 0;
+            Input.s_MousePosition = new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f);
+        }
+
+        static void StepTouch()
+        {
+            Input.s_Touching = touchStep >= 0;
+            if (touchStep < 0)
+            {
+                TouchTarget = null;
+                return;
+            }
+            Touch touch = new Touch();
+            if (touchStep == 0)
+            {
+                touch.phase = TouchPhase.Began;
+            }
+            else if (touchStep <= touchFrames)
+            {
+                bool still = touchMove.SqrMagnitude() == 0f;
+                touch.phase = still ? TouchPhase.Stationary : TouchPhase.Moved;
+                touch.deltaPosition = touchMove;
+                Input.s_MousePosition = Input.s_MousePosition + touchMove;
+            }
+            else
+            {
+                touch.phase = TouchPhase.Ended;
+                touchStep = -2;
+            }
+            touch.position = new Vector2(Input.s_MousePosition.x, Input.s_MousePosition.y);
+            Input.s_Touch = touch;
+            touchStep++;
         }
 
         public static List<GameObject> GetRootObjects()

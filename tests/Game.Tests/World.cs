@@ -8,8 +8,8 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Starts the game as the Player does: a clean world, "Main" with CGameApp, "UIRoot" with its
-    /// camera, then frames. Everything the engine logs while it runs is kept in Log.
+    /// Starts the game as the Player does: a clean world, "Main Camera", "Main" with CGameApp,
+    /// "UIRoot" with its camera, then frames. Everything the engine logs while it runs is kept in Log.
     /// </summary>
     public class World : IDisposable
     {
@@ -19,13 +19,17 @@ namespace Game.Tests
         readonly StringWriter log = new StringWriter();
         readonly TextWriter consoleOut = Console.Out;
 
-        public World(RuntimePlatform platform = RuntimePlatform.WindowsPlayer, string streamingAssets = null)
+        public World(RuntimePlatform platform = RuntimePlatform.WindowsPlayer, string streamingAssets = null, string persistent = null)
         {
-            Persistent = Directory.CreateTempSubdirectory("game-tests").FullName;
+            Persistent = persistent ?? Directory.CreateTempSubdirectory("game-tests").FullName;
             StreamingAssets = streamingAssets ?? Path.Combine(Root, "Assets", "StreamingAssets");
             PlayerLoop.Reset();
             PlayerLoop.Configure(platform, StreamingAssets, Path.Combine(Root, "Assets", "Resources"), Persistent);
             Console.SetOut(log);
+            GameObject mainCamera = new GameObject("Main Camera");
+            mainCamera.tag = "MainCamera";
+            mainCamera.transform.position = new Vector3(0f, 1f, -10f);
+            mainCamera.AddComponent<Camera>();
             new GameObject("Main").AddComponent<ZenroZa.Game.CGameApp>();
             GameObject uiRoot = new GameObject("UIRoot");
             uiRoot.AddComponent<UIRoot>();

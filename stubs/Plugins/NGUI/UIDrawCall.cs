@@ -8,6 +8,7 @@ public class UIDrawCall : MonoBehaviour
     public enum Clipping
     {
         None,
+        SoftClip,
     }
 
     public int renderQueue = 3000;

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIPanel: keeps depth and the clip offset that scrolling moves; draws nothing.
+// Stand-in for NGUI's UIPanel: keeps depth, the clip region that a view sets and the clip offset that scrolling moves; draws nothing.
 using UnityEngine;
 
 public class UIPanel : MonoBehaviour
@@ -12,6 +12,8 @@ public class UIPanel : MonoBehaviour
     }
 
     public UIDrawCall.Clipping clipping = UIDrawCall.Clipping.None;
+    // Centre x, y and size z, w of a clipping panel's region, before scrolling moves it.
+    public Vector4 baseClipRegion;
     public bool cullWhileDragging;
     public RenderQueue renderQueue = RenderQueue.Automatic;
     public OnClippingMoved onClipMove;
@@ -37,6 +39,10 @@ public class UIPanel : MonoBehaviour
     {
         get
         {
+            if (clipping != UIDrawCall.Clipping.None)
+            {
+                return new Vector4(baseClipRegion.x + mClipOffset.x, baseClipRegion.y + mClipOffset.y, baseClipRegion.z, baseClipRegion.w);
+            }
             float h = Screen.height;
             float w = Screen.width;
             UIRoot root = NGUITools.FindInParents<UIRoot>(gameObject);
@@ -68,6 +74,21 @@ public class UIPanel : MonoBehaviour
                 t.TransformPoint(new Vector3(x1, y0, 0f)),
             };
         }
+    }
+
+    // Whether the widget's rectangle overlaps the clip region; a panel without clipping shows all.
+    internal bool IsVisible(UIWidget w)
+    {
+        if (clipping == UIDrawCall.Clipping.None)
+        {
+            return true;
+        }
+        Vector4 r = finalClipRegion;
+        Vector3[] corners = w.GetLocalCorners();
+        Vector3 a = transform.InverseTransformPoint(w.cachedTransform.TransformPoint(corners[0]));
+        Vector3 b = transform.InverseTransformPoint(w.cachedTransform.TransformPoint(corners[2]));
+        return Mathf.Max(a.x, b.x) > r.x - r.z * 0.5f && Mathf.Min(a.x, b.x) < r.x + r.z * 0.5f &&
+            Mathf.Max(a.y, b.y) > r.y - r.w * 0.5f && Mathf.Min(a.y, b.y) < r.y + r.w * 0.5f;
     }
 
     // The shift that brings the box [min, max] (panel space) inside the clip region: a box that

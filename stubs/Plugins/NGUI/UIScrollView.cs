@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIScrollView: moves its panel and keeps the content inside; no touch dragging.
+// Stand-in for NGUI's UIScrollView: a touch on it drags its content, which runs on after release and is kept inside the panel.
 using UnityEngine;
 
 public class UIScrollView : MonoBehaviour
@@ -23,8 +23,13 @@ public class UIScrollView : MonoBehaviour
     public bool disableDragIfFits;
     public OnDragNotification onDragStarted;
     public OnDragNotification onMomentumMove;
+    public OnDragNotification onDragFinished;
 
     Vector3 mStartPos;
+    bool mPressed;
+    bool mDragStarted;
+    // The last step of the drag, in the view's space; it carries on, dying away, after release.
+    Vector3 mMomentum;
 
     public UIPanel panel
     {
@@ -50,6 +55,76 @@ public class UIScrollView : MonoBehaviour
     void Awake()
     {
         mStartPos = transform.localPosition;
+    }
+
+    // Sent by NGUI's camera for a touch on the scroll view.
+    void OnPress(bool pressed)
+    {
+        mPressed = pressed;
+        if (pressed)
+        {
+            DisableSpring();
+            mMomentum = Vector3.zero;
+            mDragStarted = false;
+            return;
+        }
+        if (dragEffect == DragEffect.None)
+        {
+            mMomentum = Vector3.zero;
+        }
+        if (mDragStarted && onDragFinished != null)
+        {
+            onDragFinished();
+        }
+        if (mMomentum.sqrMagnitude < 0.0001f)
+        {
+            Settle();
+        }
+    }
+
+    // Moves the content with the touch along the view's axis: the delta in pixels, in UI units.
+    void OnDrag(Vector2 delta)
+    {
+        if (!mDragStarted)
+        {
+            mDragStarted = true;
+            if (onDragStarted != null)
+            {
+                onDragStarted();
+            }
+        }
+        UIRoot root = NGUITools.FindInParents<UIRoot>(gameObject);
+        float scale = root != null ? root.pixelSizeAdjustment : 1f;
+        mMomentum = new Vector3(canMoveHorizontally ? delta.x * scale : 0f, canMoveVertically ? delta.y * scale : 0f, 0f);
+        MoveRelative(mMomentum);
+    }
+
+    // After release, the last step goes on, shrinking by e^(-9 dt) a frame; when it dies out the
+    // content is brought back inside the panel.
+    void Update()
+    {
+        if (mPressed || mMomentum.sqrMagnitude < 0.0001f)
+        {
+            return;
+        }
+        mMomentum = mMomentum * (float)System.Math.Exp(-9f * Time.deltaTime);
+        MoveRelative(mMomentum);
+        if (onMomentumMove != null)
+        {
+            onMomentumMove();
+        }
+        if (mMomentum.sqrMagnitude < 0.0001f)
+        {
+            Settle();
+        }
+    }
+
+    void Settle()
+    {
+        if (restrictWithinPanel)
+        {
+            RestrictWithinBounds(dragEffect == DragEffect.None, canMoveHorizontally, canMoveVertically);
+        }
     }
 
     public void MoveRelative(Vector3 relative)

@@ -60,10 +60,14 @@ public class UIWidget : MonoBehaviour
         get { return new Vector4(-0.5f * mWidth, -0.5f * mHeight, 0.5f * mWidth, 0.5f * mHeight); }
     }
 
-    // Panels do not clip here, so a widget is visible unless it is transparent.
+    // Visible unless it is transparent or lies outside its panel's clip region.
     public bool isVisible
     {
-        get { return finalAlpha >= 0.001f; }
+        get
+        {
+            UIPanel panel = NGUITools.FindInParents<UIPanel>(gameObject);
+            return finalAlpha >= 0.001f && (panel == null || panel.IsVisible(this));
+        }
     }
 
     public virtual void OnFill(BetterList<Vector3> verts, BetterList<Vector2> uvs, BetterList<Color32> cols)
