@@ -108,8 +108,6 @@ public static class Program
             Print(root.transform, 0);
         }
         PlayerLoop.Quit();
-        // The engine ends the process when the app quits, whatever threads the game still runs.
-        Environment.Exit(0);
         return 0;
     }
 
