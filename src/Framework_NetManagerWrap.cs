@@ -150,13 +150,10 @@ public class Framework_NetManagerWrap
 	static Framework.NetMsgDispatcher.HandleCallBack GetHandle(System.IntPtr L, int stackPos)
 	{
 		LuaFunction func = LuaScriptMgr.GetLuaFunction(L, stackPos);
-		LuaFunction rawequal = ZenroZa.Game.CGameApp.GetApp().scriptLua.GetLuaFunction("rawequal");
-		for (int i = 0; i < handleFuncs.Count; i++)
+		int index = handleFuncs.IndexOf(func);
+		if (index >= 0)
 		{
-			if (handleFuncs[i].GetLuaState() == func.GetLuaState() && (bool)rawequal.Call(handleFuncs[i], func)[0])
-			{
-				return handles[i];
-			}
+			return handles[index];
 		}
 		Framework.NetMsgDispatcher.HandleCallBack handle = (param0) =>
 		{

@@ -16,6 +16,13 @@ namespace LuaInterface
             this.reference = reference;
         }
 
+        // Two handles are equal when they refer to the same Lua value of the same state, as uLua's are.
+        public override bool Equals(object o)
+        {
+            LuaBase other = o as LuaBase;
+            return other != null && other.owner == owner && owner.RawEqual(reference, other.reference);
+        }
+
         // Finalizers run on another thread: the main thread releases the reference later.
         ~LuaBase()
         {

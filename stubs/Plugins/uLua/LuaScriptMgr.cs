@@ -310,6 +310,15 @@ return M
 
     // ---- references: LuaBase finalizers queue theirs, the main thread drops them
 
+    internal bool RawEqual(int reference, int other)
+    {
+        lua.RawGetInteger(KRegistry.Index, reference);
+        lua.RawGetInteger(KRegistry.Index, other);
+        bool equal = lua.RawEqual(-1, -2);
+        lua.Pop(2);
+        return equal;
+    }
+
     internal void ReleaseRef(int reference)
     {
         deadRefs.Enqueue(reference);
