@@ -194,9 +194,9 @@ public class BattleUnitActorAgentProxy:MonoBehaviour
     bool IsHaveObstacleForwd(RaycastHit hitInfo)
     {
         var unitAgent = hitInfo.transform.GetComponent<BattleUnitActorComponent>();
-        // Only counts when this unit's own obstacle is enabled, which happens only for a stopped
+        // Only counts when the hit unit's obstacle is enabled, which happens only for a stopped
         // type 3 unit.
-        if (unitAgent != null && (unitAgent.SoldierType == 3) && !unitAgent.agnetProxy.isMove && obstacle.enabled)
+        if (unitAgent != null && (unitAgent.SoldierType == 3) && !unitAgent.agnetProxy.isMove && unitAgent.agnetProxy.obstacle.enabled)
         {
             return true;
         }

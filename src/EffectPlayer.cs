@@ -127,10 +127,10 @@ public class EffectPlayer : MonoBehaviour
             BaseWidget.gameObject.activeSelf)
         {
             int queue = BaseWidget.drawCall.renderQueue + BaseWidgetRenderQueueOffset;
-            // This calls ParticlesCtrl directly and leaves m_RenderQueue unchanged, so the
-            // comparison repeats each frame.
+            // SetRenderQueue(int) records the queue, so it is set again only when the widget's
+            // queue changes.
             if (m_RenderQueue != queue)
-                m_particlesCtrl.SetRenderQueue(queue);
+                SetRenderQueue(queue);
         }
             
     }

@@ -39,6 +39,7 @@ public class EffectResoucrceManager
         if (resource == null)
         {
             Debug.LogError("EffectResoucrceManager resource == null" + effectName);
+            m_dicLoadCallBack.Remove(effectName);
             return;
         }
 

@@ -40,11 +40,11 @@ public class ExhibitUnitComponent : MonoBehaviour
             ani.wrapMode = loop ? WrapMode.Loop : WrapMode.Once;
             foreach (AnimationState animationState in ani)
             {
-                // Matched by substring, but Play uses the exact name. Returns false when the
+                // Matched by substring, and the state found is played. Returns false when the
                 // Animation is null or no state name contains the name.
                 if (animationState.name.Contains(name))
                 {
-                    ani.Play(name);
+                    ani.Play(animationState.name);
                     return true;
                 }
             }

@@ -11,6 +11,7 @@ public static class LuaBinder
         ActorIdentifyMgrWrap.Register(L);
         AnimationSysytem_BattleActorAnimationControllerWrap.Register(L);
         AnimationSysytem_BattleActorAnimationStateWrap.Register(L);
+        BattleActorComponentWrap.Register(L);
         BattleActorDebugWrap.Register(L);
         BattleBaseBuildingActorComponetWrap.Register(L);
         BattleEggActorComponetWrap.Register(L);
@@ -21,6 +22,7 @@ public static class LuaBinder
         CallLuaScriptWrap.Register(L);
         CameraFollowWrap.Register(L);
         ClientReportWrap.Register(L);
+        DamageTextEffectControllerWrap.Register(L);
         DamageTextEffectCustomLabalCtrlWrap.Register(L);
         DamageTextEffectUILabelWrap.Register(L);
         EffectPlayerWrap.Register(L);

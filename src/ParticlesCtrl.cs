@@ -77,6 +77,7 @@ public class ParticlesCtrl : MonoBehaviour
 	{
 		foreach (ParticleSystem curPs in particles)
 		{
+			curPs.enableEmission = true;
 			curPs.Play();
 		}
 	}

@@ -100,8 +100,7 @@ public class UIModelExhibition : MonoBehaviour
 		}
 		else
 		{
-            // m_AnimationResource from an earlier call is never cleared, so InstanceModel still
-            // applies it.
+            m_AnimationResource = null;
             Framework.ResourceManager.Instance.LoadPrefabAsset(modelPath, InstanceModel, null);
 		}
 	}

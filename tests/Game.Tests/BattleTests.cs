@@ -1,0 +1,150 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Battle actors, damage numbers, effects and the model exhibition, from Lua, with views shown
+    /// through UIManger and prefabs loaded from bundles.
+    /// </summary>
+    public class BattleTests
+    {
+        // The game started with this Lua, and these files (path, content): "Windows/..." are
+        // bundles in StreamingAssets, the rest go to a copy of Resources.
+        static World Start(string lua, params string[] files)
+        {
+            string assets = World.WithScript(lua);
+            string resources = Directory.CreateTempSubdirectory("game-resources").FullName;
+            string shipped = Path.Combine(World.Root, "Assets", "Resources");
+            foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+            {
+                Write(Path.Combine(resources, Path.GetRelativePath(shipped, file)), File.ReadAllText(file));
+            }
+            for (int i = 0; i < files.Length; i += 2)
+            {
+                Write(Path.Combine(files[i].StartsWith("Windows/") ? assets : resources, files[i]), files[i + 1]);
+            }
+            World world = new World(RuntimePlatform.WindowsPlayer, assets, resources);
+            world.RunUntil(() => world.Log.Contains("Lua loaded"));
+            return world;
+        }
+
+        static void Write(string path, string content)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, content);
+        }
+
+        // Shows the view UI/<name>, whose Lua Update runs update each frame, and keeps its object
+        // in root.
+        static string Show(string name, string lua, string update = "")
+        {
+            return "function " + name + "GetUIType() return 1 end\n"
+                + "function " + name + "Update(dt) " + update + " end\n"
+                + "root = UIManger.Instance:ShowUIWindow('" + name + "').UIobj\n"
+                + "function Find(child, type) return CallLuaScript.Instance:GetComponentInChildren(ExtensionTool.FindGoChild(root, child), type) end\n"
+                + lua;
+        }
+
+        [Fact]
+        public void UnitsWithIdsAndDelegatesFromLuaGetRangeEvents()
+        {
+            using (World world = Start(Show("Battle", @"
+                    for id, name in ipairs({'TankA', 'TankB'}) do
+                        local unit = Find(name, 'BattleUnitActorComponent')
+                        unit.actorId = id
+                        unit.onEnterAlertCollision = function(self, other) LogUtil.Log('enter ' .. self .. ' ' .. other) end
+                        unit.onExitAlertCollision = function(self, other) LogUtil.Log('exit ' .. self .. ' ' .. other) end
+                        unit:AddIdentifyRange(1, 10, 5)
+                    end", "ActorIdentifyMgr.Singleton():Update()"),
+                "UI/Battle.prefab", "Battle: UIPanel\n  TankA: BattleUnitActorComponent\n  TankB: BattleUnitActorComponent\n    .Transform.localPosition = 30, 0, 0\n"))
+            {
+                Transform tankB = GameObject.Find("UIRoot/Battle/TankB").transform;
+                world.RunFrames(2);
+                Assert.DoesNotContain("enter 1 2", world.Log);
+                tankB.localPosition = new Vector3(8, 0, 0);
+                world.RunFrames(2);
+                // Each unit is its own actor: neither replaced the other.
+                Assert.Contains("enter 1 2", world.Log);
+                Assert.Contains("enter 2 1", world.Log);
+                tankB.localPosition = new Vector3(30, 0, 0);
+                world.RunFrames(2);
+                Assert.Contains("exit 1 2", world.Log);
+                Assert.Contains("exit 2 1", world.Log);
+                Assert.DoesNotContain("[Error]", world.Log);
+            }
+        }
+
+        [Fact]
+        public void PlayTextFromLuaShowsTheNumberAndCallsBack()
+        {
+            using (World world = Start(Show("Damage", @"
+                    Find('Text', 'DamageTextEffectCustomLabalCtrl'):PlayText(1, 2, 3, 123, 'hit', function(p) LogUtil.Log('text done ' .. p) end)"),
+                "UI/Damage.prefab", "Damage: UIPanel\n  Text: DamageTextEffectCustomLabalCtrl\n    label: UILabel TweenPosition TweenScale TweenAlpha\n"))
+            {
+                Assert.Equal("123", GameObject.Find("UIRoot/Damage/Text/label").GetComponent<UILabel>().text);
+                world.RunUntil(() => world.Log.Contains("text done hit"));
+            }
+        }
+
+        // A failed load reaches EffectResoucrceManager only once ResourceManager calls its
+        // handlers with null (issue 8).
+        [Fact(Skip = "waits on issue 8")]
+        public void AnEffectWhoseFirstLoadFailedIsCreatedOnceItsFileExists()
+        {
+            using (World world = Start(Show("Late", @"
+                    player = Find('Host', 'EffectPlayer')
+                    player:CreateEffectWithName('LateBoom')"),
+                "UI/Late.prefab", "Late: UIPanel\n  Host: EffectPlayer\n"))
+            {
+                world.RunUntil(() => world.Log.Contains("load asset error"));
+                world.RunFrames(1);
+                Write(Path.Combine(world.StreamingAssets, "Windows", "LateBoom.assetbundle"), "LateBoom: ParticleSystem ParticleSystemRenderer\n");
+                world.Lua("player:CreateEffectWithName('LateBoom')");
+                world.RunUntil(() => GameObject.Find("UIRoot/Late/Host/LateBoom(Clone)") != null);
+            }
+        }
+
+        [Fact]
+        public void ParticlesPlayedAfterStopEmitAgain()
+        {
+            using (World world = Start(Show("Sparks", @"
+                    local fire = Find('Fire', 'ParticlesCtrl')
+                    fire:Stop()
+                    fire:Play()"),
+                "UI/Sparks.prefab", "Sparks: UIPanel\n  Fire: ParticlesCtrl\n    p: ParticleSystem ParticleSystemRenderer\n"))
+            {
+                ParticleSystem particles = GameObject.Find("UIRoot/Sparks/Fire/p").GetComponent<ParticleSystem>();
+                Assert.True(particles.isPlaying);
+                Assert.True(particles.enableEmission);
+            }
+        }
+
+        [Fact]
+        public void TheExhibitionPlaysStandAndTheNextModelKeepsItsOwnAnimation()
+        {
+            using (World world = Start(Show("Exhibit", @"
+                    stage = Find('Stage', 'UIModelExhibition')
+                    stage:CreateModel('Models/Tank', 'Models/TankAnim', 2)"),
+                "UI/Exhibit.prefab", "Exhibit: UIPanel\n  Stage: UIModelExhibition\n",
+                "Clips/Stand.anim", "",
+                "Clips/Jeep_Stand.anim", "",
+                "Windows/Models/Tank.assetbundle", "Tank: Animation\n",
+                "Windows/Models/TankAnim.assetbundle", "TankAnim: Animation\n  .Animation.clips = Clips/Stand\n",
+                "Windows/Models/Jeep.assetbundle", "Jeep: Animation ExhibitUnitComponent\n  .Animation.clips = Clips/Jeep_Stand\n"))
+            {
+                world.RunUntil(() => GameObject.Find("UIRoot/Exhibit/Stage/Tank(Clone)") != null);
+                Assert.True(GameObject.Find("UIRoot/Exhibit/Stage/Tank(Clone)").GetComponent<Animation>().IsPlaying("Stand"));
+
+                world.Lua("stage:CreateModel('Models/Jeep', '-1', 2)");
+                world.RunUntil(() => GameObject.Find("UIRoot/Exhibit/Stage/Jeep(Clone)") != null);
+                Animation jeep = GameObject.Find("UIRoot/Exhibit/Stage/Jeep(Clone)").GetComponent<Animation>();
+                Assert.Null(jeep.GetClip("Stand"));
+                // ExhibitUnitComponent plays the state whose name holds "Stand".
+                Assert.True(jeep.IsPlaying("Jeep_Stand"));
+                Assert.Null(GameObject.Find("UIRoot/Exhibit/Stage/Tank(Clone)"));
+            }
+        }
+    }
+}
