@@ -90,7 +90,7 @@ namespace Game.Tests
 
         // A failed load reaches EffectResoucrceManager only once ResourceManager calls its
         // handlers with null (issue 8).
-        [Fact(Skip = "waits on issue 8")]
+        [Fact]
         public void AnEffectWhoseFirstLoadFailedIsCreatedOnceItsFileExists()
         {
             using (World world = Start(Show("Late", @"
