@@ -229,8 +229,11 @@ namespace UnityEngine
         public int[] triangles { get; set; } = new int[0];
     }
 
+    // Reading mesh gives the filter a mesh of its own, made on first use.
     public class MeshFilter : Component
     {
-        public Mesh mesh { get; }
+        Mesh m_Mesh;
+
+        public Mesh mesh { get { return m_Mesh ?? (m_Mesh = new Mesh()); } }
     }
 }
