@@ -92,6 +92,13 @@ public class DeviceProperty : Singleton<DeviceProperty>
         deviceInfo.systemMemorySize = SystemInfo.systemMemorySize;
         deviceInfo.processorCount = SystemInfo.processorCount;
         deviceInfo.graphicsDeviceName = SystemInfo.graphicsDeviceName;
+        // The device-info plug-in is Android's: elsewhere the CPU stays unknown, which the table
+        // rates LOW, after the model and Apple rules.
+        deviceInfo.cpu_name = string.Empty;
+        if (Application.platform != RuntimePlatform.Android)
+        {
+            return;
+        }
         using (var plugin = new AndroidJavaClass("com.melvotix.deviceinfo.DeviceInfo"))
         {
             // The plugin returns the maximum frequency as text. It is divided by 1,000,000 and

@@ -7,7 +7,8 @@ namespace ZenroZa.Game
 {
     /// <summary>
     /// The game's entry component, on the first scene's "Main" object. It runs the start chain,
-    /// then loads the Lua scripts, and each frame it pumps the scene loader and the debug info.
+    /// then rates the device and loads the Lua scripts, and each frame it pumps the scene loader
+    /// and the debug info.
     /// </summary>
     public class CGameApp : MonoBehaviour
     {
@@ -91,6 +92,9 @@ namespace ZenroZa.Game
         void OnStartProcessComplete()
         {
             UIDebugInfo.isOn = isOpenDebug;
+            // Rated, or read back from the saved level, before Lua can read DeviceLevel. After the
+            // start chain, whose unpacking first empties the persistent folder.
+            DeviceProperty.getInstance().StartInitDevecieInfo();
             mLuaLoader = new LuaLoader();
             mLuaLoader.LoadLua(OnLuaLoaded);
             scriptLua = mLuaLoader.LuaScriptMgr;

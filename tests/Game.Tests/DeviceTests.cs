@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class DeviceTests
+    {
+        /// <summary>
+        /// A copy of the shipped Resources with these files (path, text) added or replaced.
+        /// </summary>
+        public static string ResourcesWith(params string[] pathsAndTexts)
+        {
+            string target = Directory.CreateTempSubdirectory("game-resources").FullName;
+            string source = Path.Combine(World.Root, "Assets", "Resources");
+            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(target, Path.GetRelativePath(source, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            for (int i = 0; i < pathsAndTexts.Length; i += 2)
+            {
+                string file = Path.Combine(target, pathsAndTexts[i]);
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, pathsAndTexts[i + 1]);
+            }
+            return target;
+        }
+
+        [Fact]
+        public void AnAndroidDeviceIsRatedFromTheCpuListAndScreenThenTheSavedLevelIsUsed()
+        {
+            // The device-info stand-in answers msm8953 at 2.0 GHz: the 1.8 entry is the nearest
+            // below it. A 2560x1440 screen rates HIGH, so that entry's third level.
+            string resources = ResourcesWith("Config/cpuList.json",
+                "{\"cpuList\": [{\"CPUID\": \"msm8953\", \"cpu_freq\": \"1.8\", \"levelList\": [0, 0, 1]}], \"modelInfoList\": []}");
+            string persistent = Directory.CreateTempSubdirectory("game-tests").FullName;
+            using (World world = new World(RuntimePlatform.Android, resources: resources, persistent: persistent))
+            {
+                Screen.SetResolution(2560, 1440, true);
+                world.RunUntil(() => world.Log.Contains("entry lua"));
+                Assert.Equal((double)DevicePropertyLevel.NORMAL, world.Lua("return ZenroZa.Game.CGameApp.GetApp().DeviceLevel"));
+                Assert.Equal("msm8953", DeviceProperty.getInstance().deviceInfo.cpu_name);
+                // A NORMAL device above 1920x1080 is lowered to 1280 wide.
+                Assert.Equal(1280, Screen.width);
+                Assert.Equal(720, Screen.height);
+            }
+            DeviceProperty.getInstance().Level = DevicePropertyLevel.HIGH;
+            using (World world = new World(RuntimePlatform.Android, resources: resources, persistent: persistent))
+            {
+                // Rated again, this screen would give LOW.
+                world.RunUntil(() => world.Log.Contains("entry lua"));
+                Assert.Equal((double)DevicePropertyLevel.NORMAL, world.Lua("return ZenroZa.Game.CGameApp.GetApp().DeviceLevel"));
+                Assert.DoesNotContain("msm8953", world.Log);
+            }
+        }
+
+        [Fact]
+        public void OffAndroidThereIsNoPluginAndTheUnknownCpuRatesLow()
+        {
+            using (World world = new World())
+            {
+                world.RunUntil(() => world.Log.Contains("entry lua"));
+                Assert.Equal(DevicePropertyLevel.LOW, DeviceProperty.getInstance().Level);
+                Assert.Equal(string.Empty, DeviceProperty.getInstance().deviceInfo.cpu_name);
+            }
+        }
+    }
+}
