@@ -2,6 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.IO;
+using System.Net;
+using System.Threading.Tasks;
 using ZenroZa.Game;
 
 /// <summary>
@@ -88,24 +90,44 @@ public class ResFileUpdater : MonoBehaviour, IAppStartProcess
         for (int i = 0; i < files.Length; i++)
         {
             string file = files[i];
-            www = new WWW(resourcesUrl + "/" + file);
-            yield return www;
-            if (string.IsNullOrEmpty(www.error))
+            string url = resourcesUrl + "/" + file;
+            Task download = Task.Run(() => Download(url, Path.Combine(Application.persistentDataPath, file)));
+            while (!download.IsCompleted)
             {
-                string outFile = Path.Combine(Application.persistentDataPath, file);
-                Directory.CreateDirectory(Path.GetDirectoryName(outFile));
-                File.WriteAllBytes(outFile, www.bytes);
+                yield return null;
             }
-            else
+            if (download.IsFaulted)
             {
-                Debug.LogError(www.error + " " + file);
+                Debug.LogError(download.Exception.InnerException.Message + " " + file);
             }
-            www.Dispose();
 
             SimpleLoading.GetInstance().SetProgress((float)(i + 1) / files.Length);
         }
 
         Complete();
+    }
+
+    /// <summary>
+    /// Reads the response stream into the state's buffer and writes the buffer to its file, off
+    /// the frame loop. The file is opened only once the server has answered, so a file that the
+    /// server does not have leaves the one already there.
+    /// </summary>
+    private static void Download(string url, string outFile)
+    {
+        HttpWebResponse response = (HttpWebResponse)WebRequest.Create(url).GetResponse();
+        Directory.CreateDirectory(Path.GetDirectoryName(outFile));
+        WebReqState state = new WebReqState(outFile);
+        state.WebResponse = response;
+        state.OrginalStream = response.GetResponseStream();
+        using (state.fs)
+        using (state.WebResponse)
+        {
+            int read;
+            while ((read = state.OrginalStream.Read(state.Buffer, 0, WebReqState.BufferSize)) > 0)
+            {
+                state.fs.Write(state.Buffer, 0, read);
+            }
+        }
     }
 
     /// <summary>
