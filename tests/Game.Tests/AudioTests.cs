@@ -11,7 +11,7 @@ namespace Game.Tests
     {
         static World Started()
         {
-            World world = new World(resources: DeviceTests.ResourcesWith("Sounds/Boom.wav", "1", "Sounds/Track1.ogg", "1.5", "Sounds/Track2.ogg", "2"));
+            World world = new World(resources: World.ResourcesWith("Sounds/Boom.wav", "1", "Sounds/Track1.ogg", "1.5", "Sounds/Track2.ogg", "2"));
             world.RunUntil(() => world.Log.Contains("entry lua"));
             world.Lua("audio = Framework.AudioManager.GetInstance");
             return world;

@@ -15,25 +15,14 @@ namespace Game.Tests
         static World Start(string lua, params string[] files)
         {
             string assets = World.WithScript(lua);
-            string resources = Directory.CreateTempSubdirectory("game-resources").FullName;
-            string shipped = Path.Combine(World.Root, "Assets", "Resources");
-            foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
-            {
-                Write(Path.Combine(resources, Path.GetRelativePath(shipped, file)), File.ReadAllText(file));
-            }
+            string resources = World.ResourcesWith();
             for (int i = 0; i < files.Length; i += 2)
             {
-                Write(Path.Combine(files[i].StartsWith("Windows/") ? assets : resources, files[i]), files[i + 1]);
+                World.Write(Path.Combine(files[i].StartsWith("Windows/") ? assets : resources, files[i]), files[i + 1]);
             }
             World world = new World(RuntimePlatform.WindowsPlayer, assets, resources);
             world.RunUntil(() => world.Log.Contains("Lua loaded"));
             return world;
-        }
-
-        static void Write(string path, string content)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, content);
         }
 
         // Shows the view UI/<name>, whose Lua Update runs update each frame, and keeps its object
@@ -100,7 +89,7 @@ namespace Game.Tests
             {
                 world.RunUntil(() => world.Log.Contains("load asset error"));
                 world.RunFrames(1);
-                Write(Path.Combine(world.StreamingAssets, "Windows", "LateBoom.assetbundle"), "LateBoom: ParticleSystem ParticleSystemRenderer\n");
+                World.Write(Path.Combine(world.StreamingAssets, "Windows", "LateBoom.assetbundle"), "LateBoom: ParticleSystem ParticleSystemRenderer\n");
                 world.Lua("player:CreateEffectWithName('LateBoom')");
                 world.RunUntil(() => GameObject.Find("UIRoot/Late/Host/LateBoom(Clone)") != null);
             }

@@ -7,34 +7,12 @@ namespace Game.Tests
 {
     public class DeviceTests
     {
-        /// <summary>
-        /// A copy of the shipped Resources with these files (path, text) added or replaced.
-        /// </summary>
-        public static string ResourcesWith(params string[] pathsAndTexts)
-        {
-            string target = Directory.CreateTempSubdirectory("game-resources").FullName;
-            string source = Path.Combine(World.Root, "Assets", "Resources");
-            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
-            {
-                string copy = Path.Combine(target, Path.GetRelativePath(source, file));
-                Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                File.Copy(file, copy);
-            }
-            for (int i = 0; i < pathsAndTexts.Length; i += 2)
-            {
-                string file = Path.Combine(target, pathsAndTexts[i]);
-                Directory.CreateDirectory(Path.GetDirectoryName(file));
-                File.WriteAllText(file, pathsAndTexts[i + 1]);
-            }
-            return target;
-        }
-
         [Fact]
         public void AnAndroidDeviceIsRatedFromTheCpuListAndScreenThenTheSavedLevelIsUsed()
         {
             // The device-info stand-in answers msm8953 at 2.0 GHz: the 1.8 entry is the nearest
             // below it. A 2560x1440 screen rates HIGH, so that entry's third level.
-            string resources = ResourcesWith("Config/cpuList.json",
+            string resources = World.ResourcesWith("Config/cpuList.json",
                 "{\"cpuList\": [{\"CPUID\": \"msm8953\", \"cpu_freq\": \"1.8\", \"levelList\": [0, 0, 1]}], \"modelInfoList\": []}");
             string persistent = Directory.CreateTempSubdirectory("game-tests").FullName;
             using (World world = new World(RuntimePlatform.Android, resources: resources, persistent: persistent))

@@ -84,22 +84,5 @@ namespace Game.Tests
                 Assert.Equal(-10f, camera.position.z, 2);
             }
         }
-
-        [Fact]
-        public void ASavedLevelIsReadBackAtTheNextStart()
-        {
-            string persistent = Directory.CreateTempSubdirectory("game-tests").FullName;
-            using (new World(persistent: persistent))
-            {
-                DeviceProperty.getInstance().SetLevel((int)DevicePropertyLevel.LOW);
-            }
-            using (new World(persistent: persistent))
-            {
-                DeviceProperty device = DeviceProperty.getInstance();
-                device.Level = DevicePropertyLevel.HIGH;
-                device.StartInitDevecieInfo();
-                Assert.Equal(DevicePropertyLevel.LOW, device.Level);
-            }
-        }
     }
 }

@@ -59,19 +59,11 @@ namespace Game.Tests
         // A copy of the shipped Resources with the windows' views added.
         static World Start()
         {
-            string resources = Directory.CreateTempSubdirectory("game-resources").FullName;
-            string shipped = Path.Combine(World.Root, "Assets", "Resources");
-            foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
-            {
-                string copy = Path.Combine(resources, Path.GetRelativePath(shipped, file));
-                Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                File.Copy(file, copy);
-            }
+            string resources = World.ResourcesWith("UI/UI_Shop.prefab", ShopView);
             foreach (string name in new[] { "UI_A", "UI_B", "UI_Full", "UI_Dialog" })
             {
                 File.WriteAllText(Path.Combine(resources, "UI", name + ".prefab"), name + ": UIPanel\n");
             }
-            File.WriteAllText(Path.Combine(resources, "UI", "UI_Shop.prefab"), ShopView);
             World world = new World(RuntimePlatform.WindowsPlayer, World.WithScript(Prelude), resources);
             world.RunUntil(() => world.Log.Contains("Lua loaded"));
             return world;

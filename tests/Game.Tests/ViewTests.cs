@@ -6,19 +6,6 @@ namespace Game.Tests
 {
     public class ViewTests
     {
-        // A Resources folder with these files (path, content).
-        static string ResourcesWith(params string[] files)
-        {
-            string root = Directory.CreateTempSubdirectory("game-resources").FullName;
-            for (int i = 0; i < files.Length; i += 2)
-            {
-                string file = Path.Combine(root, files[i]);
-                Directory.CreateDirectory(Path.GetDirectoryName(file));
-                File.WriteAllText(file, files[i + 1]);
-            }
-            return root;
-        }
-
         [Fact]
         public void TheDebugConsoleShowsTheLinesItCatches()
         {
@@ -40,7 +27,7 @@ namespace Game.Tests
         [Fact]
         public void AViewSetsNumbersEnumsReferencesAndAssets()
         {
-            string resources = ResourcesWith(
+            string resources = World.ResourcesWith(
                 "Views/Tabs.prefab", string.Join("\n",
                     "Tabs: TabSelectMarkAnimation ModelTextureManager SkinnedMeshRenderer",
                     "  .TabSelectMarkAnimation.TabBtnList = A, B",
@@ -79,7 +66,7 @@ namespace Game.Tests
         [Fact]
         public void AnAnimationPlaysAListedClipForItsLength()
         {
-            string resources = ResourcesWith(
+            string resources = World.ResourcesWith(
                 "Units/Tank.prefab", "Tank: Animation\n  .Animation.clips = Clips/Stand, Clips/Fire\n",
                 "Clips/Stand.anim", "",
                 "Clips/Fire.anim", "0.5");

@@ -73,8 +73,32 @@ namespace Game.Tests
         /// </summary>
         public static string CopyStreamingAssets()
         {
-            string target = Directory.CreateTempSubdirectory("game-assets").FullName;
-            string source = Path.Combine(Root, "Assets", "StreamingAssets");
+            return Copy("StreamingAssets");
+        }
+
+        /// <summary>
+        /// A copy of the shipped Resources with these files (path, text) added or replaced.
+        /// </summary>
+        public static string ResourcesWith(params string[] pathsAndTexts)
+        {
+            string target = Copy("Resources");
+            for (int i = 0; i < pathsAndTexts.Length; i += 2)
+            {
+                Write(Path.Combine(target, pathsAndTexts[i]), pathsAndTexts[i + 1]);
+            }
+            return target;
+        }
+
+        public static void Write(string path, string text)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+        }
+
+        static string Copy(string folder)
+        {
+            string target = Directory.CreateTempSubdirectory("game-" + folder).FullName;
+            string source = Path.Combine(Root, "Assets", folder);
             foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
             {
                 string copy = Path.Combine(target, Path.GetRelativePath(source, file));
