@@ -256,8 +256,8 @@ public class TouchManagerWrap
 		TouchManager obj = (TouchManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "TouchManager");
 		UnityEngine.GameObject arg0 = (UnityEngine.GameObject)LuaScriptMgr.GetUnityObject(L, 2, typeof(UnityEngine.GameObject));
 		System.Action<TouchEvent> arg1 = null;
-		// A Lua function gets wrapped in a C# closure. Any other value must already be an
-		// Action<TouchEvent> delegate.
+		// A Lua function gets the delegate that GetHandle made for it. Any other value must
+		// already be an Action<TouchEvent> delegate.
 		LuaTypes funcType1 = LuaDLL.lua_type(L, 3);
 
 		if (funcType1 != LuaTypes.LUA_TFUNCTION)
@@ -266,18 +266,7 @@ public class TouchManagerWrap
 		}
 		else
 		{
-			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
-			arg1 = (param0) =>
-			{
-				// BeginPCall returns the stack top and EndPCall restores it, so every callback
-				// leaves the stack as it found it. The 1 is the argument count: the event alone.
-				int top = func.BeginPCall();
-				// The closure pushes onto the L captured at registration, not onto the state
-				// active when the event fires.
-				LuaScriptMgr.PushObject(L, param0);
-				func.PCall(top, 1);
-				func.EndPCall(top);
-			};
+			arg1 = GetHandle(L, 3).Invoke;
 		}
 
 		// The touch type is read from the fourth slot, after self, object and callback.
@@ -289,13 +278,46 @@ public class TouchManagerWrap
 	
 
 
+	static System.Collections.Generic.List<LuaFunction> handleFuncs = new System.Collections.Generic.List<LuaFunction>();
+	static System.Collections.Generic.List<System.Action<TouchEventBase>> handles = new System.Collections.Generic.List<System.Action<TouchEventBase>>();
+
+	/// <summary>
+	/// The one delegate that hands events to the Lua function at stackPos, made on its first use,
+	/// so that each Remove call removes the delegate that was added for that function. It takes
+	/// the event as TouchEventBase, so touch and gesture events share this callback shape; an
+	/// object listener is its Invoke, and two delegates on the same method of the same object are
+	/// equal.
+	/// </summary>
+	static System.Action<TouchEventBase> GetHandle(IntPtr L, int stackPos)
+	{
+		LuaFunction func = LuaScriptMgr.GetLuaFunction(L, stackPos);
+		int index = handleFuncs.IndexOf(func);
+		if (index >= 0)
+		{
+			return handles[index];
+		}
+		System.Action<TouchEventBase> handle = (param0) =>
+		{
+			// BeginPCall returns the stack top and EndPCall restores it, so every callback
+			// leaves the stack as it found it. The 1 is the argument count: the event alone.
+			int top = func.BeginPCall();
+			// The closure pushes onto the L captured at registration, not onto the state
+			// active when the event fires.
+			LuaScriptMgr.PushObject(L, param0);
+			func.PCall(top, 1);
+			func.EndPCall(top);
+		};
+		handleFuncs.Add(func);
+		handles.Add(handle);
+		return handle;
+	}
+
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int RemoveObjectListener(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 4);
 		TouchManager obj = (TouchManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "TouchManager");
 		UnityEngine.GameObject arg0 = (UnityEngine.GameObject)LuaScriptMgr.GetUnityObject(L, 2, typeof(UnityEngine.GameObject));
-		// Each call wraps a Lua function in a new closure.
 		System.Action<TouchEvent> arg1 = null;
 		LuaTypes funcType1 = LuaDLL.lua_type(L, 3);
 
@@ -305,14 +327,7 @@ public class TouchManagerWrap
 		}
 		else
 		{
-			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
-			arg1 = (param0) =>
-			{
-				int top = func.BeginPCall();
-				LuaScriptMgr.PushObject(L, param0);
-				func.PCall(top, 1);
-				func.EndPCall(top);
-			};
+			arg1 = GetHandle(L, 3).Invoke;
 		}
 
 		E_TouchType arg2 = (E_TouchType)(int)LuaScriptMgr.GetNetObject(L, 4, typeof(E_TouchType));
@@ -338,16 +353,7 @@ public class TouchManagerWrap
 		}
 		else
 		{
-			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
-			// The observer receives the event as TouchEventBase, so touch and gesture events share
-			// this callback shape.
-			arg0 = (param0) =>
-			{
-				int top = func.BeginPCall();
-				LuaScriptMgr.PushObject(L, param0);
-				func.PCall(top, 1);
-				func.EndPCall(top);
-			};
+			arg0 = GetHandle(L, 2);
 		}
 
 		obj.AddTouchEventObserver(arg0);
@@ -371,14 +377,7 @@ public class TouchManagerWrap
 		}
 		else
 		{
-			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
-			arg0 = (param0) =>
-			{
-				int top = func.BeginPCall();
-				LuaScriptMgr.PushObject(L, param0);
-				func.PCall(top, 1);
-				func.EndPCall(top);
-			};
+			arg0 = GetHandle(L, 2);
 		}
 
 		obj.RemoveTouchEventObserver(arg0);
@@ -402,14 +401,7 @@ public class TouchManagerWrap
 		}
 		else
 		{
-			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
-			arg0 = (param0) =>
-			{
-				int top = func.BeginPCall();
-				LuaScriptMgr.PushObject(L, param0);
-				func.PCall(top, 1);
-				func.EndPCall(top);
-			};
+			arg0 = GetHandle(L, 2);
 		}
 
 		obj.AddGestureEventObserver(arg0);
@@ -433,14 +425,7 @@ public class TouchManagerWrap
 		}
 		else
 		{
-			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
-			arg0 = (param0) =>
-			{
-				int top = func.BeginPCall();
-				LuaScriptMgr.PushObject(L, param0);
-				func.PCall(top, 1);
-				func.EndPCall(top);
-			};
+			arg0 = GetHandle(L, 2);
 		}
 
 		obj.RemoveGestureEventObserver(arg0);

@@ -79,9 +79,9 @@ public class UIDragView : MonoBehaviour
             {
                 return;
             }
-            // Keeps the container between x = 0 and -(Count - 1) * CellWidth; a move that would
-            // leave that range is dropped for this frame.
-            if (mTrans.localPosition.x + pos.x > 0 || mTrans.localPosition.x + pos.x < -(Count - 1) * CellWidth)
+            // Keeps the container between x = -CellWidth and -Count * CellWidth, where Init places
+            // pages 1 to Count; a move that would leave that range is dropped for this frame.
+            if (mTrans.localPosition.x + pos.x > -CellWidth || mTrans.localPosition.x + pos.x < -Count * CellWidth)
             {
                 return;
             }

@@ -416,7 +416,12 @@ public class UIDynamicGrid : UIGrid{
             }
         }
         UpdateAll();
+        // The base lays the cells out maxPerLine to a line; the pool's lines are createCols
+        // (createRows) long.
+        int perLine = maxPerLine;
+        maxPerLine = arrangement == Arrangement.Horizontal ? createCols : createRows;
         base.Reposition();
+        maxPerLine = perLine;
         if (mScroll != null)
         {
             mScroll.ResetPosition();
@@ -602,15 +607,15 @@ public class UIDynamicGrid : UIGrid{
 	/// <param name="col">Col.</param>
 	private int GetIndex(int row, int col)
 	{
-		// Uses the pool's size, not the logical cols or rows, as the stride. With 6 created
-		// columns, row 2 column 3 gives 15.
+		// The stride is the line length, the logical cols or rows. With 8 columns, row 2 column
+		// 3 gives 19.
 		if (arrangement == Arrangement.Horizontal)
         {
-			return row * createCols + col;
+			return row * cols + col;
 		}
 		else
         {
-			return col * createRows + row;
+			return col * rows + row;
 		}
 	}
 	/// <summary>
@@ -622,11 +627,11 @@ public class UIDynamicGrid : UIGrid{
 	{
 		if (arrangement == Arrangement.Horizontal)
         {
-			return Mathf.FloorToInt(index / createCols);
+			return Mathf.FloorToInt(index / cols);
 		}
 		else
         {
-			return index % createRows;
+			return index % rows;
 		}
 	}
 	/// <summary>
@@ -638,11 +643,11 @@ public class UIDynamicGrid : UIGrid{
 	{
 		if (arrangement == Arrangement.Horizontal)
         {
-			return index % createCols;
+			return index % cols;
 		}
 		else
         {
-			return Mathf.FloorToInt(index / createRows);
+			return Mathf.FloorToInt(index / rows);
 		}
 	}
 

@@ -27,6 +27,7 @@ public class UIScrollGallery : MonoBehaviour
 	
     public void RepositionChild()
     {
+        OnRepositionChild();
     }
 
     public void RegisterDragStartCallBack(LuaFunction callback)

@@ -137,7 +137,7 @@ public class UIScrollViewEx : MonoBehaviour
 		{
 			// Vertical scrolling drives the same two markers: the left one from the lower bound
 			// and the right one from the upper.
-			if (b.min.y < clipRegion.y - hh) LeftScrollMark.gameObject.SetActive(false);
+			if (b.min.y > clipRegion.y - hh) LeftScrollMark.gameObject.SetActive(false);
 			if (b.max.y < clipRegion.y + hh) RightScrolMark.gameObject.SetActive(false);
 		}
 	}
