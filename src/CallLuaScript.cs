@@ -56,7 +56,7 @@ public class CallLuaScript : MonoBehaviour
             {
                 if (callbackObj.Length > 1 && callbackObj[1] != null)
                 {
-                    if (resource.GetType() == typeof(UnityEngine.AssetBundle))
+                    if (resource is UnityEngine.AssetBundle)
                     {
                         func.Call(((UnityEngine.AssetBundle)resource).mainAsset, callbackObj[1]);
                     }
@@ -67,7 +67,7 @@ public class CallLuaScript : MonoBehaviour
                 }
                 else
                 {
-                    if (resource.GetType() == typeof(UnityEngine.AssetBundle))
+                    if (resource is UnityEngine.AssetBundle)
                     {
                         func.Call(((UnityEngine.AssetBundle)resource).mainAsset);
                     }

@@ -26,13 +26,14 @@ function answer(asset, module) answers[#answers + 1] = module .. ' ' .. tostring
 function request(module) app:SetDefaultModuleAvatar('Ava/Late', module, answer, 'Ava/Late', answer) end
 request('first')");
                 world.RunUntil(() => Convert.ToInt32(world.Lua("return #answers")) == 2);
-                world.Lua("request('again')");
-                world.RunUntil(() => Convert.ToInt32(world.Lua("return #answers")) == 4);
+                // A second request, through CallLuaScript, gets its nil too.
+                world.Lua("CallLuaScript.Instance:GameObjectNeedCallback('Ava/Late', function(asset) answer(asset, 'again') end)");
+                world.RunUntil(() => Convert.ToInt32(world.Lua("return #answers")) == 3);
                 Directory.CreateDirectory(Path.Combine(assets, "Windows", "Ava"));
                 File.WriteAllText(Path.Combine(assets, "Windows", "Ava", "Late.assetbundle"), "Late: Transform\n");
                 world.Lua("request('after')");
-                world.RunUntil(() => Convert.ToInt32(world.Lua("return #answers")) == 6);
-                Assert.Equal("first false,first false,again false,again false,after true,after true", world.Lua("return table.concat(answers, ',')"));
+                world.RunUntil(() => Convert.ToInt32(world.Lua("return #answers")) == 5);
+                Assert.Equal("first false,first false,again false,after true,after true", world.Lua("return table.concat(answers, ',')"));
             }
         }
 
