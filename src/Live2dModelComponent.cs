@@ -170,7 +170,7 @@ public class Live2dModelComponent : MonoBehaviour
         {
             // Each texture goes to its slot in the list, whatever order the loads answer in.
             int slot = (int)callbackObj[0];
-            if (resource.GetType() == typeof(AssetBundle))
+            if (resource is AssetBundle)
             {
                 textureFiles[slot] = ((AssetBundle)resource).mainAsset as Texture2D;
             }

@@ -23,7 +23,7 @@ public class WebView : MonoBehaviour
     public void LoadHtml(string html, int top, int left, int bottom, int right)
     {
         mView.insets = new UniWebViewEdgeInsets(top, left, bottom, right);
-        mView.LoadPage(html);
+        mView.LoadHTMLString(html, "");
         mView.Show();
     }
 
@@ -32,6 +32,6 @@ public class WebView : MonoBehaviour
     /// </summary>
     public void ShowAlertInWebview(float time, bool show)
     {
-        mView.RunScript(show ? "showAlert(" + time + ")" : "dismissAlert()");
+        mView.EvaluatingJavaScript(show ? "showAlert(" + time + ")" : "dismissAlert()");
     }
 }

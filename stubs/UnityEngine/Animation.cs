@@ -120,9 +120,14 @@ namespace UnityEngine
             {
                 return false;
             }
+            // The states it stops are rewound, as Stop does; s itself plays on from where it is.
             foreach (AnimationState other in m_States)
             {
-                other.playing = false;
+                if (other != s)
+                {
+                    other.playing = false;
+                    other.time = 0f;
+                }
             }
             s.playing = true;
             return true;

@@ -99,6 +99,8 @@ namespace UnityEngine
             get { return Bounds.Transformed(transform.localToWorldMatrix, Vector3.zero, Vector3.one); }
         }
 
+        // As the engine does, the first read of material(s) gives this renderer its own copies;
+        // sharedMaterials then hold them too.
         public Material material
         {
             get
@@ -107,13 +109,33 @@ namespace UnityEngine
                 {
                     m_Materials = new[] { new Material { name = "Default-Material" } };
                 }
-                return m_Materials[0];
+                return Own(0);
             }
         }
 
         public Material[] materials
         {
-            get { return (Material[])m_Materials.Clone(); }
+            get
+            {
+                for (int i = 0; i < m_Materials.Length; i++)
+                {
+                    Own(i);
+                }
+                return (Material[])m_Materials.Clone();
+            }
+        }
+
+        Material Own(int i)
+        {
+            Material m = m_Materials[i];
+            if (m != null && m.owner != this)
+            {
+                m = (Material)m.CloneAsset();
+                m.name += " (Instance)";
+                m.owner = this;
+                m_Materials[i] = m;
+            }
+            return m;
         }
 
         public Material[] sharedMaterials
@@ -151,6 +173,7 @@ namespace UnityEngine
     public class Material : Object
     {
         Dictionary<string, float> m_Floats = new Dictionary<string, float>();
+        internal Renderer owner;
 
         public Color color { get; set; } = Color.white;
         public Texture mainTexture { get; set; }

@@ -30,7 +30,7 @@ namespace UnityEngine
         }
 
         // The file <root>/<path>.<any extension>: a prefab, a text file or missing art. A clip's file
-        // may hold its length in seconds, a material's its shader's name.
+        // may hold its length in seconds, a material's its shader's name and float properties.
         internal static Object Load(string path, Type type)
         {
             string full = Path.Combine(s_Root, path);
@@ -56,7 +56,14 @@ namespace UnityEngine
             {
                 if (asset is Material material)
                 {
-                    material.shader = Shader.Find(content);
+                    // The shader's name, then "name = value" lines of float properties.
+                    string[] lines = content.Replace("\r", "").Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+                    material.shader = Shader.Find(lines[0]);
+                    for (int i = 1; i < lines.Length; i++)
+                    {
+                        string[] pair = lines[i].Split('=');
+                        material.SetFloat(pair[0].Trim(), float.Parse(pair[1], CultureInfo.InvariantCulture));
+                    }
                 }
                 else if (asset is AnimationClip animationClip)
                 {

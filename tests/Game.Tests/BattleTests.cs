@@ -110,21 +110,42 @@ namespace Game.Tests
             }
         }
 
+        // Two copies of one tank: each renderer has its own material, and the track's speed comes
+        // from the .mat file.
         [Fact]
-        public void TheExhibitionPlaysStandAndTheNextModelKeepsItsOwnAnimation()
+        public void ExhibitedTanksPlayStandWithTheirOwnMaterialsAndTheNextModelKeepsItsOwnAnimation()
         {
             using (World world = Start(Show("Exhibit", @"
                     stage = Find('Stage', 'UIModelExhibition')
-                    stage:CreateModel('Models/Tank', 'Models/TankAnim', 2)"),
-                "UI/Exhibit.prefab", "Exhibit: UIPanel\n  Stage: UIModelExhibition\n",
+                    stage:CreateModel('Models/Tank', 'Models/TankAnim', 2)
+                    Find('Stage2', 'UIModelExhibition'):CreateModel('Models/Tank', 'Models/TankAnim', 2)"),
+                "UI/Exhibit.prefab", "Exhibit: UIPanel\n  Stage: UIModelExhibition\n  Stage2: UIModelExhibition\n",
                 "Clips/Stand.anim", "",
                 "Clips/Jeep_Stand.anim", "",
-                "Windows/Models/Tank.assetbundle", "Tank: Animation\n",
+                "Mats/Track.mat", "UVAnimation\n_WaveSpeedX = 0.5\n",
+                "Tex/Normal.png", "",
+                "Tex/Damaged.png", "",
+                "Windows/Models/Tank.assetbundle", "Tank: Animation BattleUnitActorComponent\n  Body: SkinnedMeshRenderer ModelTextureManager\n"
+                    + "    .SkinnedMeshRenderer.sharedMaterials = Mats/Track\n    .ModelTextureManager.normalTexture = Tex/Normal\n    .ModelTextureManager.damagedTexture = Tex/Damaged\n",
                 "Windows/Models/TankAnim.assetbundle", "TankAnim: Animation\n  .Animation.clips = Clips/Stand\n",
                 "Windows/Models/Jeep.assetbundle", "Jeep: Animation ExhibitUnitComponent\n  .Animation.clips = Clips/Jeep_Stand\n"))
             {
                 world.RunUntil(() => GameObject.Find("UIRoot/Exhibit/Stage/Tank(Clone)") != null);
+                world.RunUntil(() => GameObject.Find("UIRoot/Exhibit/Stage2/Tank(Clone)") != null);
                 Assert.True(GameObject.Find("UIRoot/Exhibit/Stage/Tank(Clone)").GetComponent<Animation>().IsPlaying("Stand"));
+                world.Lua(@"
+                    tanks = { Find('Stage', 'BattleUnitActorComponent'), Find('Stage2', 'BattleUnitActorComponent') }
+                    tanks[2]:ChangeTexture(1)
+                    tanks[1]:ChangeTexture(2)
+                    tanks[1]:StopTankTrack()");
+                Material first = GameObject.Find("UIRoot/Exhibit/Stage/Tank(Clone)/Body").GetComponent<SkinnedMeshRenderer>().material;
+                Material second = GameObject.Find("UIRoot/Exhibit/Stage2/Tank(Clone)/Body").GetComponent<SkinnedMeshRenderer>().material;
+                Assert.Equal("Damaged", first.mainTexture.name);
+                Assert.Equal("Normal", second.mainTexture.name);
+                Assert.Equal(0f, first.GetFloat("_WaveSpeedX"));
+                Assert.Equal(0.5f, second.GetFloat("_WaveSpeedX"));
+                world.Lua("tanks[1]:StartTankTrack()");
+                Assert.Equal(0.5f, first.GetFloat("_WaveSpeedX"));
 
                 world.Lua("stage:CreateModel('Models/Jeep', '-1', 2)");
                 world.RunUntil(() => GameObject.Find("UIRoot/Exhibit/Stage/Jeep(Clone)") != null);

@@ -95,8 +95,8 @@ namespace Game.Tests
                 Assert.Equal(new[] { "showAlert(2.5)" }, view.scripts);
 
                 UniWebViewMessage received = default;
-                view.OnMessage += (v, message) => received = message;
-                page.SendMessage("PageMessage", "uniwebview://close?url=http://a.b/c&x=1", SendMessageOptions.DontRequireReceiver);
+                view.OnReceivedMessage += (v, message) => received = message;
+                page.SendMessage("ReceivedMessage", "uniwebview://close?url=http://a.b/c&x=1", SendMessageOptions.DontRequireReceiver);
                 Assert.Equal("close", received.path);
                 Assert.Equal("http://a.b/c", received.args["url"]);
                 Assert.Equal("1", received.args["x"]);
@@ -104,7 +104,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ALive2DModelGetsItsTexturesInListOrderWhenOneIsCached()
+        public void ALive2DModelGetsItsTexturesInListOrderWithOneCachedAndOneMissing()
         {
             string assets = World.CopyStreamingAssets();
             Directory.CreateDirectory(Path.Combine(assets, "Windows"));
@@ -119,16 +119,18 @@ namespace Game.Tests
                     first:InitData('girl', 'tex_b.png', 'idle')");
                 Live2dModelComponent first = GameObject.Find("GirlB").GetComponent<Live2dModelComponent>();
                 world.RunUntil(() => first.textureFiles[0] != null);
-                // tex_b is cached now, so its load answers before tex_c's.
+                // tex_b is cached now, so its load answers before tex_c's; tex_none fails.
                 world.Lua(@"
                     local second = ExtensionTool.AddComponent(CallLuaScript.Instance:CreateGameObject('GirlCB'), Live2dModelComponent.GetClassType())
-                    second:InitData('girl', 'tex_c.png,tex_b.png', 'idle')");
+                    second:InitData('girl', 'tex_c.png,tex_b.png,tex_none.png', 'idle')");
                 Live2dModelComponent second = GameObject.Find("GirlCB").GetComponent<Live2dModelComponent>();
                 FieldInfo modelField = typeof(Live2dModelComponent).GetField("live2DModel", BindingFlags.NonPublic | BindingFlags.Instance);
                 world.RunUntil(() => modelField.GetValue(second) != null);
                 Live2DModelUnity model = (Live2DModelUnity)modelField.GetValue(second);
                 Assert.Equal("tex_c", model.textures[0].name);
                 Assert.Equal("tex_b", model.textures[1].name);
+                Assert.Null(model.textures[2]);
+                Assert.Contains("load texture2d error!", world.Log);
             }
         }
     }

@@ -4,19 +4,19 @@ using UnityEngine;
 
 public class UniWebView : MonoBehaviour
 {
-    public delegate void MessageHandler(UniWebView view, UniWebViewMessage message);
+    public delegate void ReceivedMessageDelegate(UniWebView webView, UniWebViewMessage message);
 
     // Listeners of the page's messages.
-    public event MessageHandler OnMessage;
+    public event ReceivedMessageDelegate OnReceivedMessage;
 
     public string page;
     public UniWebViewEdgeInsets insets = new UniWebViewEdgeInsets(0, 0, 0, 0);
     public bool shown;
     public readonly List<string> scripts = new List<string>();
 
-    public void LoadPage(string html)
+    public void LoadHTMLString(string htmlString, string baseUrl)
     {
-        page = html;
+        page = htmlString;
     }
 
     public void Show()
@@ -25,21 +25,21 @@ public class UniWebView : MonoBehaviour
         Debug.Log("UniWebView shown at insets " + insets.top + "," + insets.left + "," + insets.bottom + "," + insets.right + ": " + page);
     }
 
-    public void RunScript(string script)
+    public void EvaluatingJavaScript(string javaScript)
     {
-        scripts.Add(script);
-        Debug.Log("UniWebView script " + script);
+        scripts.Add(javaScript);
+        Debug.Log("UniWebView script " + javaScript);
     }
 
     // The native view sends each message of the page (a URL such as "uniwebview://close?k=v") to
     // its object by name, as UnitySendMessage does.
-    void PageMessage(string rawMessage)
+    void ReceivedMessage(string rawMessage)
     {
         UniWebViewMessage message = new UniWebViewMessage(rawMessage);
-        Debug.Log("UniWebView message " + message.path + " " + string.Join(" ", message.args));
-        if (OnMessage != null)
+        Debug.Log("UniWebView message " + rawMessage);
+        if (OnReceivedMessage != null)
         {
-            OnMessage(this, message);
+            OnReceivedMessage(this, message);
         }
     }
 }
