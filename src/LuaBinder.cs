@@ -47,6 +47,7 @@ public static class LuaBinder
         LoopScrollViewWrap.Register(L);
         LuaEventBridgeWrap.Register(L);
         LuaUtilWrap.Register(L);
+        MainSceneCameraCtrlWrap.Register(L);
         ParticlesCtrlWrap.Register(L);
         SDKAndroidLoginManagerWrap.Register(L);
         SimpleLoadingWrap.Register(L);

@@ -173,8 +173,9 @@ namespace UnityEngine
 
         // A value read by the member's type: text, a number, a boolean or an enum member; numbers
         // separated by commas for a vector or colour; the path of an object of the same view for a
-        // GameObject or component; a Resources path for an asset; items separated by commas for
-        // an array or a List<>.
+        // GameObject or component; for an NGUI EventDelegate (a class made from a MonoBehaviour and
+        // a method name), that path, a space, then Type.Method; a Resources path for an asset;
+        // items separated by commas for an array or a List<>.
         static object Value(string text, Type type, GameObject root)
         {
             if (type == typeof(string))
@@ -217,6 +218,14 @@ namespace UnityEngine
             {
                 Transform found = text == root.name ? root.transform : root.transform.Find(text);
                 return type == typeof(GameObject) ? found.gameObject : (object)found.go.components.Find(type.IsInstanceOfType);
+            }
+            ConstructorInfo call = type.GetConstructor(new[] { typeof(MonoBehaviour), typeof(string) });
+            if (call != null)
+            {
+                int space = text.LastIndexOf(' ');
+                int dot = text.LastIndexOf('.');
+                GameObject target = (GameObject)Value(text.Substring(0, space), typeof(GameObject), root);
+                return call.Invoke(new object[] { target.GetComponent(text.Substring(space + 1, dot - space - 1)), text.Substring(dot + 1) });
             }
             return Resources.Load(text, type);
         }

@@ -64,22 +64,22 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ADragOnTheScreenMovesTheMainSceneCameraThroughTheTouchManager()
+        public void ADragOnTheScreenMovesTheMainSceneCameraThroughTheTouchManagerWithinItsBox()
         {
             using (World world = Start(@"
                 local cs = CallLuaScript.Instance
                 cs:SetComponent(cs:CreateGameObject('Camera Motion Boundaries'), 'BoxCollider')
-                cs:SetupMainSceneCameraFollow()"))
+                cs:SetupMainSceneCameraFollow():SetEnable(true)"))
             {
-                GameObject.Find("Camera Motion Boundaries").GetComponent<BoxCollider>().size = new Vector3(100f, 100f, 100f);
+                GameObject.Find("Camera Motion Boundaries").GetComponent<BoxCollider>().size = new Vector3(8f, 8f, 40f);
                 Transform camera = Camera.main.transform;
-                camera.GetComponent<MainSceneCameraCtrl>().SetEnable(true);
                 world.RunFrames(1);
 
-                // The camera goes against the finger by sensitivity 0.05 times each drag step.
+                // The camera goes against the finger by sensitivity 0.05 times each drag step, as
+                // far as the box's side at x = -4.
                 PlayerLoop.StartTouch(null, new Vector2(100f, -40f), 5);
                 world.RunFrames(60);
-                Assert.Equal(-5f, camera.position.x, 2);
+                Assert.Equal(-4f, camera.position.x, 2);
                 Assert.Equal(1f + 2f, camera.position.y, 2);
                 Assert.Equal(-10f, camera.position.z, 2);
             }

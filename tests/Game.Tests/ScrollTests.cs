@@ -136,32 +136,47 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void RepositionChildRescalesTheGalleryByTheDistanceFromTheCentre()
+        public void TheGalleryRescalesByTheDistanceFromTheCentreAndADragEndsWithTheNearestItemCentred()
         {
             string view = @"UI_Gallery: UIPanel
   view: UIPanel UIScrollView
     .UIPanel.clipping = SoftClip
     .UIPanel.baseClipRegion = 0,0,800,300
-    grid: UIGrid
+    grid: UIGrid UICenterOnChild
       .Transform.localPosition = -300,0,0
-      a: UIPanel
-      b: UIPanel
+      a: UIPanel UIWidget
+      b: UIPanel UIWidget
+      c: UIPanel UIWidget
+      d: UIPanel UIWidget
+      e: UIPanel UIWidget
   mask: UIPanel
   gallery: UIScrollGallery
     .UIScrollGallery.TargetScrollView = view
     .UIScrollGallery.TargetGrid = view/grid
+    .UIScrollGallery.TargetCenterOn = view/grid
     .UIScrollGallery.TargetMaskPanel = mask
 ";
             string lua = @"
                 function UI_GalleryInit(t)
                     gallery = ExtensionTool.GetComponentInChildren(ExtensionTool.FindChildGo(t, 'gallery'), UIScrollGallery.GetClassType())
+                    gallery:RegisterCenterOnCallBack(function(go) centred = go end)
                 end";
             using (World world = Start("UI_Gallery", view, lua))
             {
+                Transform a = GameObject.Find("UIRoot/UI_Gallery/view/grid/a").transform;
+                Transform b = GameObject.Find("UIRoot/UI_Gallery/view/grid/b").transform;
+                // The grid's reposition centres a.
+                world.RunUntil(() => world.Lua("return centred") != null);
                 world.Lua("gallery.MaxScale = 3 gallery:RepositionChild()");
-                // Out of 400 + 200: a at 300 from the centre is halfway, b at 100 five sixths.
-                Assert.Equal(2f, GameObject.Find("UIRoot/UI_Gallery/view/grid/a").transform.localScale.x, 3);
-                Assert.Equal(1f + 2f * 5f / 6f, GameObject.Find("UIRoot/UI_Gallery/view/grid/b").transform.localScale.x, 3);
+                // Out of 400 + 200: a at the centre is whole, b at 200 two thirds.
+                Assert.Equal(3f, a.localScale.x, 3);
+                Assert.Equal(1f + 2f * 2f / 3f, b.localScale.x, 3);
+
+                // 250 pixels left (222 units) leave b 22 short of the centre; it springs there.
+                Drag(world, "UIRoot/UI_Gallery/view", -250f, 0f);
+                Assert.Same(b.gameObject, world.Lua("return centred"));
+                Assert.Equal(0f, b.position.x, 2);
+                Assert.Equal(3f, b.localScale.x, 3);
             }
         }
 
@@ -205,13 +220,15 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ADragViewFollowsTheFingerToItsLastPageAndSnapsToIt()
+        public void ADragViewTurnsTwoPagesAndOneBackEachFollowingTheFinger()
         {
-            // Page 2 of 3, as SetSelect(2) and Init would leave it.
+            // Page 2 of 5, as SetSelect(2) and Init would leave it; the tween's end comes from the view.
             string view = @"UI_Pages: UIPanel
-  pages: UIDragView
+  page view: UIDragView TweenPosition
     .Transform.localPosition = -2272,0,0
-    .UIDragView.Count = 3
+    .TweenPosition.enabled = false
+    .TweenPosition.onFinished = page view UIDragView.TweenFinished
+    .UIDragView.Count = 5
     .UIDragView._CurrentIndex = 2
     .UIDragView.CurrentIndex = 2
     .UIDragView.DragCount = 2
@@ -225,15 +242,26 @@ namespace Game.Tests
 ";
             using (World world = Start("UI_Pages", view, "function OnPage(panel, data, current) page = { panel, data, current } end"))
             {
-                Transform pages = GameObject.Find("UIRoot/UI_Pages/pages").transform;
-                PlayerLoop.StartTouch(GameObject.Find("UIRoot/UI_Pages/pages/p2"), new Vector2(-300f, 0f), 5);
-                world.RunFrames(6);
-                Assert.Equal(-2572f, pages.localPosition.x, 2);
-                world.RunFrames(20);
-                Assert.Equal(-3408f, pages.localPosition.x, 2);
-                // Panel 1 goes after panel 3, for page 4.
-                Assert.Equal(4544f, GameObject.Find("UIRoot/UI_Pages/pages/p1").transform.localPosition.x, 2);
-                Assert.Equal("1 4 3", world.Lua("return table.concat(page, ' ')"));
+                Transform pages = GameObject.Find("UIRoot/UI_Pages/page view").transform;
+                // Two turns to the left, then one back: each follows the finger, then snaps a page on.
+                string[] items = { "p2", "p3", "p1" };
+                float[] moves = { -300f, -300f, 300f };
+                float[] rests = { -3408f, -4544f, -3408f };
+                string[] answers = { "1 4 3", "2 5 4", "2 2 3" };
+                for (int i = 0; i < 3; i++)
+                {
+                    float from = pages.localPosition.x;
+                    PlayerLoop.StartTouch(GameObject.Find("UIRoot/UI_Pages/page view/" + items[i]), new Vector2(moves[i], 0f), 5);
+                    world.RunFrames(6);
+                    Assert.Equal(from + moves[i], pages.localPosition.x, 2);
+                    world.RunFrames(20);
+                    Assert.Equal(rests[i], pages.localPosition.x, 2);
+                    Assert.Equal(answers[i], world.Lua("return table.concat(page, ' ')"));
+                }
+                // Panel 1 went after panel 3 for page 4; panel 2, after panel 1 for page 5, came
+                // back before panel 3 for page 2.
+                Assert.Equal(4544f, GameObject.Find("UIRoot/UI_Pages/page view/p1").transform.localPosition.x, 2);
+                Assert.Equal(2272f, GameObject.Find("UIRoot/UI_Pages/page view/p2").transform.localPosition.x, 2);
             }
         }
     }

@@ -1,16 +1,28 @@
-// Stand-in for NGUI's EventDelegate: a callback kept in a List<EventDelegate>, run in order by Execute.
+// Stand-in for NGUI's EventDelegate: a callback, or a method named on a target, kept in a List<EventDelegate> and run in order by Execute.
 using System.Collections.Generic;
+using UnityEngine;
 
+// Serializable as NGUI's is: a copy made by Instantiate keeps the target, remapped to the copy's
+// component, and the method name; a callback made in code is not copied.
+[System.Serializable]
 public class EventDelegate
 {
     public delegate void Callback();
 
+    MonoBehaviour mTarget;
+    string mMethodName;
     Callback mCallback;
     internal bool oneShot;
 
     internal EventDelegate(Callback call)
     {
         mCallback = call;
+    }
+
+    public EventDelegate(MonoBehaviour target, string methodName)
+    {
+        mTarget = target;
+        mMethodName = methodName;
     }
 
     public static EventDelegate Add(List<EventDelegate> list, Callback callback)
@@ -53,6 +65,10 @@ public class EventDelegate
             else
             {
                 ++i;
+            }
+            if (del.mCallback == null)
+            {
+                del.mCallback = (Callback)System.Delegate.CreateDelegate(typeof(Callback), del.mTarget, del.mMethodName);
             }
             del.mCallback();
         }

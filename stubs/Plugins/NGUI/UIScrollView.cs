@@ -42,6 +42,12 @@ public class UIScrollView : MonoBehaviour
         get { return NGUIMath.CalculateRelativeWidgetBounds(transform, transform); }
     }
 
+    public Vector3 currentMomentum
+    {
+        get { return mMomentum; }
+        set { mMomentum = value; }
+    }
+
     public bool canMoveHorizontally
     {
         get { return movement == Movement.Horizontal; }
@@ -72,13 +78,14 @@ public class UIScrollView : MonoBehaviour
         {
             mMomentum = Vector3.zero;
         }
-        if (mDragStarted && onDragFinished != null)
-        {
-            onDragFinished();
-        }
         if (mMomentum.sqrMagnitude < 0.0001f)
         {
             Settle();
+        }
+        // After the settle, as NGUI's, so a listener's own spring (UICenterOnChild) wins.
+        if (mDragStarted && onDragFinished != null)
+        {
+            onDragFinished();
         }
     }
 
