@@ -54,9 +54,10 @@ public class BoomMark : FS_ShadowSimple
 
         protected override void Update()
         {
-            // A zero duration would divide by zero, so alpha is left unchanged.
+            // A zero duration would divide by zero, so alpha is set straight to full.
             if (m_boomMark.m_initTime == 0)
             {
+                m_boomMark._color.a = 1.0f;
                 return;
             }
 
