@@ -36,7 +36,7 @@ public class CPUInfo
         processCount = _processCount;
         // Kept as text because it is the lookup key; 2.2f becomes "2.2", and the table parses it
         // back.
-        cpu_freq = cpuFreq.ToString();
+        cpu_freq = cpuFreq.ToString(System.Globalization.CultureInfo.InvariantCulture);
         this.introduction = introduction;
     }
 }

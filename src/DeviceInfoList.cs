@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Config table of known CPUs and device models, filled by LitJson. InitMapList must run before any
@@ -105,7 +106,7 @@ public class DeviceInfoList
                 {
                     info = h_info.Value;
                 }
-                if (cpuFreq > float.Parse(h_info.Key) && float.Parse(info.cpu_freq) < float.Parse(h_info.Key))
+                if (cpuFreq > float.Parse(h_info.Key, CultureInfo.InvariantCulture) && float.Parse(info.cpu_freq, CultureInfo.InvariantCulture) < float.Parse(h_info.Key, CultureInfo.InvariantCulture))
                 {
                     info = h_info.Value;
                 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -11,10 +12,13 @@ namespace Game.Tests
         public void AnAndroidDeviceIsRatedFromTheCpuListAndScreenThenTheSavedLevelIsUsed()
         {
             // The device-info stand-in answers msm8953 at 2.0 GHz: the 1.8 entry is the nearest
-            // below it. A 2560x1440 screen rates HIGH, so that entry's third level.
+            // below it, also where the locale writes a decimal comma. A 2560x1440 screen rates
+            // HIGH, so that entry's third level.
             string resources = World.ResourcesWith("Config/cpuList.json",
-                "{\"cpuList\": [{\"CPUID\": \"msm8953\", \"cpu_freq\": \"1.8\", \"levelList\": [0, 0, 1]}], \"modelInfoList\": []}");
+                "{\"cpuList\": [{\"CPUID\": \"msm8953\", \"cpu_freq\": \"1.5\", \"levelList\": [0, 0, 0]}, {\"CPUID\": \"msm8953\", \"cpu_freq\": \"1.8\", \"levelList\": [0, 0, 1]}], \"modelInfoList\": []}");
             string persistent = Directory.CreateTempSubdirectory("game-tests").FullName;
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             using (World world = new World(RuntimePlatform.Android, resources: resources, persistent: persistent))
             {
                 Screen.SetResolution(2560, 1440, true);
@@ -25,6 +29,7 @@ namespace Game.Tests
                 Assert.Equal(1280, Screen.width);
                 Assert.Equal(720, Screen.height);
             }
+            CultureInfo.CurrentCulture = culture;
             DeviceProperty.getInstance().Level = DevicePropertyLevel.HIGH;
             using (World world = new World(RuntimePlatform.Android, resources: resources, persistent: persistent))
             {
