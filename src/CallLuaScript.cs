@@ -683,7 +683,7 @@ public class CallLuaScript : MonoBehaviour
             // returned array still holds every overlapped collider.
             if (colliders[i] != null && colliders[i].GetComponent<Rigidbody>() != null)
             {
-                colliders[i].GetComponent<Rigidbody>().AddExplosionForce(Force, explosionPos, upwardsModifier);
+                colliders[i].GetComponent<Rigidbody>().AddExplosionForce(Force, explosionPos, explosionRadius, upwardsModifier);
                 colliders[i].GetComponent<Rigidbody>().useGravity = true;
             }
         }

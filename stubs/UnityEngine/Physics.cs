@@ -53,7 +53,7 @@ namespace UnityEngine
         public bool isKinematic { get; set; }
         public bool useGravity { get; set; } = true;
 
-        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)
+        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
         {
         }
     }
