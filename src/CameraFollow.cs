@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -137,7 +138,7 @@ public class CameraFollow : MonoBehaviour
         for (int i = 0; i < strRaw.Length; i++)
         {
             aa = strRaw[i].Split(',');
-            Vector3 tmp = new Vector3(float.Parse(aa[0]), float.Parse(aa[1]), float.Parse(aa[2]));
+            Vector3 tmp = new Vector3(float.Parse(aa[0], CultureInfo.InvariantCulture), float.Parse(aa[1], CultureInfo.InvariantCulture), float.Parse(aa[2], CultureInfo.InvariantCulture));
             m_MoveList.Add(tmp);
         }
 
