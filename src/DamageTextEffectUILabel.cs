@@ -11,6 +11,7 @@ public class DamageTextEffectUILabel : UILabel
     BetterList<Vector3> cachedVerts = new BetterList<Vector3>();
     BetterList<Vector2> cachedUvs = new BetterList<Vector2>();
     BetterList<Color32> cachedCols = new BetterList<Color32>();
+    int cachedMainCount;
 
     /// <summary>
     /// Virtual function called by the UIPanel that fills the buffers.
@@ -30,8 +31,9 @@ public class DamageTextEffectUILabel : UILabel
         int start = verts.size;
 
 
-        // Cache hit: geometry is reused as is, but every vertex takes the current tint, so colour
-        // and alpha changes still show without a rebuild.
+        // Cache hit: geometry is reused as is, but the main text vertices take the current tint, so colour
+        // and alpha changes still show without a rebuild; effect vertices keep their cached colour.
+        // ApplyShadow moves the main text to the end, so it is the last cachedMainCount vertices.
         if (preFillText == content)
         {
             for (int i = 0; i < cachedVerts.size; i++)
@@ -39,7 +41,7 @@ public class DamageTextEffectUILabel : UILabel
             for (int j = 0; j < cachedUvs.size; j++)
                 uvs.Add(cachedUvs[j]);
             for (int k = 0; k < cachedCols.size; k++)
-                cols.Add(c);
+                cols.Add(k >= cachedCols.size - cachedMainCount ? (Color32)c : cachedCols[k]);
         }
         else
         {
@@ -55,10 +57,11 @@ public class DamageTextEffectUILabel : UILabel
             UpdateNGUIText();
             NGUIText.tint = c;
             NGUIText.Print(content, verts, uvs, cols);
+            cachedMainCount = cols.size - colsSize;
             Vector2 effectOffset = ApplyOffset(verts, start);
             // With a packed font shader the method returns here, before the cache copy below, so
-            // the cached lists stay empty while preFillText already matches.
-            if (mFont != null && mFont.packedFontShader) { return; }
+            // the text key is cleared and the next fill rebuilds the geometry.
+            if (mFont != null && mFont.packedFontShader) { preFillText = null; return; }
             if (effectStyle != Effect.None)
             {
                 int end = verts.size;
