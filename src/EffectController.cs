@@ -17,6 +17,7 @@ public class EffectController : EffectFx
 
     protected Animation[] mAnimations = null;
     protected Animator[] mAnimators = null;
+    private float[] mAnimatorPausedSpeeds = null;
 
     /// <summary>
     /// One list per particle system, same index as mParticleSystems: [0] startSize, then [1]
@@ -400,10 +401,15 @@ public class EffectController : EffectFx
             ani.Stop();
         }
 
-        for (int i = 0; i < mAnimators.Length; ++i)
+        if (null == mAnimatorPausedSpeeds)
         {
-            Animator ator = mAnimators[i];
-            ator.StopPlayback();
+            mAnimatorPausedSpeeds = new float[mAnimators.Length];
+            for (int i = 0; i < mAnimators.Length; ++i)
+            {
+                Animator ator = mAnimators[i];
+                mAnimatorPausedSpeeds[i] = ator.speed;
+                ator.speed = 0.0f;
+            }
         }
     }
 
@@ -418,9 +424,12 @@ public class EffectController : EffectFx
         for (int i = 0; i < mAnimators.Length; ++i)
         {
             Animator ator = mAnimators[i];
+            if (null != mAnimatorPausedSpeeds)
+                ator.speed = mAnimatorPausedSpeeds[i];
             AnimatorStateInfo stateInfo = ator.GetCurrentAnimatorStateInfo(0);
             ator.Play(stateInfo.nameHash);
         }
+        mAnimatorPausedSpeeds = null;
     }
 
     /// <summary>
