@@ -259,7 +259,7 @@ public static class Extensions
             // An all-default state info is treated as having no state to replay on layer 0.
             if (!asi.Equals(default(AnimatorStateInfo)))
             {
-                anim.Play(asi.nameHash);
+                anim.Play(asi.nameHash, 0, 0f);
             }
         }
     }
