@@ -135,6 +135,13 @@ public class ExtractTool : MonoBehaviour, IAppStartProcess
         // WWW is used because StreamingAssets can sit inside the Android package, where File APIs
         // cannot read it.
         yield return www;
+
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            Debug.LogError(www.error);
+            www.Dispose();
+            yield break;
+        }
         
         // Get all the file's name that we want to extract
         byte[] bts = www.bytes;
@@ -205,7 +212,14 @@ public class ExtractTool : MonoBehaviour, IAppStartProcess
         {
             if ( string.IsNullOrEmpty( www.error ) )
             {
-                File.WriteAllBytes(outfile, www.bytes);
+                try
+                {
+                    File.WriteAllBytes(outfile, www.bytes);
+                }
+                catch (Exception e)
+                {
+                    Debug.LogError(e.Message);
+                }
             }
             else
             {
