@@ -37,10 +37,14 @@ public class FcmManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlike GetToken this has no platform guard, so Cls is null off Android.
+    /// Like GetToken this does nothing off Android, where Cls is null.
     /// </summary>
     public void SubscribeToTopic(string topic)
     {
+        if (Cls == null)
+        {
+            return;
+        }
         Cls.CallStatic("SubscribeToTopic", topic);
     }
 }
