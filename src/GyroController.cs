@@ -92,7 +92,7 @@ public class GyroController : MonoBehaviour {
 			mDistance = Vector3.Distance(this.transform.position, mTarget.position);
 			// Changes under 0.5 degrees are ignored to avoid jitter; the camera keeps its distance
 			// to the parent.
-			if (angle > mInvalidAngle)
+			if (angle > mInvalidAngle || mLastDirection == Vector3.zero)
 			{
 				Vector3 forward = mTarget.position - mDirection * mDistance;
 				this.transform.position = forward;
