@@ -80,6 +80,10 @@ public class LuaLoader
         for (int i = 0; i < dataList.Length; i++)
         {
             string data = dataList[i].Trim();
+            if (string.IsNullOrEmpty(data))
+            {
+                continue;
+            }
             // A duplicate name is logged and run only once.
             if (luaDict.ContainsKey(data) == false)
             {

@@ -19,6 +19,18 @@ namespace Game.Tests
                 Assert.Equal(CommonString.GetVersionCheckNotice(), tips.text);
             }
         }
+
+        [Fact]
+        public void ABlankLineInThePreloadListIsSkipped()
+        {
+            string assets = World.WithScript("LogUtil.Log('after the blank line')");
+            File.WriteAllText(Path.Combine(assets, "Script", "PreloadLua", "PreloadLua.txt"), "Main.lua\r\n\r\nTest.lua\r\n");
+            using (World world = new World(RuntimePlatform.WindowsPlayer, assets))
+            {
+                world.RunUntil(() => world.Log.Contains("Lua loaded"));
+                Assert.Contains("[Log] after the blank line", world.Log);
+            }
+        }
     }
 
     public class VersionCheckTests
