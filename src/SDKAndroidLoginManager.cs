@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using LitJson;
-using System.IO;
 
 /// <summary>
 /// Bridge to the Android activity. Java calls back through the SDK_* method names, which are passed
@@ -106,8 +105,7 @@ public class SDKAndroidLoginManager : MonoBehaviour
     /// </summary>
     public string GetUserInfo()
     {
-        // Writes every field as a string and also saves the JSON to userinfo.txt in
-        // persistentDataPath, tokens included.
+        // Writes every field as a string.
         AndroidJavaObject obj = Cls.Call<AndroidJavaObject>("getPelbeRexUserInfo");
         JsonData userinfo = new JsonData();
         userinfo["username"] = obj.Get<string>("username");
@@ -133,10 +131,6 @@ public class SDKAndroidLoginManager : MonoBehaviour
         userinfo["urlCustomerService"] = obj.Get<string>("urlCustomerService");
         userinfo["fbId"] = obj.Get<string>("fbId");
         String jsonToString = userinfo.ToJson();
-
-        String filePath = Application.persistentDataPath + "/userinfo.txt";
-        Debug.LogWarning("path --> " + filePath);
-        File.WriteAllText(filePath, jsonToString);
         return jsonToString;
     }
 
