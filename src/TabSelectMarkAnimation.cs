@@ -49,6 +49,7 @@ public class TabSelectMarkAnimation : MonoBehaviour
 		SelectMarkTwn.to = SelectMarkTwn.from;
 		SelectMarkTwn.transform.localPosition = SelectMarkTwn.from;
 
+		EventDelegate.Remove(SelectMarkTwn.onFinished, new EventDelegate.Callback(TweenPositionFinish));
 		TweenPositionFinish();
 	}
 

@@ -44,6 +44,12 @@ public class EventDelegate
         return del;
     }
 
+    // Removes the entry made for this callback; true if there was one.
+    public static bool Remove(List<EventDelegate> list, Callback callback)
+    {
+        return list.RemoveAll(d => Equals(d.mCallback, callback)) > 0;
+    }
+
     // Replaces the list's contents with the one callback (UITweener.SetOnFinished).
     internal static void Set(List<EventDelegate> list, Callback callback)
     {
