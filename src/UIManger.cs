@@ -1126,8 +1126,7 @@ public class UIManger : MonoBehaviour
     }
 
     /// <summary>
-    /// Each shown modal that is not animating gets the click, from top to bottom, so more than one
-    /// handler can fire.
+    /// Only the topmost shown modal gets the click; while it is animating, the click is ignored.
     /// </summary>
     private void OnMaskLayerClick(GameObject go)
     {
@@ -1136,11 +1135,12 @@ public class UIManger : MonoBehaviour
             if (mUIList[i].state == UIWindowsState.Show && mUIList[i].uiType == UIType.ModalDialog)
             {
                 if (mUIList[i].isPaneAnimationPlaying)
-                    continue;
+                    break;
                 if (mUIList[i].OnMaskLayerClick != null)
                 {
                     mUIList[i].OnMaskLayerClick.Call();
                 }
+                break;
             }
         }
     }

@@ -24,6 +24,7 @@ namespace Game.Tests
             Window('UI_B', 7)
             Window('UI_Full', 1)
             Window('UI_Dialog', 3)
+            Window('UI_Alert', 3)
             Window('UI_Shop', 7)
             function UI_ShopInit(t)
                 shop = t
@@ -60,7 +61,7 @@ namespace Game.Tests
         static World Start()
         {
             string resources = World.ResourcesWith("UI/UI_Shop.prefab", ShopView);
-            foreach (string name in new[] { "UI_A", "UI_B", "UI_Full", "UI_Dialog" })
+            foreach (string name in new[] { "UI_A", "UI_B", "UI_Full", "UI_Dialog", "UI_Alert" })
             {
                 File.WriteAllText(Path.Combine(resources, "UI", name + ".prefab"), name + ": UIPanel\n");
             }
@@ -140,6 +141,13 @@ namespace Game.Tests
                 Assert.Equal(GameObject.Find("UIRoot/UI_Dialog").GetComponent<UIPanel>().depth - 1, mask.GetComponent<UIPanel>().depth);
                 Click("UIRoot/UIMaskLayer");
                 Assert.Contains("[Log] UI_Dialog OnMaskLayerClick", world.Log);
+
+                // With a second modal on top, only the top one gets the click.
+                world.Lua("M:ShowUIWindow('UI_Alert')");
+                world.RunUntil(() => !(bool)world.Lua("return M:GetProperty('UI_Alert').isPaneAnimationPlaying"));
+                Click("UIRoot/UIMaskLayer");
+                Assert.Contains("[Log] UI_Alert OnMaskLayerClick", world.Log);
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(world.Log, "UI_Dialog OnMaskLayerClick"));
 
                 // A new property reads its type from Lua on the first question too.
                 Assert.True((bool)world.Lua(@"
