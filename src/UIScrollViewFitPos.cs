@@ -68,7 +68,10 @@ public class UIScrollViewFitPos : MonoBehaviour
             gapVec.z = 0;
             // The target ends offset units right of the reference. At x 300 with offset 50, the
             // panel shifts by -250.
-            gapVec.x = gapVec.x - offset;
+            if (scrollView.canMoveHorizontally)
+            {
+                gapVec.x = gapVec.x - offset;
+            }
             // 13 is the spring strength.
             SpringPanel.Begin(scrollView.panel.cachedGameObject, panelTrans.localPosition - gapVec, 13f).onFinished =  OnFinish;
         }
