@@ -5,6 +5,7 @@ using ZenroZa.Game;
 using System.Threading;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 
 public class CallLuaScript : MonoBehaviour
@@ -661,7 +662,7 @@ public class CallLuaScript : MonoBehaviour
     public Color SetColor(string strR, string strG, string strB, string strA)
     {
         // Each string must parse as a float; components are expected in 0..1.
-        return new Color(float.Parse(strR), float.Parse(strG), float.Parse(strB), float.Parse(strA));
+        return new Color(float.Parse(strR, CultureInfo.InvariantCulture), float.Parse(strG, CultureInfo.InvariantCulture), float.Parse(strB, CultureInfo.InvariantCulture), float.Parse(strA, CultureInfo.InvariantCulture));
     }
 
     /**
