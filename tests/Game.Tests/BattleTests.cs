@@ -78,7 +78,7 @@ namespace Game.Tests
         }
 
         // A failed load reaches EffectResoucrceManager only once ResourceManager calls its
-        // handlers with null (issue 8).
+        // handlers with null.
         [Fact]
         public void AnEffectWhoseFirstLoadFailedIsCreatedOnceItsFileExists()
         {
