@@ -385,9 +385,9 @@ namespace Framework
 
                     //recv content length
                     num = 0;
-                    while (num < 4)
+                    while (num < NetMsg.HEADER_LENGTH_SIZE)
                     {
-                        num += Receive(buff, num, 4 - num);
+                        num += Receive(buff, num, NetMsg.HEADER_LENGTH_SIZE - num);
                     }
                     int contentLength = NetMsg.ContentLengthBytesToContentLength(buff);
                     // Rejects negative or oversized lengths before allocating the content array.
@@ -398,16 +398,16 @@ namespace Framework
 
                     //recv MsgId
                     num = 0;
-                    while (num < 2)
+                    while (num < NetMsg.HEADER_MSG_ID_SIZE)
                     {
-                        num += Receive(buff, num, 2 - num);
+                        num += Receive(buff, num, NetMsg.HEADER_MSG_ID_SIZE - num);
                     }
                     int msgId = NetMsg.MsgIdBytesToMsgId(buff);
 
                     num = 0;
-                    while (num < 4)
+                    while (num < NetMsg.HEADER_MSG_SN_SIZE)
                     {
-                        num += Receive(buff, num, 4 - num);
+                        num += Receive(buff, num, NetMsg.HEADER_MSG_SN_SIZE - num);
                     }
                     int currRecvSN = NetMsg.SNBytesToSN(buff);
 
