@@ -13,7 +13,7 @@ namespace Framework{
         public const int HEADER_MSG_ID_SIZE = 2;
         public const int HEADER_MSG_SN_SIZE = 4;
 
-        private const short HeaderIdentifier = (short)9253;
+        private const short HeaderIdentifier = 9253;
         public static byte[] HeaderIdentifierBytes=
             BitConverter.GetBytes(IPAddress.HostToNetworkOrder(HeaderIdentifier));
 
