@@ -20,15 +20,15 @@ public class DamageTextEffectController : MonoBehaviour
     protected void InitComponent()
     {
         cachedTransform = transform;
-        tweenPos = cachedTransform.GetComponentInChildren<TweenPosition>() as TweenPosition;
-        tweenScale = cachedTransform.GetComponentInChildren<TweenScale>() as TweenScale;
-        tweenAlpha = cachedTransform.GetComponentInChildren<TweenAlpha>() as TweenAlpha;
+        tweenPos = cachedTransform.GetComponentInChildren<TweenPosition>();
+        tweenScale = cachedTransform.GetComponentInChildren<TweenScale>();
+        tweenAlpha = cachedTransform.GetComponentInChildren<TweenAlpha>();
     }
 
 	void Awake () 
     {
         InitComponent();
-        textLabel = cachedTransform.GetComponentInChildren<UILabel>() as UILabel;
+        textLabel = cachedTransform.GetComponentInChildren<UILabel>();
     }
 
     /// <summary>

@@ -53,7 +53,7 @@ public class DamageTextEffectCustomLabalCtrl : DamageTextEffectController
     [ContextMenu("TestTextFont")]
     public void TestTextFont()
     {
-        UILabel label = transform.GetComponentInChildren<UILabel>() as UILabel;
+        UILabel label = transform.GetComponentInChildren<UILabel>();
         label.text = GetRealString(testFont);
     }
 }

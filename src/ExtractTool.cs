@@ -52,7 +52,7 @@ public class ExtractTool : MonoBehaviour, IAppStartProcess
     {
         // An empty file list reports full progress instead of dividing by zero.
         if( totalCount != 0 ) {
-			float progress = (float)count / (float)totalCount;
+			float progress = (float)count / totalCount;
 			
 			SimpleLoading.GetInstance().SetProgress(progress);
 		}

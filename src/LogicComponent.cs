@@ -61,11 +61,11 @@ public class LogicComponent : MonoBehaviour
         if (null == gobj)
             return;
         // Also matches subclasses of the given type. Destroy takes effect at the end of the frame.
-        Component[] comps = gobj.GetComponents(type) as Component[];
+        Component[] comps = gobj.GetComponents(type);
         for (int i = comps.Length - 1; i >= 0; --i)
         {
             if (null != comps[i])
-                UnityEngine.Object.Destroy(comps[i] as UnityEngine.Object);
+                UnityEngine.Object.Destroy(comps[i]);
         }
     }
 
@@ -82,7 +82,7 @@ public class LogicComponent : MonoBehaviour
     {
         if (null == gobj)
             return;
-        Component[] comps = gobj.GetComponents(type) as Component[];
+        Component[] comps = gobj.GetComponents(type);
         for (int i = comps.Length - 1; i >= 0; --i)
         {
             if (null != comps[i])

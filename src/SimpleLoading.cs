@@ -57,7 +57,7 @@ public class SimpleLoading : MonoBehaviour
             {
                 mBg.width = UIManger.Instance.activeWidth;
                 // For example, a width of 1600 and a ratio of 16/9 gives a height of 900.
-                mBg.height = Mathf.CeilToInt((float)mBg.width / UIDefines.InitAspectRatio);
+                mBg.height = Mathf.CeilToInt(mBg.width / UIDefines.InitAspectRatio);
             }
             else
             {

@@ -423,7 +423,7 @@ public class UIManger : MonoBehaviour
  
             // Width in UI units at the root's height. Example: activeHeight 640 on a 1920x1080
             // screen gives ceil(640/1080*1920) = 1138.
-            return Mathf.CeilToInt((float)DefaultUIRoot.activeHeight / (float)Screen.height * (float)Screen.width);
+            return Mathf.CeilToInt((float)DefaultUIRoot.activeHeight / Screen.height * Screen.width);
         }
     }
 

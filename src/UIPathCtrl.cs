@@ -109,7 +109,7 @@ public class UIPathCtrl : MonoBehaviour
 		int num = m_gameObjList.Count +  1;
 		for(int i=0;i<=num;i++)
 		{
-			Vector3 vec3 = myBezier.GetPointAtTime((float)(i)/(float)(num));
+			Vector3 vec3 = myBezier.GetPointAtTime((float)i / num);
 			m_bezierPointList.Add(vec3);
 		}
 		m_bezierPointList.Add(myBezier.GetPointAtTime(0f)); //用于方便计算矢量夹角

@@ -26,8 +26,8 @@ public class UITextureMirror : UITexture
 			Vector2 pv = pivotOffset;
 			float fLeft = -pv.x * mWidth;
 			float fBottom = -pv.y * mHeight;
-			float fRight = fLeft + (float)mWidth;
-			float fTop = fBottom + (float)mHeight;
+			float fRight = fLeft + mWidth;
+			float fTop = fBottom + mHeight;
 
 			// Account for non square textures.
 			Texture tex = mainTexture;
@@ -36,8 +36,8 @@ public class UITextureMirror : UITexture
 			
 			// In case who's actual size is odd number, we make a visual adjustment.
 			// flip half a texel to avoid blur (need this for pivot)
-			if ((txWidth & 1) == 1) fRight -= 1f/(float)txWidth * (float)mWidth;
-			if ((txHeight & 1) == 1) fTop -= 1f/(float)txHeight * (float)mHeight;
+			if ((txWidth & 1) == 1) fRight -= 1f/txWidth * mWidth;
+			if ((txHeight & 1) == 1) fTop -= 1f/txHeight * mHeight;
 			
 			return new Vector4(
 				(mDrawRegion.x == 0f) ? fLeft : Mathf.Lerp(fLeft, fRight, mDrawRegion.x),

@@ -21,7 +21,7 @@ namespace ZenroZa.Game
         {
             // Integer screen sizes are cast first so the ratio keeps its fraction, e.g. 1920 /
             // 1080 = 1.777.
-            return (float)Screen.width / (float)Screen.height;
+            return (float)Screen.width / Screen.height;
         }
 
         public static bool IsNarrowScreen()
