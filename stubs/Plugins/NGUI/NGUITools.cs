@@ -6,7 +6,7 @@ public static class NGUITools
     // A copy of the prefab under the parent, with an identity local transform and the parent's layer.
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        GameObject go = Object.Instantiate(prefab) as GameObject;
+        GameObject go = Object.Instantiate(prefab);
         Transform t = go.transform;
         t.parent = parent.transform;
         t.localPosition = Vector3.zero;

@@ -347,7 +347,7 @@ public partial class LuaScriptMgr
             return null;
         }
         stackPos = l.AbsIndex(stackPos);
-        Array items = Array.CreateInstance(element, (int)TableArg(L, stackPos, element.Name + "[]").RawLen(stackPos));
+        Array items = Array.CreateInstance(element, TableArg(L, stackPos, element.Name + "[]").RawLen(stackPos));
         for (int i = 0; i < items.Length; i++)
         {
             l.RawGetInteger(stackPos, i + 1);
