@@ -47,6 +47,7 @@ public class EffectResoucrceManager
         if (resource.GetType() != typeof(GameObject))
         {
             Debug.LogError("EffectResoucrceManager resource.GetType() Error Type:" + resource.GetType());
+            m_dicLoadCallBack.Remove(effectName);
             return;
         }
 

@@ -78,15 +78,26 @@ namespace Game.Tests
         }
 
         // A failed load reaches EffectResoucrceManager only once ResourceManager calls its
-        // handlers with null.
+        // handlers with null. A texture cached under the effect's name is no prefab, until the
+        // cache is cleared.
         [Fact]
-        public void AnEffectWhoseFirstLoadFailedIsCreatedOnceItsFileExists()
+        public void AnEffectWhoseFirstLoadFailedOrGaveNoPrefabIsCreatedLater()
         {
             using (World world = Start(Show("Late", @"
                     player = Find('Host', 'EffectPlayer')
-                    player:CreateEffectWithName('LateBoom')"),
-                "UI/Late.prefab", "Late: UIPanel\n  Host: EffectPlayer\n"))
+                    player:CreateEffectWithName('LateBoom')
+                    CallLuaScript.Instance:Texture2DNeedCallback('Dud', function() dud = true end, '.t2d')"),
+                "UI/Late.prefab", "Late: UIPanel\n  Host: EffectPlayer\n  Dud: EffectPlayer\n",
+                "Windows/Dud.t2d", "",
+                "Windows/Dud.assetbundle", "Dud: ParticleSystem ParticleSystemRenderer\n"))
             {
+                world.RunUntil(() => world.Lua("return dud") != null);
+                world.RunFrames(1);
+                world.Lua("Find('Dud', 'EffectPlayer'):CreateEffectWithName('Dud')");
+                Assert.Contains("Error Type:UnityEngine.Texture2D", world.Log);
+                Framework.ResourceManager.Instance.RemoveAllResouece();
+                world.Lua("Find('Dud', 'EffectPlayer'):CreateEffectWithName('Dud')");
+                world.RunUntil(() => GameObject.Find("UIRoot/Late/Dud/Dud(Clone)") != null);
                 world.RunUntil(() => world.Log.Contains("load asset error"));
                 world.RunFrames(1);
                 World.Write(Path.Combine(world.StreamingAssets, "Windows", "LateBoom.assetbundle"), "LateBoom: ParticleSystem ParticleSystemRenderer\n");
