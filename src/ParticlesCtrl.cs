@@ -67,6 +67,7 @@ public class ParticlesCtrl : MonoBehaviour
 
 	public void ChangeSpeed(float speedTimes)
 	{
+		this.speedTimes = speedTimes;
 		foreach (ParticleSystem curPs in particles)
 		{
 			curPs.playbackSpeed = speedTimes;

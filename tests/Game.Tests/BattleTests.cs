@@ -107,14 +107,18 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ParticlesPlayedAfterStopEmitAgain()
+        public void ParticlesPlayedAfterStopEmitAgainAndASpeedSetBeforeStartIsKept()
         {
             using (World world = Start(Show("Sparks", @"
                     local fire = Find('Fire', 'ParticlesCtrl')
                     fire:Stop()
-                    fire:Play()"),
-                "UI/Sparks.prefab", "Sparks: UIPanel\n  Fire: ParticlesCtrl\n    p: ParticleSystem ParticleSystemRenderer\n"))
+                    fire:Play()
+                    ParticlesCtrl.ChangeSpeed(ExtensionTool.FindGoChild(root, 'Smoke'), 2)"),
+                "UI/Sparks.prefab", "Sparks: UIPanel\n  Fire: ParticlesCtrl\n    p: ParticleSystem ParticleSystemRenderer\n  Smoke: ParticleSystem ParticleSystemRenderer\n"))
             {
+                // The speed set on a ParticlesCtrl added by ChangeSpeed outlasts its Start.
+                world.RunFrames(1);
+                Assert.Equal(2f, GameObject.Find("UIRoot/Sparks/Smoke").GetComponent<ParticleSystem>().playbackSpeed);
                 ParticleSystem particles = GameObject.Find("UIRoot/Sparks/Fire/p").GetComponent<ParticleSystem>();
                 Assert.True(particles.isPlaying);
                 Assert.True(particles.enableEmission);
