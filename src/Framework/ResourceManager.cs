@@ -306,7 +306,7 @@ namespace Framework
             for (int i = m_DownTaskList.Count - 1; i >= 0; --i)
             {
                 DownloadTask task = m_DownTaskList[i];
-                if (task.iWWW.url == strUrl)
+                if (task.iWWW.url == strUrl && !task.iWWW.isDone)
                 {
                     return task;
                 }

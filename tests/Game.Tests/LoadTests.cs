@@ -51,6 +51,10 @@ request('first')");
                 Assert.Equal("Empty", PlayerLoop.LoadedLevel);
                 world.RunUntil(() => world.Lua("return loaded") != null);
                 Assert.Equal("Run", PlayerLoop.LoadedLevel);
+                // The finished bundle load is not joined: a second request is answered.
+                string again = null;
+                Framework.ResourceManager.Instance.LoadScene("City/Run", (asset, name, paramObjs) => again = name);
+                world.RunUntil(() => again != null);
             }
         }
 
