@@ -24,7 +24,10 @@ public class EffectController : EffectFx
     /// lengthScale and [2] velocityScale only when a ParticleSystemRenderer exists.
     /// </summary>
     protected List<ArrayList> mParticlesInitialSizes = new List<ArrayList>();
-    protected List<float> mTrailInitSizes = new List<float>();
+    /// <summary>
+    /// Trail widths captured at Awake, same index as mTrailRenders: x startWidth, y endWidth.
+    /// </summary>
+    protected List<Vector2> mTrailInitSizes = new List<Vector2>();
     /// <summary>
     /// Trail times captured at Awake so Play can restore the original trail length.
     /// </summary>
@@ -74,7 +77,7 @@ public class EffectController : EffectFx
 
         for (int i = 0; i < mTrailRenders.Length; ++i)
         {
-            mTrailInitSizes.Add(1f);
+            mTrailInitSizes.Add(new Vector2(mTrailRenders[i].startWidth, mTrailRenders[i].endWidth));
             mTrailInitTimes.Add(mTrailRenders[i].time);
         }
     }
@@ -318,8 +321,7 @@ public class EffectController : EffectFx
             }
         }
 
-        // Trail widths are multiplied in place, so repeated calls compound, unlike the particle
-        // sizes above.
+        // Trail widths also scale from their Awake values.
         ScaleTrailRenderers(mTransScaleMagnitude);
     }
 
@@ -490,8 +492,8 @@ public class EffectController : EffectFx
         //Scale TrailRenderers
         for (int i = 0; i < mTrailRenders.Length; i++)
         {
-            mTrailRenders[i].startWidth *= scaleFactor;
-            mTrailRenders[i].endWidth *= scaleFactor;
+            mTrailRenders[i].startWidth = mTrailInitSizes[i].x * scaleFactor;
+            mTrailRenders[i].endWidth = mTrailInitSizes[i].y * scaleFactor;
         }
     }
 
