@@ -92,7 +92,6 @@ namespace Game.Tests
                 "Windows/Dud.assetbundle", "Dud: ParticleSystem ParticleSystemRenderer\n"))
             {
                 world.RunUntil(() => world.Lua("return dud") != null);
-                world.RunFrames(1);
                 world.Lua("Find('Dud', 'EffectPlayer'):CreateEffectWithName('Dud')");
                 Assert.Contains("Error Type:UnityEngine.Texture2D", world.Log);
                 Framework.ResourceManager.Instance.RemoveAllResouece();
